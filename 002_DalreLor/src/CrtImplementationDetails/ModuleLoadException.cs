@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.Serialization;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+
+namespace CrtImplementationDetails
+{
+    [Serializable]
+    internal class ModuleLoadException : Exception
+    {
+        /// <summary>
+        /// Message prefix used when a second exception occurs while handling a module load failure.
+        /// </summary>
+        public const string Nested = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
+
+        protected ModuleLoadException(SerializationInfo info, StreamingContext context) : base(info, context) {}
+
+        public ModuleLoadException(string message) : base(message) {}
+
+        public ModuleLoadException(string message, Exception innerException)
+            : base(message, innerException) {}
+    }
+}

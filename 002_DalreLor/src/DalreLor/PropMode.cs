@@ -1,0 +1,13 @@
+namespace DalreLor
+{
+    public enum PropMode : int
+    {
+        /// <summary>
+        /// -1 marks a property mode that has not been set.
+        /// </summary>
+        kPropUndefined = -1,
+        kPropSystem = 0,
+        kPropInherit = 1,
+        kPropSpecific = 2
+    }
+}

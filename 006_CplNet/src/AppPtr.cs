@@ -1,0 +1,12 @@
+namespace Cpl_Net
+{
+    /// <summary>
+    /// Has no state; its constructor does nothing.
+    /// </summary>
+    public class AppPtr
+    {
+        public AppPtr()
+        {
+        }
+    }
+}

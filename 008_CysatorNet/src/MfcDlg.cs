@@ -1,0 +1,9 @@
+namespace Cysator_Net
+{
+    /// <summary>
+    /// Has no members; only the type name is used.
+    /// </summary>
+    public class MfcDlg
+    {
+    };
+}
