@@ -1,4 +1,4 @@
-namespace DalreLor
+namespace Cpl_Net
 {
     /// <summary>
     /// Bit flags that may be combined with OR; each member uses its own bit.

@@ -1,7 +1,7 @@
 using System.Runtime;
 
 
-namespace DalreLor
+namespace Cpl_Net
 {
     public enum LineWeight : int
     {

@@ -1,4 +1,4 @@
-namespace DalreLor
+namespace Cpl_Net
 {
     public enum PropMode : int
     {

@@ -1,4 +1,4 @@
-namespace DalreLor
+namespace Cpl_Net
 {
     /// <summary>
     /// kUndefined (0) and kCurrent (-1) are sentinels, not actual formats.
