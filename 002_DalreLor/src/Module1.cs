@@ -23,8 +23,8 @@ internal partial class Module1
 		// A null Ename leaves the native pair untouched rather than zeroing it.
 		if (from != null)
 		{
-			*to = from.e0;
-			*(int*)((nint)to + 4) = from.e1;
+			*to = (int)from.e0;
+			*(int*)((nint)to + 4) = (int)from.e1;
 		}
 	}
 
@@ -280,7 +280,7 @@ internal partial class Module1
 			{
 				do
 				{
-					CCplVertexArray* ptr = from.getVertexArray(num).op_Implicit();
+					CCplVertexArray* ptr = from.getVertexArray(num).data();
 					aja(to, ptr);
 					num++;
 				}

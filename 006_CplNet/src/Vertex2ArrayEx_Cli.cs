@@ -65,7 +65,7 @@ namespace Cpl_Net
 
         public unsafe Vertex2ArrayEx append(VertexArrayEx vl)
         {
-            CplCs.Vertex2ArrayEx_append(m_pVll, vl.op_Implicit());
+            CplCs.Vertex2ArrayEx_append(m_pVll, vl.data());
             return this;
         }
 
@@ -78,7 +78,7 @@ namespace Cpl_Net
         {
             // Assigns vl into the element already at index i through the native assignment, rather
             // than swapping in vl's handle.
-            CplCs.VertexArrayEx_operatorAssign(CplCs.Vertex2ArrayEx_at(m_pVll, i), vl.op_Implicit());
+            CplCs.VertexArrayEx_operatorAssign(CplCs.Vertex2ArrayEx_at(m_pVll, i), vl.data());
             return this;
         }
 

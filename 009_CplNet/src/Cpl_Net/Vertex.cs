@@ -687,7 +687,7 @@ namespace Cpl_Net
         }
     }
     //! edge table
-    public class EdgeTab : IDisposable
+    public partial class EdgeTab : IDisposable
     {
         public double radius;
         public double QuadBound;
