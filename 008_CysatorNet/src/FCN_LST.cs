@@ -3,7 +3,7 @@ namespace Cysator_Net
     /// <summary>
     /// Has no members; only the type name is used.
     /// </summary>
-    public class FCN_LST
+    public partial class FCN_LST
     {
     };
 }

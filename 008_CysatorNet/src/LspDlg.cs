@@ -5,7 +5,7 @@ namespace Cysator_Net
     /// <summary>
     /// Both entry points pass the window handle, given as an int, straight to the native call.
     /// </summary>
-    public unsafe class LspDlg
+    public unsafe partial class LspDlg
     {
         /// <summary>
         /// U1 marshals the result as a one-byte bool, not the four-byte default.

@@ -1,0 +1,19 @@
+using Cpl_Net;
+
+namespace Cysator_Net
+{
+    public partial class LspFcn
+    {
+        //! Edits an object in its dialog: the edited object, null when cancelled.
+        public static DataItem cysatorObjEdit(DataItem gen, int mode)
+        {
+            return Cysator_2014_18_32_Net.cysator_obj_edit(gen, mode);
+        }
+
+        //! Refreshes the surface edit settings after a save.
+        public static void surfaceEditDefaults()
+        {
+            Cysator_2014_18_32_Net.surface_edit_defaults();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Cpl_Net;
+
+namespace Cysator_Net
+{
+    /// <summary>
+    /// The core's own dialogs; each returns 1 when the user took it over.
+    /// </summary>
+    public partial class MfcDlg
+    {
+        //! The article dialog on an object.
+        public static int Article(DataItem obj)
+        {
+            return Cysator_2014_18_32_Net.article(obj);
+        }
+
+        //! The norm dialog on the *NORM_PARM* settings.
+        public static int Din(CysatorDlgEnv env, int mode, bool even)
+        {
+            return Cysator_2014_18_32_Net.din(env, mode, even);
+        }
+
+        //! The label dialog on data; env.typ names the caller.
+        public static int Label(CysatorDlgEnv env, DataItem data)
+        {
+            return Cysator_2014_18_32_Net.label(env, data);
+        }
+    }
+}
