@@ -529,8 +529,17 @@ internal static unsafe partial class Module1
         return p;
     }
 
-    /// <summary>Destructs a file pointer.</summary>
-    internal static void anb(CCplDtaFilePointer* p) => Native.Clear(p);
+    /// <summary>
+    /// Destructs a file pointer; closing one open for writing on the settings or on an object's
+    /// data writes the store file.
+    /// </summary>
+    internal static void anb(CCplDtaFilePointer* p)
+    {
+        NFile f = Native.Peek(p) as NFile;
+        if (f != null && f.CanWrite && f.Root != null && (f.Root == NStore.Cfg || NStore.Objects.ContainsValue(f.Root)))
+            NStore.Save();
+        Native.Clear(p);
+    }
 
     /// <summary>The library object loaded at index i: an open file is its own (index 0), else null.</summary>
     internal static CCplDtaFilePointer* amw(CCplDtaFilePointer* p, long i)

@@ -1,22 +1,46 @@
 // Stand-in for the product's native core (not part of this source): the data store behind the
 // settings (cfgGet/cfgSet) and the object data (DtaFilePointer). Every root is a tree of NItem kept
 // in memory: the settings root, one root per object (entity, library object, dictionary record),
-// the dictionary objects with the entity names given to them, and the core's cache.
+// the dictionary objects with the entity names given to them, and the core's cache. The settings
+// and the object data are kept in one XML file, whose path the environment variable CPL_CFG_FILE
+// gives (default: Cysator/cpl_cfg.xml in the user's application-data folder): read at first use,
+// and again when CPL_CFG_FILE names another file; written by Save.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Xml;
 
 internal static class NStore
 {
+    private static readonly NItem cfg = new NItem { Type = NType.Dir };
+
+    private static readonly Dictionary<string, NItem> objects = new Dictionary<string, NItem>(StringComparer.OrdinalIgnoreCase);
+
+    /// <summary>The path of the file the store was read from.</summary>
+    private static string loaded;
+
     /// <summary>The settings root.</summary>
-    public static NItem Cfg = new NItem { Type = NType.Dir };
+    public static NItem Cfg
+    {
+        get {
+            Load();
+            return cfg;
+        }
+    }
 
     /// <summary>The core's cache (read by cpl_cache_read).</summary>
     public static NItem Cache = new NItem { Type = NType.List };
 
     /// <summary>Object data roots by object id (see Id).</summary>
-    public static readonly Dictionary<string, NItem> Objects = new Dictionary<string, NItem>(StringComparer.OrdinalIgnoreCase);
+    public static Dictionary<string, NItem> Objects
+    {
+        get {
+            Load();
+            return objects;
+        }
+    }
 
     /// <summary>Dictionary objects by their key path (see Id), each with the entity name given to it.</summary>
     public static readonly Dictionary<string, long[]> Dicts = new Dictionary<string, long[]>(StringComparer.OrdinalIgnoreCase);
@@ -61,5 +85,241 @@ internal static class NStore
     {
         return string.Join("|", parts.Select(p => p is long[] e ? "<" + string.Join(",", e) + ">"
             : Convert.ToString(p, CultureInfo.InvariantCulture)));
+    }
+
+    /// <summary>The store file: CPL_CFG_FILE, else Cysator/cpl_cfg.xml in the application-data folder.</summary>
+    public static string FilePath()
+    {
+        string path = Environment.GetEnvironmentVariable("CPL_CFG_FILE");
+        if (string.IsNullOrEmpty(path))
+            path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Cysator", "cpl_cfg.xml");
+        return path;
+    }
+
+    /// <summary>Reads the settings and the object data from the store file, where it is not the one read last.</summary>
+    private static void Load()
+    {
+        string path = FilePath();
+        if (path == loaded)
+            return;
+        loaded = path;
+        cfg.SetValue(NType.Dir, null);
+        objects.Clear();
+        if (!File.Exists(path))
+            return;
+        XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
+        doc.Load(path);
+        foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>()) {
+            if (e.Name == "cfg")
+                cfg.Assign(NXml.Read(e));
+            else if (e.Name == "object")
+                objects[e.GetAttribute("id")] = NXml.Read(e);
+        }
+    }
+
+    /// <summary>Writes the settings and the object data to the store file.</summary>
+    public static void Save()
+    {
+        Load();
+        string dir = Path.GetDirectoryName(Path.GetFullPath(loaded));
+        Directory.CreateDirectory(dir);
+        XmlWriterSettings ws = new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize };
+        using (XmlWriter w = XmlWriter.Create(loaded, ws)) {
+            w.WriteStartElement("store");
+            w.WriteStartElement("cfg");
+            NXml.Write(w, cfg);
+            w.WriteEndElement();
+            foreach (var o in objects) {
+                w.WriteStartElement("object");
+                w.WriteAttributeString("id", o.Key);
+                NXml.Write(w, o.Value);
+                w.WriteEndElement();
+            }
+            w.WriteEndElement();
+        }
+    }
+}
+
+/// <summary>
+/// An NItem as XML: the element's attribute t holds the type, a the kind of an array; a value is
+/// the element's text (numbers invariant, reals round-trip, several numbers space-separated), an
+/// array or a directory its child elements "e", each entry's key in k (name), kl (whole number),
+/// kr (real) or ke (entity name); list entries have no key.
+/// </summary>
+internal static unsafe class NXml
+{
+    private static readonly CultureInfo inv = CultureInfo.InvariantCulture;
+
+    private static string Num(double d) => d.ToString("R", inv);
+
+    private static string Nums(IEnumerable<double> d) => string.Join(" ", d.Select(Num));
+
+    private static double[] Reals(string s) => s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(x => double.Parse(x, inv)).ToArray();
+
+    private static long[] Longs(string s) => s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(x => long.Parse(x, inv)).ToArray();
+
+    private static IEnumerable<XmlElement> Elems(XmlElement e) => e.ChildNodes.OfType<XmlElement>();
+
+    public static void Write(XmlWriter w, NItem n)
+    {
+        w.WriteAttributeString("t", n.Type.ToString());
+        switch (n.Type) {
+            case NType.Long: w.WriteString(Convert.ToInt64(n.Value).ToString(inv)); break;
+            case NType.Real: w.WriteString(Num(Convert.ToDouble(n.Value))); break;
+            case NType.Bool: w.WriteString((bool)n.Value ? "1" : "0"); break;
+            case NType.String: w.WriteString((string)n.Value); break;
+            case NType.Ename: w.WriteString(string.Join(" ", (long[])n.Value)); break;
+            case NType.Point:
+            case NType.Vector: w.WriteString(Nums((double[])n.Value)); break;
+            case NType.Array: WriteArray(w, n.Value); break;
+            case NType.Dir:
+            case NType.List:
+                foreach (var e in n.Entries) {
+                    w.WriteStartElement("e");
+                    if (e.Key is string s)
+                        w.WriteAttributeString("k", s);
+                    else if (e.Key is long[] en)
+                        w.WriteAttributeString("ke", string.Join(" ", en));
+                    else if (e.Key is double d)
+                        w.WriteAttributeString("kr", Num(d));
+                    else if (e.Key != null)
+                        w.WriteAttributeString("kl", Convert.ToInt64(e.Key).ToString(inv));
+                    Write(w, e.Value);
+                    w.WriteEndElement();
+                }
+                break;
+        }
+    }
+
+    private static void Elem(XmlWriter w, string text)
+    {
+        w.WriteStartElement("e");
+        w.WriteString(text);
+        w.WriteEndElement();
+    }
+
+    private static string Vertex(CCplVertex* v) => Nums(new[] { v->p1.x, v->p1.y, v->p1.z, v->p2.x, v->p2.y, v->p2.z, v->bulg });
+
+    /// <summary>The vertices of an NArray of CCplVertex, one element each.</summary>
+    private static void WriteVertices(XmlWriter w, NArray a, string[] txt)
+    {
+        for (int i = 0; i < (a?.Length ?? 0); i++) {
+            w.WriteStartElement("e");
+            if (txt != null && i < txt.Length && txt[i] != null)
+                w.WriteAttributeString("s", txt[i]);
+            w.WriteString(Vertex((CCplVertex*)a.At(i)));
+            w.WriteEndElement();
+        }
+    }
+
+    private static void WriteArray(XmlWriter w, object v)
+    {
+        if (v is string[] sa) {
+            w.WriteAttributeString("a", "s");
+            foreach (string s in sa)
+                Elem(w, s);
+        } else if (v is int[] ia) {
+            w.WriteAttributeString("a", "i");
+            foreach (int i in ia)
+                Elem(w, i.ToString(inv));
+        } else if (v is double[] da) {
+            w.WriteAttributeString("a", "r");
+            foreach (double d in da)
+                Elem(w, Num(d));
+        } else if (v is long[][] ea) {
+            w.WriteAttributeString("a", "e");
+            foreach (long[] e in ea)
+                Elem(w, string.Join(" ", e));
+        } else if (v is double[][] pa) {
+            w.WriteAttributeString("a", "p");
+            foreach (double[] p in pa)
+                Elem(w, Nums(p));
+        } else if (v is NArray a && a.ElemSize == sizeof(CCplVertex)) {
+            w.WriteAttributeString("a", "vl");
+            WriteVertices(w, a, null);
+        } else if (v is NArray l && (l.ElemSize == sizeof(CCplVertexArray) || l.ElemSize == sizeof(CCplVertexArrayEx))) {
+            bool ex = l.ElemSize == sizeof(CCplVertexArrayEx);
+            w.WriteAttributeString("a", ex ? "vllx" : "vll");
+            for (int i = 0; i < l.Length; i++) {
+                w.WriteStartElement("e");
+                WriteVertices(w, Native.Peek(l.At(i)) as NArray, ex ? NGeom.VlExStr(l.At(i)) : null);
+                w.WriteEndElement();
+            }
+        }
+    }
+
+    public static NItem Read(XmlElement e)
+    {
+        NItem n = new NItem { Type = (NType)Enum.Parse(typeof(NType), e.GetAttribute("t")) };
+        string text = e.InnerText;
+        switch (n.Type) {
+            case NType.Long: n.Value = long.Parse(text, inv); break;
+            case NType.Real: n.Value = double.Parse(text, inv); break;
+            case NType.Bool: n.Value = text == "1"; break;
+            case NType.String: n.Value = text; break;
+            case NType.Ename: n.Value = Longs(text); break;
+            case NType.Point:
+            case NType.Vector: n.Value = Reals(text); break;
+            case NType.Array: n.Value = ReadArray(e); break;
+            case NType.Dir:
+            case NType.List:
+                foreach (XmlElement c in Elems(e)) {
+                    object key = c.HasAttribute("k") ? c.GetAttribute("k")
+                        : c.HasAttribute("ke") ? Longs(c.GetAttribute("ke"))
+                        : c.HasAttribute("kr") ? double.Parse(c.GetAttribute("kr"), inv)
+                        : c.HasAttribute("kl") ? (object)long.Parse(c.GetAttribute("kl"), inv) : null;
+                    n.Entries.Add(new KeyValuePair<object, NItem>(key, Read(c)));
+                }
+                break;
+        }
+        return n;
+    }
+
+    private static NArray ReadVertices(XmlElement e, List<string> txt)
+    {
+        NArray a = new NArray(sizeof(CCplVertex));
+        foreach (XmlElement c in Elems(e)) {
+            double[] d = Reals(c.InnerText);
+            CCplVertex* v = (CCplVertex*)a.At(a.Length);
+            v->p1.x = d[0];
+            v->p1.y = d[1];
+            v->p1.z = d[2];
+            v->p2.x = d[3];
+            v->p2.y = d[4];
+            v->p2.z = d[5];
+            v->bulg = d[6];
+            txt?.Add(c.HasAttribute("s") ? c.GetAttribute("s") : null);
+        }
+        return a;
+    }
+
+    private static object ReadArray(XmlElement e)
+    {
+        List<XmlElement> c = Elems(e).ToList();
+        switch (e.GetAttribute("a")) {
+            case "s": return c.Select(x => x.InnerText).ToArray();
+            case "i": return c.Select(x => int.Parse(x.InnerText, inv)).ToArray();
+            case "r": return c.Select(x => double.Parse(x.InnerText, inv)).ToArray();
+            case "e": return c.Select(x => Longs(x.InnerText)).ToArray();
+            case "p": return c.Select(x => Reals(x.InnerText)).ToArray();
+            case "vl": return ReadVertices(e, null);
+            case "vll": {
+                NArray l = NGeom.NewVll();
+                foreach (XmlElement x in c)
+                    Native.Put(l.At(l.Length), ReadVertices(x, null));
+                return l;
+            }
+            case "vllx": {
+                NArray l = new NArray(sizeof(CCplVertexArrayEx), Arrays002.CopyExSlot);
+                foreach (XmlElement x in c) {
+                    List<string> txt = new List<string>();
+                    byte* slot = l.At(l.Length);
+                    Native.Put(slot, ReadVertices(x, txt));
+                    Native.Put(slot + 8, txt.ToArray());
+                }
+                return l;
+            }
+        }
+        return null;
     }
 }

@@ -8,6 +8,10 @@ namespace Cpl_Net
         kPropUndefined = -1,
         kPropSystem = 0,
         kPropInherit = 1,
-        kPropSpecific = 2
+        kPropSpecific = 2,
+
+        // Names the callers use: Form takes the drawing's settings, Correct the object's own.
+        Form = kPropSystem,
+        Correct = kPropSpecific
     }
 }

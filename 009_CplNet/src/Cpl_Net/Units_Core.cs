@@ -11,6 +11,10 @@ namespace Cpl_Net
         kArchitectural = 4,//<10'>
         kFractional = 5,
 
+        // Names the callers use: a general number and a number by precision are decimal.
+        kLGeneral = kDecimal,
+        kPrecision = kDecimal,
+
         kUndefined = 0,
         kCurrent = -1,
     }
@@ -45,5 +49,20 @@ namespace Cpl_Net
         kUnitsUndefined = 0,
         kUnitsCurrent = -1,
         kUnitsMax = kUnitsParsecs,
+
+        // Names the callers use. acad_unit_pt is the unit of the drawing's points (the current
+        // unit); kLUnit_D (decimal) stands for millimetres, kLUnit_Arch (architectural) for inches.
+        kMillimeter = kUnitsMillimeters,
+        kMillimeters = kUnitsMillimeters,
+        kMilliMeter = kUnitsMillimeters,
+        kMm = kUnitsMillimeters,
+        units_Millimeter = kUnitsMillimeters,
+        acad_unit_mm = kUnitsMillimeters,
+        kLUnit_D = kUnitsMillimeters,
+        kInch = kUnitsInches,
+        acad_unit_in = kUnitsInches,
+        kLUnit_Arch = kUnitsInches,
+        kCentimeters = kUnitsCentimeters,
+        acad_unit_pt = kUnitsCurrent,
     }
 }
