@@ -197,6 +197,25 @@ namespace Cpl_Net
                     cv.bulg = v.bulg;
                     return NativeModule.DataItemSetVertex(m_pItem, pk, &cv);
                 }
+                if (val is Vector3d vec)
+                {
+                    double* xyz = stackalloc double[3];
+                    xyz[0] = vec.x;
+                    xyz[1] = vec.y;
+                    xyz[2] = vec.z;
+                    return NativeModule.DataItemSetVector(m_pItem, pk, xyz);
+                }
+                if (val is Matrix3d mtx)
+                    return NativeModule.DataItemSetMatrix(m_pItem, pk, mtx.data());
+                if (val is Vertex2Array vll)
+                    return NativeModule.DataItemSetVertexArrayList(m_pItem, pk, vll.data());
+                if (val is Ename[] ea)
+                {
+                    long[][] en = new long[ea.Length][];
+                    for (int i = 0; i < ea.Length; i++)
+                        en[i] = new long[] { ea[i].Low, ea[i].High };
+                    return NativeModule.DataItemSetEnameArray(m_pItem, pk, en);
+                }
                 return false;
             }
         }

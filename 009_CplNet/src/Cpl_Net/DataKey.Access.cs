@@ -36,6 +36,30 @@ namespace Cpl_Net
                     add(s);
         }
 
+        //! Set the key to a path of two names.
+        public unsafe void set(string s1, string s2)
+        {
+            NativeModule.DataKeyClear(m_pKey);
+            add(s1);
+            add(s2);
+        }
+
+        //! Set the key to one index.
+        public unsafe void set(int i)
+        {
+            NativeModule.DataKeyClear(m_pKey);
+            NativeModule.DataKeyAddLong(m_pKey, i);
+        }
+
+        //! Set the key to a path of three names.
+        public unsafe void cpl_set(string s1, string s2, string s3)
+        {
+            NativeModule.DataKeyClear(m_pKey);
+            add(s1);
+            add(s2);
+            add(s3);
+        }
+
         /// <summary>
         /// Sets the key to a path of parts: names, whole numbers, reals and entity names. Nested
         /// arrays add their parts in order; null parts are skipped.
