@@ -136,8 +136,11 @@ namespace Cpl_Net
             return r.ToString();
         }
 
-        /// <summary>A Julian day (as the host keeps DATE: days and their fraction) as a local date and time.</summary>
-        private static DateTime JulianToDate(double jd) => new DateTime(1970, 1, 1).AddDays(jd - 2440587.5);
+        /// <summary>
+        /// A date as the host keeps DATE (the Julian day number, and the time since midnight as the
+        /// fraction of a day) as a local date and time; day 2440588 is 1 January 1970.
+        /// </summary>
+        private static DateTime JulianToDate(double jd) => new DateTime(1970, 1, 1).AddDays(jd - 2440588.0);
 
         private static string cpl_str_date(double jd) => JulianToDate(jd).ToString("d", CultureInfo.CurrentCulture);
 

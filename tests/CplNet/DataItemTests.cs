@@ -176,5 +176,70 @@ namespace Cysator.Tests
             string t = null;
             Assert.True(item.get("K", ref t)); Assert.Equal("v", t);
         }
+
+        [Fact]
+        public void ObjectDataWrittenWithMultiPartLobjSetIsReadBack()
+        {
+            Ename stair = new Ename { Low = 0x7701, High = 0x7701 };
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, stair, null);
+            Assert.True(fp.lobjSet("C", 1, "SPINDLE", "RADIUS", 12.5));
+            Assert.True(fp.lobjSet("C", 1, "LANDING", 0, "ANGLE", 90.0));
+            Assert.True(fp.set("C", 1, "TYPE", "SPIRAL"));
+            DtaFilePointer.close(ref fp);
+
+            fp = DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kRead, stair, null);
+            double radius = 0, angle = 0;
+            string type = "";
+            object[] landings = null;
+            Assert.True(fp.lobjGet("C", 1, "SPINDLE", "RADIUS", ref radius)); Assert.Equal(12.5, radius);
+            Assert.True(fp.lobjGet("C", 1, "LANDING", 0, "ANGLE", ref angle)); Assert.Equal(90.0, angle);
+            Assert.True(fp.get("C", 1, "TYPE", ref type)); Assert.Equal("SPIRAL", type);
+            Assert.True(fp.dir("C", 1, "LANDING", ref landings)); Assert.Equal(new object[] { 0 }, landings);
+            // An absent key returns false and leaves the value as it was.
+            double height = -1;
+            Assert.False(fp.lobjGet("C", 2, "HEIGHT", ref height)); Assert.Equal(-1, height);
+            DtaFilePointer.close(ref fp);
+        }
+
+        [Fact]
+        public void GeometryAndEntityListsAreReadBackAsSet()
+        {
+            DataItem item = new DataItem();
+            VertexArray outl = new VertexArray();
+            outl.append(new Vertex(new Point3d(0, 0, 0), new Point3d(10, 0, 0), 0));
+            Matrix3d mtx = new Matrix3d().setTranslation(new Vector3d(1, 2, 3));
+            item.set("END", "POINT", new Point3d(4, 5, 6));
+            item.set("SCAL", new Vector3d(2, 2, 1));
+            item.set("MTX", mtx);
+            item.set("OUTL", outl);
+            item.set("EL", new[] { new Ename { Low = 1, High = 1 }, new Ename { Low = 2, High = 2 } });
+
+            Point3d pt = null; Vector3d sc = null; Matrix3d m = null; VertexArray vl = null; Ename[] el = null;
+            Assert.True(item.get(new[] { "END", "POINT" }, ref pt)); Assert.Equal(new[] { 4.0, 5.0, 6.0 }, new[] { pt.x, pt.y, pt.z });
+            Assert.True(item.get("SCAL", ref sc)); Assert.Equal(2.0, sc.x);
+            Assert.True(item.get("MTX", ref m)); Point3d moved = new Point3d(0, 0, 0).transformBy(m); Assert.Equal(new[] { 1.0, 2.0, 3.0 }, new[] { moved.x, moved.y, moved.z });
+            Assert.True(item.get("OUTL", ref vl)); Assert.Equal(1, vl.len());
+            Assert.True(item.get("EL", ref el)); Assert.Equal(2L, el[1].Low);
+        }
+
+        [Fact]
+        public void AttributeMgrKeepsTheAttributesItIsGiven()
+        {
+            using (AttributeMgr region = new AttributeMgr("REGION"))
+            {
+                region.att_set("VIEW", 33);
+                region.att_set("MODE", "ADV");
+                region.att_set("X", 1250.0);
+                region.att_set("INSUNIT", lUnit.kUnitsMeters);
+                int view = 0; string mode = ""; double x = 0; lUnit unit = lUnit.kUnitsInches;
+                Assert.True(region.att_get("VIEW", ref view)); Assert.Equal(33, view);
+                Assert.True(region.att_get("MODE", ref mode)); Assert.Equal("ADV", mode);
+                Assert.True(region.att_get("X", ref x)); Assert.Equal(1250.0, x);
+                Assert.True(region.att_get("INSUNIT", ref unit)); Assert.Equal(lUnit.kUnitsMeters, unit);
+
+                region.att_remove("MODE");
+                Assert.False(region.att_get("MODE", ref mode)); Assert.Equal("ADV", mode);
+            }
+        }
     }
 }
