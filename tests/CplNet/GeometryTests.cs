@@ -34,6 +34,14 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void PointsWithTheSameCoordinatesAreEqual()
+        {
+            Assert.Equal(new Point3d(1, 2, 3), new Point3d(1, 2, 3));
+            Assert.NotEqual(new Point3d(1, 2, 3), new Point3d(1, 2, 4));
+            Assert.False(new Point3d().Equals(new Vector3d()));
+        }
+
+        [Fact]
         public void MatrixTransformsInvertsAndMultiplies()
         {
             Matrix3d m = new Matrix3d().setToSRM(new Point3d(2, 2, 2), Math.PI / 2).setTranslation(new Vector3d(10, 5, 0));

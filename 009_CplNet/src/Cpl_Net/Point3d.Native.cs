@@ -13,6 +13,12 @@ namespace Cpl_Net
             this.z = p->z;
         }
 
+        //! Typed overload that Equals(object) hands on to: the same coordinates, exactly.
+        public bool Equals(Point3d other)
+        {
+            return other != null && x == other.x && y == other.y && z == other.z;
+        }
+
         //! Distance to the point \p p .
         public double distanceTo(Point3d p)
         {
