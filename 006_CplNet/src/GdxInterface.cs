@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Cpl_Net
 {
-    public class GdxInterface : IDisposable
+    public partial class GdxInterface : IDisposable
     {
         /// <summary>
         /// Keeps the result of CplGDX_new(Gdx), not Gdx itself.
