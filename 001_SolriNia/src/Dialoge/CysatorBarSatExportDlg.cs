@@ -77,7 +77,7 @@ namespace SolriNia.Dialoge
 			setFormText("CYSATOR_C3D_191", "Export NC-X");
 			m_helpTopic = "CYSATOR_SAT_EXPORT";
 			// The current version is read into m_curVer before any defaults use it.
-			Cpl.cfgGet("CURVER", ref m_curVer);
+			Cpl_Net.Main.cfgGet("CURVER", ref m_curVer);
 			m_bez = "BAR_SAT_EXPORT";
 			setRscMAP();
 			setHelpMAP();
@@ -93,7 +93,7 @@ namespace SolriNia.Dialoge
 			tooldefTb.setEditFlags(eP);
 			// Starts empty so that the main tab is chosen when cfgGet leaves the value unchanged.
 			string mode = "";
-			Cpl.cfgGet("*SAT_EXPORT*", "MODE", ref mode);
+			Cpl_Net.Main.cfgGet(new object[] { "*SAT_EXPORT*", "MODE" }, ref mode);
 			// A missing or empty MODE counts as MAIN. Any value other than MAIN or OPTION leaves
 			// the selected tab as the designer set it, and no defaults are applied.
 			if (mode == "MAIN" || mode == "")

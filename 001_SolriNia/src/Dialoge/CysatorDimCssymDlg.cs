@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Cpl_Net = Cpl_2014_17_32_Net.Cpl;
 using SolriNia.Basics;
 using SolriNia.Controls;
-using Cpl_2014_17_32_Net;
 namespace SolriNia.Dialoge
 {
 	public partial class CysatorDimCssymDlg : CplForm

@@ -24,7 +24,6 @@ using SolriNia.Frames;
 using SolriNia.Panels;
 using SolriNia.Module;
 using SolriNia.Blocks;
-using SolriNia.Main;
 using SolriNia.Mandator;
 //---------------------------------------
 using Cpl_Net;

@@ -7,7 +7,7 @@ namespace SolriNia.Dialoge
 	using Cpl.Forms.Controls;
     using SolriNia.Basics;
 
-public class CysatorFrontDlg : CplForm
+public partial class CysatorFrontDlg : CplForm
 {
     /// <summary>
     /// Static, so one flag is shared by every dialog instance.

@@ -6,7 +6,7 @@ using Cpl_Net;
 
 namespace SolriNia.Dialoge
 {
-    public class CysatorFrontPlusDlg : SolriNia.Basics.CplForm
+    public partial class CysatorFrontPlusDlg : SolriNia.Basics.CplForm
     {
         public static DataItem panelMap(DtaFilePointer objFpXr)
         {

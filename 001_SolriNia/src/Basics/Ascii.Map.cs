@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Cpl_Net;
+
+namespace SolriNia
+{
+    public partial class Ascii
+    {
+        //! The outlines of the characters, by character code, as the gdx_init_ascii_list functions register them.
+        public static Dictionary<int, Vertex3Array> asciiMap = new Dictionary<int, Vertex3Array>();
+    }
+}
