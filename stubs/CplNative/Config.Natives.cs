@@ -60,18 +60,23 @@ namespace Cpl_Net
 
         /// <summary>
         /// Sets the settings entry at a key to a value (its type picks the item type), making the
-        /// directories on the path; null removes the entry. The store file is written.
+        /// directories on the path; null removes the entry. The store file is written. False where
+        /// the value's type is not one the settings hold, or where there was nothing to remove.
         /// </summary>
-        private static unsafe void cpl_cfg_set(CCplDataKey* key, object val)
+        private static unsafe bool cpl_cfg_set(CCplDataKey* key, object val)
         {
             var parts = NData.Parts(key);
             NItem n;
+            bool done = false;
 
             if (val == null)
-                NStore.Cfg.Remove(parts);
-            else if ((n = Item(val)) != null)
+                done = NStore.Cfg.Remove(parts);
+            else if ((n = Item(val)) != null) {
                 NStore.Cfg.Make(parts).Assign(n);
+                done = true;
+            }
             NStore.Save();
+            return done;
         }
 
         /// <summary>A managed value as an item; null for a type the data tree does not hold.</summary>

@@ -334,7 +334,7 @@ public unsafe partial class CplDisplayItem
     public CCplPoint3d geomPt;
     public CCplVertexArray geomVl;
     public NativeRecord24Dc geomReg;
-    public dc geomTxt;
+    internal dc geomTxt;
     public CCplColor color;
     public CCplColor fcolor;
 

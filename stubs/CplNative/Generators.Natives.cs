@@ -136,6 +136,22 @@ namespace Cpl_Net
 
         private static unsafe CCplDataItem* cpl_panel_fo_gen(string mat, double d, string label) => PanelGen("*HZ_FOLIE*", mat, d, label);
 
+        /// <summary>A seal's data: the seal's own settings under *HZ_SEAL*, with the given zones and gaps.</summary>
+        private static unsafe CCplDtaFilePointer* cpl_panel_seal(string source, double szr, double ge1, double gd1, double szr2)
+        {
+            NItem n = NData.DirCopy(CfgAt("*HZ_SEAL*"));
+            Put(n, "TYPE", NType.String, "SEAL");
+            if (source != null)
+                Put(n, "NAME", NType.String, source);
+            Put(n, "SZR", NType.Real, szr);
+            Put(n, "GE1", NType.Real, ge1);
+            Put(n, "GD1", NType.Real, gd1);
+            Put(n, "SZR2", NType.Real, szr2);
+            CCplDtaFilePointer* p = (CCplDtaFilePointer*)Native.Alloc((ulong)sizeof(CCplDtaFilePointer));
+            Native.Put(p, new NFile { Root = n, Flag = 3 });
+            return p;
+        }
+
         private static unsafe CCplDataItem* cpl_panel_blech_gen(string mat, double d) => PanelGen("*HZ_BLECH*", mat, d, null);
 
         private static unsafe CCplDataItem* cpl_panel_dm_gen(double d, string label) => PanelGen("*DM*", null, d, label);

@@ -88,26 +88,26 @@ public struct _GUID { private long storage; }
 public enum __NativeStartupState { __uninitialized, __initializing, __initialized }
 
 // 002's short names for the core's array templates: each keeps a handle to an NArray.
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct cy { private long storage; } // doubles
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct cz { private long storage; } // strings
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct da { private long storage; } // arrays of doubles
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct dc { private long storage; } // Vertex3Array
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct de { private long storage; } // Vertex2ArrayEx
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct dg { private long storage; } // ints
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct di { private long storage; } // key list
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct dj { private long storage; } // arrays of strings
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct dk { private long storage; } // arrays of ints
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct dl { private long storage; } // point arrays
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct cy { private long storage; } // doubles
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct cz { private long storage; } // strings
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct da { private long storage; } // arrays of doubles
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct dc { private long storage; } // Vertex3Array
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct de { private long storage; } // Vertex2ArrayEx
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct dg { private long storage; } // ints
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct di { private long storage; } // key list
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct dj { private long storage; } // arrays of strings
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct dk { private long storage; } // arrays of ints
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct dl { private long storage; } // point arrays
 
 /// <summary>Records that start with a string.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct data_st { private long storage; }
-public static class db { [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct data { private long storage; } }
-public static class eh { [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct data { private long storage; } }
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct data_st { private long storage; }
+internal static class db { [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct data { private long storage; } }
+internal static class eh { [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] public struct data { private long storage; } }
 
 /// <summary>An entity name as two ints.</summary>
-public static class f { [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct eb { public int e0, e1; } }
+internal static class f { [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass] public struct eb { public int e0, e1; } }
 
-public static class CPL
+internal static class CPL
 {
     [StructLayout(LayoutKind.Sequential, Size = 32), NativeCppClass] public struct CPtrMap { private long storage; }
     [StructLayout(LayoutKind.Sequential, Size = 32), NativeCppClass] public struct ds { private long storage; }

@@ -8,6 +8,12 @@ namespace Cpl_Net
         public long e0 { get { return Low; } set { Low = value; } }
         public long e1 { get { return High; } set { High = value; } }
 
+        //! Instance form of isNullOrEmpty(object): true where either half is zero.
+        public bool isNullOrEmpty()
+        {
+            return isNullOrEmpty(this);
+        }
+
         //! Set from the native pair at \p e .
         public unsafe void set(long* e)
         {

@@ -13,9 +13,9 @@ namespace Cpl_Net
         /// <summary>
         /// Item types of the list: a point, a polyline, a region (a list of outlines).
         /// </summary>
-        internal const int kPoint = 0;
-        internal const int kVl = 1;
-        internal const int kReg = 2;
+        public const int kPoint = 0;
+        public const int kVl = 1;
+        public const int kReg = 2;
 
         private List<DisplayItemInterface> m_items = new List<DisplayItemInterface>();
         private Color m_backColor;
@@ -46,6 +46,12 @@ namespace Cpl_Net
         public void backColorSet(Color c)
         {
             m_backColor = c == null ? null : new Color(c);
+        }
+
+        //! The background colour set with backColorSet, or null.
+        public Color backColorGet()
+        {
+            return m_backColor;
         }
 
         //! Append copies of the items of the display list \p gdx (a built image); null adds nothing.

@@ -113,18 +113,18 @@ namespace Cpl_Net
         /// <summary>
         /// Sets the settings entry at key, making the directories on its path, and writes the
         /// settings file. null removes the entry; a DataItem puts a copy of it (value or
-        /// directory); a value of a type the settings cannot hold changes nothing.
+        /// directory); a value of a type the settings cannot hold changes nothing and gives false.
         /// </summary>
-        public static unsafe void cfgSet(object key, object val)
+        public static unsafe bool cfgSet(object key, object val)
         {
             using (DataKey k = DataKey.from(key))
-                cpl_cfg_set(k.data(), val);
+                return cpl_cfg_set(k.data(), val);
         }
 
         //! Key given as two parts before the value.
-        public static void cfgSet(object k1, object k2, object val)
+        public static bool cfgSet(object k1, object k2, object val)
         {
-            cfgSet(new object[] { k1, k2 }, val);
+            return cfgSet(new object[] { k1, k2 }, val);
         }
 
         /// <summary>

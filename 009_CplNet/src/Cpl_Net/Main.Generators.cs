@@ -144,6 +144,16 @@ namespace Cpl_Net
         }
 
         /// <summary>
+        /// The data of the seal \p source regenerated for the seal zone \p szr, the gaps
+        /// \p ge1 and \p gd1 and the second zone \p szr2, as a new object data pointer.
+        /// C# Wrapper for calling Internal DLL function.
+        /// </summary>
+        public static unsafe DtaFilePointer panelSeal(ref string source, double szr, double ge1, double gd1, double szr2)
+        {
+            return new DtaFilePointer(cpl_panel_seal(source, szr, ge1, gd1, szr2));
+        }
+
+        /// <summary>
         /// The generator of a sheet metal layer of material mat and thickness d.
         /// C# Wrapper for calling Internal DLL function.
         /// </summary>
