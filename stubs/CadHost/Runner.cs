@@ -30,7 +30,6 @@ namespace CadHost
             app?.Initialize();
             string printed = Print(Call(plugin, args[1], ToResultBuffer(args.Skip(2))));
             Console.WriteLine(printed);
-            app?.Terminate();
             // The thread that ran Initialize keeps its message loop a little longer, so that work
             // the plug-in started there can report back to it; then the host ends the session.
             DateTime until = DateTime.Now.AddSeconds(1);
@@ -38,6 +37,7 @@ namespace CadHost
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+            app?.Terminate();
             Environment.Exit(0);
             return 0;
         }
