@@ -6,12 +6,13 @@ namespace Cpl_CSharp.Basics
     /// <summary>
     /// Arrays used as lists and sets: every operation gives a new array and leaves its arguments
     /// as they are. Elements compare by value (Equals); the row-set overloads compare rows
-    /// (T[][], e.g. cell coordinates) element by element.
+    /// (T[][], e.g. cell coordinates) element by element. The list operations on T[] are
+    /// extension methods too (a.Contains(v), a.Append(v), a.RemoveAt(i), ...).
     /// </summary>
     public static class CplArray
     {
         //! Index of the first element equal to v; -1 where there is none.
-        public static int IndexOf<T>(T[] a, T v)
+        public static int IndexOf<T>(this T[] a, T v)
         {
             if (a == null)
                 return -1;
@@ -23,19 +24,19 @@ namespace Cpl_CSharp.Basics
         }
 
         //! True where a holds an element equal to v.
-        public static bool Contains<T>(T[] a, T v)
+        public static bool Contains<T>(this T[] a, T v)
         {
             return IndexOf(a, v) >= 0;
         }
 
         //! a with v at its end.
-        public static T[] Append<T>(T[] a, T v)
+        public static T[] Append<T>(this T[] a, T v)
         {
             return InsertAt(a, a != null ? a.Length : 0, v);
         }
 
         //! a with the elements of b at its end.
-        public static T[] Append<T>(T[] a, T[] b)
+        public static T[] Append<T>(this T[] a, T[] b)
         {
             List<T> l = new List<T>(a ?? new T[0]);
             if (b != null)
@@ -44,7 +45,7 @@ namespace Cpl_CSharp.Basics
         }
 
         //! a with v inserted at idx.
-        public static T[] InsertAt<T>(T[] a, int idx, T v)
+        public static T[] InsertAt<T>(this T[] a, int idx, T v)
         {
             List<T> l = new List<T>(a ?? new T[0]);
             l.Insert(idx, v);
@@ -52,7 +53,7 @@ namespace Cpl_CSharp.Basics
         }
 
         //! a without the elements equal to v.
-        public static T[] Remove<T>(T[] a, T v)
+        public static T[] Remove<T>(this T[] a, T v)
         {
             EqualityComparer<T> eq = EqualityComparer<T>.Default;
             List<T> l = new List<T>();
@@ -64,7 +65,7 @@ namespace Cpl_CSharp.Basics
         }
 
         //! a without its element at idx.
-        public static T[] RemoveAt<T>(T[] a, int idx)
+        public static T[] RemoveAt<T>(this T[] a, int idx)
         {
             List<T> l = new List<T>(a ?? new T[0]);
             l.RemoveAt(idx);
@@ -159,7 +160,7 @@ namespace Cpl_CSharp.Basics
     /// <summary>
     /// List helpers named like the LISP functions they mirror.
     /// </summary>
-    public static class cpl
+    public static partial class cpl
     {
         //! l with v in front, where l does not hold v yet; else l.
         public static T[] lst_cons_uniq<T>(T v, T[] l)

@@ -109,7 +109,7 @@ namespace Cpl_CSharp.Basics
     }
 
     //! Helpers of the dialogs.
-    public static class Methods
+    public static partial class Methods
     {
         //! A full turn (2 pi).
         public const double C_TAU = 2 * Math.PI;

@@ -74,10 +74,23 @@ namespace SolriNia.Controls
             c.DefaultCellStyle.Alignment = prop.align == CplColumnProp.ColumnAlign.A_MiddleCenter
                 ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
             Columns.Add(c);
-            m_props.Add(new CplColumnProp {
+            m_props.Add(copy(prop));
+        }
+
+        //! Gives a column new properties (copied as they are now): the cells written after it take its form.
+        public void setColProp(int col, CplColumnProp prop)
+        {
+            m_props[col] = copy(prop);
+            Columns[col].DefaultCellStyle.Alignment = prop.align == CplColumnProp.ColumnAlign.A_MiddleCenter
+                ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
+        }
+
+        private static CplColumnProp copy(CplColumnProp prop)
+        {
+            return new CplColumnProp {
                 type = prop.type, flag = prop.flag, prec = prop.prec, format = prop.format,
                 baseUnits = prop.baseUnits, align = prop.align
-            });
+            };
         }
 
         /// <summary>Writes cells into the row (added, with those before it, where missing); numbers in their column's form.</summary>

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using Cpl_Net;
+
+namespace SolriNia.Controls
+{
+    /// <summary>
+    /// The countries of the settings (Dlg.countrys(): code and name) as a drop-down list. The
+    /// list is filled when a country is selected; the codes are kept in the order of the shown
+    /// names, so an index always gives the code of the name shown there.
+    /// </summary>
+    public class CplCountryComboBox : CplComboBox
+    {
+        //! The country code of each shown name.
+        private List<string> m_codes = new List<string>();
+
+        //! Fills the list and selects the country of code, else Germany ("49").
+        public void selectCountry(string code)
+        {
+            DataItem countrys = Dlg.countrys();
+            addDataItemValues(countrys);
+            m_codes.Clear();
+            object[] keys = new object[0];
+            if (countrys != null)
+                countrys.getKeyList(ref keys);
+            foreach (object k in keys) {
+                string name = "";
+                countrys.get(k, ref name);
+                if (name.Length > 0)
+                    m_codes.Add(k.ToString());
+            }
+
+            int idx = m_codes.IndexOf(code);
+            if (idx < 0)
+                idx = m_codes.IndexOf("49");
+            if (idx >= 0)
+                SelectedIndex = idx;
+        }
+
+        //! The country code of the name at index; "" where there is none.
+        public string getCountryCode(int index)
+        {
+            return index >= 0 && index < m_codes.Count ? m_codes[index] : "";
+        }
+    }
+}
