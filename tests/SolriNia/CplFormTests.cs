@@ -2,80 +2,64 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Cpl_CSharp.Basics;
+using Cpl_Net;
 using SolriNia.Basics;
+using SolriNia.Dialoge;
 using Xunit;
 
 namespace Cysator.Tests
 {
     /// <summary>
-    /// The dialog base as the dialogs use it: its answer in m_ret after ShowDialog, and DlgInit
-    /// run inside ShowDialog, after the caller's fields and before the dialog's own Load handler.
-    /// The dialog here is the smallest one built on CplForm, pressed from its Shown event.
+    /// The dialog base as the dialogs use it, on Vorlage opened the way the dialog example opens
+    /// it (new, ShowDialog): its answer in m_ret after ShowDialog, and DlgInit run inside
+    /// ShowDialog before the dialog's Load handlers. The buttons are pressed from Shown.
     /// </summary>
     public class CplFormTests
     {
-        private class SmallDlg : CplForm
+        private static Vorlage Show(Action<Vorlage> onShown, int preset = 0, EventHandler onLoad = null)
         {
-            public readonly List<string> log = new List<string>();
-            public string preset;
-            public Action<SmallDlg> onShown;
-
-            public SmallDlg()
-            {
-                Load += (s, e) => log.Add("Load " + m_helpTopic);
-                Shown += (s, e) => onShown(this);
-                // The dialog's own handler, as the dialogs register theirs: it only writes a mode.
-                btn_OK.Click += (s, e) => log.Add("own OK");
-            }
-
-            public override void DlgInit()
-            {
-                m_helpTopic = "cysator_" + preset;
-                log.Add("DlgInit");
-            }
-
-            public void pressOK() { btn_OK.PerformClick(); }
-            public void pressCancel() { btn_Cancel.PerformClick(); }
-            public void finish(int code) { m_ret = code; Close(); }
-        }
-
-        private static SmallDlg Show(Action<SmallDlg> onShown, int preset = 0)
-        {
-            SmallDlg dlg = new SmallDlg { onShown = onShown, preset = "small", m_ret = preset };
+            Vorlage dlg = new Vorlage { m_ret = preset };
+            dlg.Shown += (s, e) => onShown(dlg);
+            if (onLoad != null)
+                dlg.Load += onLoad;
             dlg.ShowDialog();
             dlg.Dispose();
             return dlg;
         }
 
-        [Fact]
-        public void OkSetsOneAndCloses()
+        private static void Press(Form dlg, string button)
         {
-            SmallDlg dlg = Show(d => d.pressOK(), preset: 99);
-            Assert.Equal(1, dlg.m_ret);
-            Assert.Contains("own OK", dlg.log);
+            ((Button)dlg.Controls.Find(button, true)[0]).PerformClick();
         }
 
         [Fact]
-        public void CancelSetsZero()
+        public void OkSetsOneCancelZero()
         {
-            Assert.Equal(0, Show(d => d.pressCancel(), preset: 5).m_ret);
+            Assert.Equal(1, Show(d => Press(d, "btn_OK"), preset: 99).m_ret);
+            Assert.Equal(0, Show(d => Press(d, "btn_Cancel"), preset: 5).m_ret);
         }
 
         [Fact]
         public void CodeSetBeforeCloseStays()
         {
-            Assert.Equal(107, Show(d => d.finish(107)).m_ret);
+            Assert.Equal(107, Show(d => { d.m_ret = 107; d.Close(); }).m_ret);
             Assert.Equal(99, Show(d => d.Close(), preset: 99).m_ret);
         }
 
         [Fact]
         public void DlgInitRunsInShowDialogBeforeTheDialogsLoad()
         {
-            SmallDlg dlg = new SmallDlg { onShown = d => d.pressCancel() };
-            Assert.Empty(dlg.log);
-            dlg.preset = "set by the caller";
-            dlg.ShowDialog();
-            Assert.Equal(new[] { "DlgInit", "Load cysator_set by the caller" }, dlg.log.ToArray());
+            Main.cfgSet("LANG", null);
+            Main.cfgSet(new object[] { "*LABEL*", "MSG", "DLG_001" }, "Übernehmen");
+            List<string> atLoad = new List<string>();
+            Show(d => Press(d, "btn_Cancel"), onLoad: (s, e) => {
+                Vorlage d = (Vorlage)s;
+                atLoad.Add(d.m_helpTopic);
+                atLoad.Add(d.Controls.Find("btn_OK", true)[0].Text);
+            });
+            Main.cfgSet(new object[] { "*LABEL*", "MSG", "DLG_001" }, null);
+            // Vorlage's DlgInit sets the help topic and the button texts from its resource map.
+            Assert.Equal(new[] { "cysator_", "Übernehmen" }, atLoad.ToArray());
         }
     }
 
@@ -103,6 +87,21 @@ namespace Cysator.Tests
             Assert.Equal(new[] { "D", "X" }, CplArray.Remove(CplArray.Remove(a, "MAT"), "SNR"));
             Assert.Equal(new[] { "FIELD", "D", "MAT", "SNR", "X" }, CplArray.InsertAt(a, 0, "FIELD"));
             Assert.Equal(2, CplArray.IndexOf<object>(new object[] { "A", 1, 2 }, 2));
+        }
+
+        [Fact]
+        public void ListOperationsAsExtensionsOnArrays()
+        {
+            // The forms the import dialog writes: on int[], enum and object arrays.
+            int[] rows = { 3, 5 };
+            rows = rows.Append(7).InsertAt(0, 1).Remove(5);
+            Assert.Equal(new[] { 1, 3, 7 }, rows);
+            Assert.Equal(new[] { 1, 7 }, rows.RemoveAt(1));
+            Assert.True(rows.Contains(7));
+            Assert.Equal(2, rows.IndexOf(7));
+            object[] keys = new object[] { "A", 2 }.Append(new object[] { "C" });
+            Assert.Equal(new object[] { "A", 2, "C" }, keys);
+            Assert.False(new[] { DayOfWeek.Monday }.Contains(DayOfWeek.Friday));
         }
 
         [Fact]
