@@ -393,7 +393,8 @@ internal static unsafe partial class NativeModule
             f.Root = NStore.Cfg;
             f.Base.AddRange(id);
         } else {
-            f.Root = NStore.Object(id.Count == 0 ? "#" + type : NStore.Id(id), (flag & 2) != 0);
+            // The drawing's lists of library objects (CPL_LOBJ REF, XREF) are in every drawing, empty at first.
+            f.Root = NStore.Object(id.Count == 0 ? "#" + type : NStore.Id(id), (flag & 2) != 0 || "CPL_LOBJ".Equals(id.FirstOrDefault()));
         }
         f.Base.AddRange(NData.Parts(path));
         if (f.Node((flag & 2) != 0) == null)

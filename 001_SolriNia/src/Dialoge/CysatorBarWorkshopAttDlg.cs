@@ -426,7 +426,7 @@ namespace SolriNia.Dialoge
                     c.Enabled = false;
                 }
                 pb_error.Visible = true;
-                pb_error.BackColor = Color.Red;
+                pb_error.BackColor = System.Drawing.Color.Red;
                 if (mode == "CAPTION")
                 {
                     lbl_msg.Text = getMsg("CYSATOR_CS_BAR_166","Kein Plankopf im Layout");

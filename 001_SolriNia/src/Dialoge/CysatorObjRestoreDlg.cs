@@ -1090,14 +1090,15 @@ namespace SolriNia.Dialoge
                 configKey = "*PANEL_EDIT*";
             else if (libtype == "BAR")
                 configKey = "*CYSATOR_BAR*";
-            // get config setting, if not exits, set default
+            // get config setting, if not exits, set default (REGION keeps its mode where its radios write it)
+            object[] modeKey = libtype == "REGION" ? new object[] { "*REGION_USE*", "MODE" } : new object[] { configKey, "3D_MODE" };
             string mode = "";
-            Main.cfgGet(new object[] { configKey, "3D_MODE" }, ref mode);
+            Main.cfgGet(modeKey, ref mode);
             // The mode is read a second time only for its return value; when the key is missing
             // the mode is stored as "NEW", so one radio always ends up checked.
-            if (!Cpl_Net.Main.cfgGet(new object[] { configKey, "3D_MODE" }, ref mode))
+            if (!Cpl_Net.Main.cfgGet(modeKey, ref mode))
             {
-                Main.cfgSet(new object[] { configKey, "3D_MODE" }, "NEW");
+                Main.cfgSet(modeKey, "NEW");
                 mode = "NEW";
             }
             // if hidden panel title exists, show it
