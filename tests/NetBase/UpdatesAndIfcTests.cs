@@ -59,7 +59,7 @@ namespace Cysator.Tests
             string[] lines = File.ReadAllLines(output);
             Assert.Equal("ISO-10303-21;", lines[0]);
             Assert.Equal("END-ISO-10303-21;", lines.Last());
-            string[] entries = lines.Where(l => l.Contains("=IFCBUILDINGELEMENTPROXY(")).ToArray();
+            string[] entries = lines.Where(l => l.Contains("=IFCBUILDINGELEMENTPROXY(") && l.Contains(tag)).ToArray();   // other tests leave objects in the drawing
             Assert.Equal(2, entries.Length);
             Assert.Contains(entries, l => l.Contains(",'St\\X2\\00FC\\X0\\tze ''A''',$,'BAR',$,$,'B" + tag + "',"));
             Assert.Contains(entries, l => l.Contains(",'Wand',$,'PANEL',$,$,'P" + tag + "',"));
