@@ -378,12 +378,14 @@ namespace SolriNia.Dialoge
             arrStyleText = new object[] { };
 
             if (dfpSrc != null) dfpSrc.dir("TXTSTYLE", ref arrStyleText);
+            object[] arrStyleText0 = new object[] { };
+            Cpl_Net.Main.cfgDir("*TXTSTYLE*", ref arrStyleText0);
 
             for (int i = 0; i < arrStyleText.Length; ++i)
             {
                 strStyleText = (string)(arrStyleText[i]);
                 if (Cpl_Net.Main.tblsearch("STYLE", strStyleText, false) != null) continue;
-                else if (!CplArray.Contains(arrStyleText, strStyleText))
+                else if (!CplArray.Contains(arrStyleText0, strStyleText))
                 {
                     dtmDimstyle = dfpSrc.get(new object[] { "TXTSTYLE", strStyleText });
 
@@ -403,16 +405,18 @@ namespace SolriNia.Dialoge
             arrDimStyle = new object[] { };
 
             if (dfpSrc != null) dfpSrc.dir("DIMSTYLE", ref arrDimStyle);
+            object[] arrDimStyle0 = new object[] { };
+            Cpl_Net.Main.cfgDir("*DIMSTYLE*", ref arrDimStyle0);
 
             for (int i = 0; i < arrDimStyle.Length; ++i)
             {
                 strDimStyle = (string)(arrDimStyle[i]);
                 if (Cpl_Net.Main.tblsearch("DIMSTYLE", strDimStyle, false) != null) continue;
-                else if (!CplArray.Contains(arrDimStyle, strDimStyle))  // local DIMSTYLE seems not to exit
+                else if (!CplArray.Contains(arrDimStyle0, strDimStyle))  // local DIMSTYLE seems not to exit
                 {
-                    // The dimension style data from the entity is written under DIMSTYLE, but the
-                    // entry cleared afterwards is under *DIMSTYLE*.
-                    Cpl_Net.Main.cfgSet(new object[] { "DIMSTYLE", strDimStyle },
+                    // Same temporary pattern: the entity's style data is set under *DIMSTYLE*,
+                    // the style is loaded, and the entry is cleared.
+                    Cpl_Net.Main.cfgSet(new object[] { "*DIMSTYLE*", strDimStyle },
                         dfpSrc.get(new object[] { "DIMSTYLE", strDimStyle }));
 
                     Cpl_Net.Main.dimStyleLoad(strDimStyle);

@@ -440,10 +440,10 @@ namespace SolriNia.Dialoge
             {
                 string obj_label_txt=btn_label_edit.Clicked(obj_label,country);
 
-                if(obj_label.Length>0)
+                if(obj_label_txt.Length>0)
                 {
-                    tb_label.Text=Main.bezGet(obj_label,country);
-                    obj_obj.lobjSet(new object[]{"","LABEL"},obj_label);
+                    tb_label.Text=Main.bezGet(obj_label_txt,country);
+                    obj_obj.lobjSet(new object[]{"","LABEL"},obj_label_txt);
                     lbl_obj_label.Text=Main.lobjLabel(obj_en,country);
                 }
             }
@@ -689,8 +689,8 @@ namespace SolriNia.Dialoge
 
             // AppData-SFILL MC09-6
             int sfill1=0;
-            if(cpl_item.get("SFILLCLR",ref sfill1))
-                sfill1=254;
+            if(!cpl_item.get("SFILLCLR",ref sfill1))
+                cpl_item.set("SFILLCLR",sfill1=254);
 
             // AppData-DIMCLRS MC09-6
             int dim_clrs=256;

@@ -38,7 +38,7 @@ private System.ComponentModel.IContainer components;
                     int  frame = 130;
                     settings.get("FRAME", ref frame);
                     int  sfillclr = 0;
-                    if (settings.get("SFILLCLR", ref sfillclr)) sfillclr = 254;
+                    if (!settings.get("SFILLCLR", ref sfillclr)) settings.set("SFILLCLR", sfillclr = 254);
                     int  dimclrs = 256;
                     settings.get("DIMCLRS", ref dimclrs);
                     int  dimtfill = 1;
@@ -94,8 +94,8 @@ private System.ComponentModel.IContainer components;
                     settings.set("FRAME", frame);
                     settings.set("BASELINE", baseline);
                     settings.set("SFILL", isSfill ? (object)sfill : null);
-                    // SFILLCLR is written back only when it was stored; otherwise the key is
-                    // cleared.
+                    // SFILLCLR is written back with its stored value or the default 254 set
+                    // above.
                     if (!settings.get("SFILLCLR", ref sfillclr))
                         settings.set("SFILLCLR", null);
                     else
