@@ -18,16 +18,7 @@ namespace SolriNia.Controls
         {
             DataItem countrys = Dlg.countrys();
             addDataItemValues(countrys);
-            m_codes.Clear();
-            object[] keys = new object[0];
-            if (countrys != null)
-                countrys.getKeyList(ref keys);
-            foreach (object k in keys) {
-                string name = "";
-                countrys.get(k, ref name);
-                if (name.Length > 0)
-                    m_codes.Add(k.ToString());
-            }
+            m_codes = codesOf(countrys);
 
             int idx = m_codes.IndexOf(code);
             if (idx < 0)
@@ -36,10 +27,28 @@ namespace SolriNia.Controls
                 SelectedIndex = idx;
         }
 
-        //! The country code of the name at index; "" where there is none.
+        //! The country code of the name at index; "" where there is none. Where the caller filled
+        //! the list itself (the grid dialog), the codes are those of the same country list.
         public string getCountryCode(int index)
         {
-            return index >= 0 && index < m_codes.Count ? m_codes[index] : "";
+            List<string> codes = m_codes.Count > 0 ? m_codes : codesOf(Dlg.countrys());
+            return index >= 0 && index < codes.Count ? codes[index] : "";
+        }
+
+        //! The codes of the countries with a name, in the order of the list.
+        private static List<string> codesOf(DataItem countrys)
+        {
+            List<string> codes = new List<string>();
+            object[] keys = new object[0];
+            if (countrys != null)
+                countrys.getKeyList(ref keys);
+            foreach (object k in keys) {
+                string name = "";
+                countrys.get(k, ref name);
+                if (name.Length > 0)
+                    codes.Add(k.ToString());
+            }
+            return codes;
         }
     }
 }

@@ -1,0 +1,113 @@
+using System;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Controls;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace Cysator.Tests
+{
+    /// <summary>
+    /// The section symbol and grid dialogs as their callers open them (new, ShowDialog, m_ret):
+    /// one control changed on the open dialog, then OK or Cancel. The controls are worked from
+    /// Shown.
+    /// </summary>
+    public class DimCssymGridTests
+    {
+        private static T Open<T>(Action<T> onShown) where T : Form, new()
+        {
+            T dlg = new T();
+            dlg.Shown += (s, e) => onShown(dlg);
+            dlg.ShowDialog();
+            dlg.Dispose();
+            return dlg;
+        }
+
+        private static C Ctrl<C>(Form dlg, string name) where C : Control
+        {
+            return (C)dlg.Controls.Find(name, true)[0];
+        }
+
+        private static void Press(Form dlg, string button)
+        {
+            Ctrl<Button>(dlg, button).PerformClick();
+        }
+
+        [Fact]
+        public void DimCssymAlignmentIsStoredOnOkAndNotOnCancel()
+        {
+            Main.cfgSet(new object[] { "*CSSYM*", "ALIGN" }, null);
+
+            CysatorDimCssymDlg dlg = Open<CysatorDimCssymDlg>(d => {
+                Ctrl<RadioButton>(d, "align1Radio").PerformClick();
+                Press(d, "btn_OK");
+            });
+            int align = 0;
+            Assert.True(Main.cfgGet(new object[] { "*CSSYM*", "ALIGN" }, ref align));
+            Assert.Equal(1, align);
+            Assert.Equal(1, dlg.m_ret);
+
+            Main.cfgSet(new object[] { "*CSSYM*", "ALIGN" }, null);
+            dlg = Open<CysatorDimCssymDlg>(d => Press(d, "btn_Cancel"));
+            Assert.False(Main.cfgGet(new object[] { "*CSSYM*", "ALIGN" }, ref align));
+            Assert.Equal(0, dlg.m_ret);
+        }
+
+        [Fact]
+        public void GridCountryIsStoredOnOkAndNotOnCancel()
+        {
+            DataItem countrys = new DataItem();
+            countrys.set("43", "Österreich");
+            countrys.set("49", "Deutschland");
+            Main.cfgSet("*COUNTRY*", countrys);
+            Main.cfgSet(new object[] { "*GRID*", "COUNTRY" }, "49");
+            Main.cfgSet(new object[] { "*GRID*", "MODE" }, null);
+            try
+            {
+                CysatorGridDlg dlg = Open<CysatorGridDlg>(d => {
+                    CplCountryComboBox cb = Ctrl<CplCountryComboBox>(d, "cb_country");
+                    for (int i = 0; i < cb.Items.Count; i++)
+                        if (cb.getCountryCode(i) == "43")
+                            cb.SelectedIndex = i;
+                    Press(d, "btn_OK");
+                });
+                string country = "", mode = "";
+                Main.cfgGet(new object[] { "*GRID*", "COUNTRY" }, ref country);
+                Main.cfgGet(new object[] { "*GRID*", "MODE" }, ref mode);
+                Assert.Equal("43", country);
+                Assert.Equal("MAIN", mode);
+                Assert.Equal(1, dlg.m_ret);
+
+                Main.cfgSet(new object[] { "*GRID*", "COUNTRY" }, "49");
+                dlg = Open<CysatorGridDlg>(d => Press(d, "btn_Cancel"));
+                Main.cfgGet(new object[] { "*GRID*", "COUNTRY" }, ref country);
+                Assert.Equal("49", country);
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                Main.cfgSet("*COUNTRY*", null);
+                Main.cfgSet("*GRID*", null);
+            }
+        }
+
+        [Fact]
+        public void GridLeaderInitGivesTheFillColourItsDefault()
+        {
+            // The grid's leader source (GRID/SOURCE of the leader subtypes) without SFILLCLR.
+            string src = "";
+            Main.ldrSubtypes().get(new object[] { "GRID", "SOURCE" }, ref src);
+            Main.cfgSet(src, null);
+            try
+            {
+                int sfillclr = 0;
+                Assert.True(CysatorGridDlg.cysator_grid_ldr_init().get("SFILLCLR", ref sfillclr));
+                Assert.Equal(254, sfillclr);
+            }
+            finally
+            {
+                Main.cfgSet(src, null);
+            }
+        }
+    }
+}
