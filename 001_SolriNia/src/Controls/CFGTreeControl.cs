@@ -15,10 +15,9 @@ namespace SolriNia.Controls
     {
         private Dictionary<TreeNode, string[]> _mapTreeNodeCfgPath = new Dictionary<TreeNode, string[]>();
         /// <summary>
-        /// Keyed by array reference, so lookups only succeed with the same array instance stored by
-        /// createTree, not an equal copy.
+        /// Keyed by the path's elements, so an equal path built elsewhere finds its node.
         /// </summary>
-        private Dictionary<string[], TreeNode> _mapInvCfgPathTreeNode = new Dictionary<string[], TreeNode>();
+        private Dictionary<string[], TreeNode> _mapInvCfgPathTreeNode = new Dictionary<string[], TreeNode>(new CfgPathComparer());
 
         private System.ComponentModel.IContainer components = null;
 
@@ -41,10 +40,9 @@ namespace SolriNia.Controls
                     if(Cpl_Net.Main.cfgGet(NetBase.CFG.Path(current, "", "TYPE"), ref type)){
                         string label = "";
                         if(Cpl_Net.Main.cfgGet(NetBase.CFG.Path(current, "", "LABEL"), ref label)){
-                            // Stops the whole level at the first entry of another type, skipping
-                            // its remaining siblings; the caller's loop is not told.
+                            // Entries of another type get no node; their siblings still do.
                             if(type != "CATEGORY" && type != "GROUP")
-                                return true;
+                                continue;
                             string itemLabel = Cpl_Net.Main.getMsg(label, label);
                             TreeNode newNode = parentNode.Nodes.Add(itemLabel);
                             // Calling createTree twice on the same paths throws, since

@@ -484,7 +484,7 @@ namespace SolriNia.Dialoge
 			auxChk.Checked						= 0 == (16 & axis);
 			if(!Ename.isNullOrEmpty(orig)){
 				objInsBtn.Enabled				= false;
-			}else if(bt.Length > 0 && !CplArray.Contains<int>(new int[]{0, 32, 1, 33, 2, 34, 3}, view)){
+			}else if(bt.Length > 0 && CplArray.Contains<int>(new int[]{0, 32, 1, 33, 2, 34, 3}, view)){
 				objInsBtn.Enabled				= true;
 			}else{
 				objInsBtn.Enabled				= false;
