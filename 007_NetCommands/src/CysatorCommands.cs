@@ -204,9 +204,8 @@ namespace NetCommands
         /// <returns></returns>
         private double RB_NUM(TypedValue arg)
         {
-            // Unboxes without converting, so it only works for RTREAL. An RTSHORT or RTLONG value
-            // that passes RB_ISNUM throws InvalidCastException here.
-            return (double) arg.Value;
+            // Converts, so an RTSHORT or RTLONG value that passes RB_ISNUM reads as its number too.
+            return Convert.ToDouble(arg.Value);
         }
         #endregion
 
@@ -223,9 +222,8 @@ namespace NetCommands
 
         private TypedValue acedRetInt(int val)
         {
-            // The single-argument constructor treats val as the type code and gives no value. A
-            // dialog result of 1 therefore becomes type code 1, not the integer 1.
-            var intge = new TypedValue(val);
+            // A LISP integer (RTLONG) holding val.
+            var intge = new TypedValue(RTLONG, val);
             return intge;
         }
         #endregion
@@ -336,7 +334,7 @@ namespace NetCommands
                 var parameterArray = lispArgs.AsArray();
                 var argUseDialog = parameterArray[0];
                 if (RB_ISBOOL(argUseDialog))
-                    dlg.useDialog = (bool) argUseDialog.Value;
+                    dlg.useDialog = RB_BOOL(argUseDialog);
             }
             
             var xmlLibType = "";
@@ -358,13 +356,13 @@ namespace NetCommands
         }
 
         [LispFunction("cysator_logi_elem_label_bar_menu")]
-        public int adsLogiElemLabelBarMenu(ResultBuffer lispArgs)
+        public TypedValue adsLogiElemLabelBarMenu(ResultBuffer lispArgs)
         {
             var dlg = new SolriNia.Dialoge.CysatorLogiElemLabelBarDlg();
             dlg.menu();
-            // The return is a plain int, so LISP gets the number 5021 or 5019, not T or nil.
-            if(dlg.m_ret == 1) return RTT;
-            return RTNIL;
+            // T where the menu returned 1, else nil.
+            if(dlg.m_ret == 1) return acedRetT();
+            return acedRetNil();
         }
 
         [LispFunction("cysator_weld_dial")]

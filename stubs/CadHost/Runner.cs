@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -23,6 +24,12 @@ namespace CadHost
                 Console.Error.WriteLine("usage: CadHost.exe <plug-in assembly> <LISP function> [LISP arguments]");
                 return 2;
             }
+            // The host finds what the plug-in's assemblies ask for in the plug-in's folder.
+            string folder = Path.GetDirectoryName(Path.GetFullPath(args[0]));
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) => {
+                string file = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
             Assembly plugin = Assembly.LoadFrom(args[0]);
             IExtensionApplication app = plugin.GetTypes()
                 .Where(t => typeof(IExtensionApplication).IsAssignableFrom(t) && !t.IsAbstract)
