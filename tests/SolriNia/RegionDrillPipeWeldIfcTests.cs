@@ -1,0 +1,181 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Basics;
+using SolriNia.Controls;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace Cysator.Tests
+{
+    /// <summary>
+    /// The dialogs of the plug-in's region, pipe, weld and IFC-export commands, opened as their
+    /// callers open them (new, ShowDialog, m_ret), driven from Shown; the region dialog with the
+    /// drill dialog it opens, and the pipe dialog's tree built from the settings.
+    /// </summary>
+    public class RegionDrillPipeWeldIfcTests
+    {
+        private static T Show<T>(T dlg, Action<T> onShown) where T : CplForm
+        {
+            dlg.Shown += (s, e) => onShown(dlg);
+            dlg.ShowDialog();
+            dlg.Dispose();
+            return dlg;
+        }
+
+        private static C Find<C>(Control dlg, string name) where C : Control
+        {
+            return (C)dlg.Controls.Find(name, true)[0];
+        }
+
+        private static void Press(Control dlg, string button)
+        {
+            Find<Button>(dlg, button).PerformClick();
+        }
+
+        //! The attribute manager a dialog edits (its private field).
+        private static AttributeMgr Atts(CplForm dlg, string field)
+        {
+            return (AttributeMgr)dlg.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+        }
+
+        //! The settings the dialogs here read and write, cleared before and after each test.
+        private static void Reset()
+        {
+            foreach (string k in new[] { "*ATE*", "*HZ_DRILL*", "*DRILL*", "CYSATOR_MENU", "*CYSATOR_PIPE*", "*CYSATOR_OBJ_SAVE*", "*PIPE*", "*IFC_EXPORT*" })
+                Main.cfgSet(k, null);
+        }
+
+        //! A region with one contour "1" from the drawing, on the advanced tab.
+        private static void OneContour()
+        {
+            Reset();
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "ADV");
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "BT" }, "1");
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "SOURCE" }, "DWG");
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "ROT" }, 0.0);
+        }
+
+        [Fact]
+        public void RegionTakesTheResultOfTheDrillDialogItOpens()
+        {
+            OneContour();
+            string cons = null;
+            bool drillWasSub = false;
+            EventHandler drill = (s, e) => {
+                CysatorDrillDlg d = Application.OpenForms.OfType<CysatorDrillDlg>().FirstOrDefault(f => f.Visible);
+                if (d == null || d.Tag != null)
+                    return;
+                d.Tag = "seen";
+                drillWasSub = d.Owner is CysatorRegionDlg;
+                Find<RadioButton>(d, "radio_long").PerformClick();
+                Press(d, "btn_OK");
+            };
+            Application.Idle += drill;
+            try
+            {
+                Show(new CysatorRegionDlg(), r => {
+                    // The contour's source becomes a drilling: the region opens the drill dialog.
+                    ComboBox source = Find<ComboBox>(r, "sourceCb");
+                    source.SelectedIndex = source.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Bohrung");
+                    Atts(r, "m_regionData").att_get("REG").get(new object[] { "1", "GEN", "CONS" }, ref cons);
+                    Press(r, "btn_Cancel");
+                });
+            }
+            finally
+            {
+                Application.Idle -= drill;
+            }
+            string drillCons = "";
+            Main.cfgGet(new object[] { "*HZ_DRILL*", "CONS" }, ref drillCons);
+            Reset();
+
+            Assert.True(drillWasSub);
+            Assert.Equal("L", drillCons);
+            Assert.Equal("L", cons);
+        }
+
+        [Fact]
+        public void RegionCancelAnswersZero()
+        {
+            OneContour();
+            CysatorRegionDlg dlg = Show(new CysatorRegionDlg { m_ret = 9 }, r => Press(r, "btn_Cancel"));
+            Reset();
+            Assert.Equal(0, dlg.m_ret);
+        }
+
+        [Fact]
+        public void PipeLengthOptionAndOkThenCancel()
+        {
+            Reset();
+            int fromLen = 0;
+            CysatorPipeDlg ok = Show(new CysatorPipeDlg(), p => {
+                Find<CheckBox>(p, "loptChk").Checked = true;
+                Atts(p, "_pipeData").att_get("FROMLEN", ref fromLen);
+                Press(p, "btn_OK");
+            });
+            Assert.Equal(1, fromLen);
+            Assert.Equal(1, ok.m_ret);
+            Assert.Equal(0, Show(new CysatorPipeDlg { m_ret = 9 }, p => Press(p, "btn_Cancel")).m_ret);
+        }
+
+        [Fact]
+        public void PipeTreeSelectsTheStoredNodeOnRestore()
+        {
+            Reset();
+            // A catalogue whose first entry is a pipe (no node), then a category with a group.
+            Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "A", "", "TYPE" }, "PIPE");
+            Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "A", "", "LABEL" }, "Rohr");
+            Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "", "TYPE" }, "CATEGORY");
+            Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "", "LABEL" }, "Stahl");
+            Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, "GROUP");
+            Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "C", "", "LABEL" }, "DN 50");
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "STACK" }, new[] { "*CYSATOR_PIPE*", "B", "C" });
+            // The pipe data of the stored stack, as the dialog's defaults read it, before and
+            // after the restore (which fetches the saved pipe into *PIPE*).
+            Main.cfgSet(new object[] { "*PIPE*", "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, true);
+            Main.cfgSet(new object[] { "*CYSATOR_OBJ_SAVE*", "*PIPE*" }, Main.cfgGet("*PIPE*"));
+
+            string selected = null;
+            Show(new CysatorPipeDlg(), p => {
+                Find<TabControl>(p, "TabCtrl").SelectedIndex = 1;
+                Press(p, "restoreBtn");
+                selected = Find<CFGTreeControl>(p, "grpTv").SelectedNode?.FullPath;
+                Press(p, "btn_Cancel");
+            });
+            Reset();
+
+            Assert.Equal("Rohrleitung\\Stahl\\DN 50", selected);
+        }
+
+        [Fact]
+        public void WeldOkAnswersOneCancelZero()
+        {
+            Assert.Equal(1, Show(new CysatorWeldDlg(), w => Press(w, "btn_OK")).m_ret);
+            Assert.Equal(0, Show(new CysatorWeldDlg { m_ret = 9 }, w => Press(w, "btn_Cancel")).m_ret);
+        }
+
+        [Fact]
+        public void IfcExportKeepsTheChosenFileOnOkOnly()
+        {
+            Reset();
+            CysatorIfcExportDlg ok = Show(new CysatorIfcExportDlg(), d => {
+                Find<TextBox>(d, "fileTb").Text = "/tmp/model.ifc";
+                Press(d, "btn_OK");
+            });
+            CysatorIfcExportDlg cancel = Show(new CysatorIfcExportDlg(), d => {
+                Find<TextBox>(d, "fileTb").Text = "/tmp/other.ifc";
+                Press(d, "btn_Cancel");
+            });
+            string file = "";
+            Main.cfgGet(new object[] { "*IFC_EXPORT*", "FILE" }, ref file);
+            Reset();
+
+            Assert.Equal(1, ok.m_ret);
+            Assert.Equal(0, cancel.m_ret);
+            Assert.Equal("/tmp/model.ifc", file);
+        }
+    }
+}
