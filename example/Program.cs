@@ -59,7 +59,10 @@ namespace DialogExample
             Type dlgType = dialogs.FirstOrDefault(t => t.Name == name || t.FullName == name);
             if (dlgType != null)
             {
-                CplForm dlg = (CplForm)Activator.CreateInstance(dlgType);
+                // The constructor with the fewest parameters, each given its empty value (a
+                // parent window handle IntPtr.Zero: no parent).
+                ConstructorInfo ctor = dlgType.GetConstructors().OrderBy(c => c.GetParameters().Length).First();
+                CplForm dlg = (CplForm)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
                 foreach (string v in values)
                     SetMember(dlg, v);
                 lastDialog = dlg;
