@@ -36,8 +36,8 @@ namespace SolriNia.Dialoge
             }
             // Holds every renumbering prefix of the build; the two prefix branches below use it to
             // reject a prefix that is already taken.
-            string[] renumberBarPrefix = this.buildRenumberPrefix(buildFptr);
-            DataItem mullionType = this.mullionTypes(frontFptr);
+            string[] renumberBarPrefix = CysatorFrontPlusDlg.buildRenumberPrefix(buildFptr);
+            DataItem mullionType = CysatorFrontPlusDlg.mullionTypes(frontFptr);
             bool flag = false;
             bool flag2 = false;
             // The current type key is first read as a string. If that fails it is read again as an
@@ -287,7 +287,7 @@ namespace SolriNia.Dialoge
             }
             bool buildEqual = false;
             frontFptr.lobjGet(new object[] { "MULLION", "EQUAL" }, ref buildEqual);
-            DataItem mullionType = this.mullionTypes(frontFptr);
+            DataItem mullionType = CysatorFrontPlusDlg.mullionTypes(frontFptr);
             bool flag2 = false;
             bool flag3 = false;
             object type = "";
@@ -413,7 +413,7 @@ namespace SolriNia.Dialoge
                     this.glazingLabelMullionTabLbl.Text = "";
                 }
                 this.barImgMullionTabDp.Visible = true;
-                this.imageBarFront(this.barImgMullionTabDp, barObj, barParm, glazingObj, glazingParm);
+                CysatorFrontPlusDlg.imageBarFront(this.barImgMullionTabDp, barObj, barParm, glazingObj, glazingParm);
             }
             else
             {

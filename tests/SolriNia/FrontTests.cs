@@ -1,0 +1,59 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Basics;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace Cysator.Tests
+{
+    /// <summary>
+    /// The facade dialog as the example opens it (by its class name, ShowDialog, m_ret): the
+    /// tab chosen on the open dialog is kept as *FRONT*/MODE on OK; Cancel answers 0. The class
+    /// is looked up by name, since it is in the build only once BuildSelect is (its project menu).
+    /// </summary>
+    public class FrontTests
+    {
+        private static CplForm Open(Type type, Action<CplForm> onShown)
+        {
+            CplForm dlg = (CplForm)Activator.CreateInstance(type);
+            dlg.Shown += (s, e) => onShown(dlg);
+            dlg.ShowDialog();
+            dlg.Dispose();
+            return dlg;
+        }
+
+        private static C Ctrl<C>(Form dlg, string name) where C : Control
+        {
+            return (C)dlg.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void FrontPlusTabIsStoredAsModeOnOkAndCancelAnswersNil()
+        {
+            Type type = typeof(CysatorFrontDlg).Assembly.GetType("SolriNia.Dialoge.CysatorFrontPlusDlg");
+            if (type == null) return;
+
+            Main.cfgSet(new object[] { "*FRONT*", "MODE" }, null);
+            try
+            {
+                CplForm dlg = Open(type, d => {
+                    Ctrl<TabControl>(d, "TabCtrl").SelectedIndex = 1;
+                    Ctrl<Button>(d, "btn_OK").PerformClick();
+                });
+                string mode = "";
+                Main.cfgGet(new object[] { "*FRONT*", "MODE" }, ref mode);
+                Assert.Equal("MULLION", mode);
+                Assert.Equal(1, dlg.m_ret);
+
+                dlg = Open(type, d => Ctrl<Button>(d, "btn_Cancel").PerformClick());
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                Main.cfgSet(new object[] { "*FRONT*", "MODE" }, null);
+            }
+        }
+    }
+}
