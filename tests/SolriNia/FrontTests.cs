@@ -1,8 +1,6 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Cpl_Net;
-using SolriNia.Basics;
 using SolriNia.Dialoge;
 using Xunit;
 
@@ -10,14 +8,13 @@ namespace Cysator.Tests
 {
     /// <summary>
     /// The facade dialog as the example opens it (by its class name, ShowDialog, m_ret): the
-    /// tab chosen on the open dialog is kept as *FRONT*/MODE on OK; Cancel answers 0. The class
-    /// is looked up by name, since it is in the build only once BuildSelect is (its project menu).
+    /// tab chosen on the open dialog is kept as *FRONT*/MODE on OK; Cancel answers 0.
     /// </summary>
     public class FrontTests
     {
-        private static CplForm Open(Type type, Action<CplForm> onShown)
+        private static CysatorFrontPlusDlg Open(Action<CysatorFrontPlusDlg> onShown)
         {
-            CplForm dlg = (CplForm)Activator.CreateInstance(type);
+            CysatorFrontPlusDlg dlg = new CysatorFrontPlusDlg();
             dlg.Shown += (s, e) => onShown(dlg);
             dlg.ShowDialog();
             dlg.Dispose();
@@ -32,13 +29,10 @@ namespace Cysator.Tests
         [Fact]
         public void FrontPlusTabIsStoredAsModeOnOkAndCancelAnswersNil()
         {
-            Type type = typeof(CysatorFrontDlg).Assembly.GetType("SolriNia.Dialoge.CysatorFrontPlusDlg");
-            if (type == null) return;
-
             Main.cfgSet(new object[] { "*FRONT*", "MODE" }, null);
             try
             {
-                CplForm dlg = Open(type, d => {
+                CysatorFrontPlusDlg dlg = Open(d => {
                     Ctrl<TabControl>(d, "TabCtrl").SelectedIndex = 1;
                     Ctrl<Button>(d, "btn_OK").PerformClick();
                 });
@@ -47,7 +41,7 @@ namespace Cysator.Tests
                 Assert.Equal("MULLION", mode);
                 Assert.Equal(1, dlg.m_ret);
 
-                dlg = Open(type, d => Ctrl<Button>(d, "btn_Cancel").PerformClick());
+                dlg = Open(d => Ctrl<Button>(d, "btn_Cancel").PerformClick());
                 Assert.Equal(0, dlg.m_ret);
             }
             finally
