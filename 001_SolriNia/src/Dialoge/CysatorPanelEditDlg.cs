@@ -11,7 +11,7 @@ using Cpl_Net;
 
 namespace SolriNia.Dialoge
 {
-    public class CysatorPanelEditDlg : CplForm
+    public partial class CysatorPanelEditDlg : CplForm
     {
         /// <summary>
         /// Must be set before DlgInit, which uses it to pick the help topic and m_bez.

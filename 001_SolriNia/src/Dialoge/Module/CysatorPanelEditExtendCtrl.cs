@@ -14,7 +14,7 @@ using DtaType = Cpl_Net.DtaType;
 
 namespace SolriNia.Dialoge.Module
 {
-	public class CysatorPanelEditExtendCtrl : SolriNia.Basics.CplDlgModul
+	public partial class CysatorPanelEditExtendCtrl : SolriNia.Basics.CplDlgModul
 	{
 		public CysatorPanelEditExtendCtrl()
 		{

@@ -1609,7 +1609,7 @@ namespace SolriNia.Dialoge.Module {
             DataItem dataItem = new DataItem();
             if (nam.GetType() == typeof(Ename)) {
                 DtaFilePointer dataStream = DtaFilePointer.open(DtaType.kPanel, DtaFilePointer.kRead, nam);
-                dataItem = dataStream.get(null);
+                if (dataStream != null) dataItem = dataStream.get(null);
                 DtaFilePointer.close(ref dataStream);
             } else if (nam.GetType() == typeof(string)) {
                 // load from xrecord
