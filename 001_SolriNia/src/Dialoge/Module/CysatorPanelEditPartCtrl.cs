@@ -144,7 +144,9 @@ namespace SolriNia.Dialoge.Module {
         }
 
         private void sn_lst_dgv_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) {
-            // Removing a row in the grid, for example with Delete, removes the layer as well.
+            // Removing a row in the grid, for example with Delete, removes the layer as well; the
+            // rows the grid drops when the control is disposed remove nothing.
+            if (Disposing) return;
             m_curRow = e.RowIndex;
             cysator_panel_edit_part_action("sn_rem");
         }
