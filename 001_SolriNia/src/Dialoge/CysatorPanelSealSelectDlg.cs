@@ -94,7 +94,6 @@ namespace SolriNia.Dialoge
                 seal_lb.Items.Add(label.Length > 0 ? label : Convert.ToString(k));
             }
             seal_lb.SelectedIndex = Array.IndexOf(m_keys, name);
-            btn_OK.Enabled = m_keys.Length > 0;
         }
 
         //! OK (after the base has set m_ret): the chosen seal to the settings.
