@@ -9,7 +9,7 @@ namespace Cpl_CSharp.Basics
     /// (T[][], e.g. cell coordinates) element by element. The list operations on T[] are
     /// extension methods too (a.Contains(v), a.Append(v), a.RemoveAt(i), ...).
     /// </summary>
-    public static class CplArray
+    public static partial class CplArray
     {
         //! Index of the first element equal to v; -1 where there is none.
         public static int IndexOf<T>(this T[] a, T v)

@@ -183,8 +183,9 @@ void action( string key )
 		mname = stack[ stack.Length - 1 ];
 		mname = mname.Substring( mname.LastIndexOf('\\') + 1 );
 		}
-	//
-	this.m_matMgr.propGet( mname, ref this.m_matProp );
+	// Reloaded only for another material: a reload would drop the edits not yet stored by OK.
+	if ( this.m_matProp.name != mname )
+		this.m_matMgr.propGet( mname, ref this.m_matProp );
 	//
 	DataItem units = new DataItem();
 	units.set( "dec",	"DIMDEC" );

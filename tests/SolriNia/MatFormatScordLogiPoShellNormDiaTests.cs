@@ -1,0 +1,218 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Basics;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace Cysator.Tests
+{
+    /// <summary>
+    /// The library's material-format, screw-connection, printout, wall-shell and norm-choice
+    /// dialogs as their callers open them (new or the static entry, ShowDialog, m_ret): one
+    /// control changed on the open dialog, then OK or Cancel. The controls are worked from Shown.
+    /// </summary>
+    public class MatFormatScordLogiPoShellNormDiaTests
+    {
+        private static T Open<T>(T dlg, Action<T> onShown) where T : Form
+        {
+            dlg.Shown += (s, e) => onShown(dlg);
+            dlg.ShowDialog();
+            dlg.Dispose();
+            return dlg;
+        }
+
+        private static C Ctrl<C>(Form dlg, string name) where C : Control
+        {
+            return (C)dlg.Controls.Find(name, true)[0];
+        }
+
+        private static void Press(Form dlg, string button)
+        {
+            Ctrl<Button>(dlg, button).PerformClick();
+        }
+
+        //! The static entry opens its own dialog: it is worked from the first idle once shown.
+        private static bool Entry(Func<bool> entry, Action<CysatorMatFormatDlg> onShown)
+        {
+            EventHandler idle = (s, e) => {
+                CysatorMatFormatDlg d = Application.OpenForms.OfType<CysatorMatFormatDlg>().FirstOrDefault(f => f.Visible);
+                if (d == null || d.Tag != null)
+                    return;
+                d.Tag = "seen";
+                onShown(d);
+            };
+            Application.Idle += idle;
+            try
+            {
+                return entry();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+        }
+
+        [Fact]
+        public void MatFormatStoresEveryEditOfTheMaterialOnOkAndNoneOnCancel()
+        {
+            Main.cfgSet("*MAT*", null);
+            Main.cfgSet(new object[] { "*MAT_SYS*", "STACK" }, new string[] { "MAT\\STEEL" });
+            Main.cfgSet(new object[] { "*MAT*", "STEEL", "FORM" }, (int)PropMode.Correct);
+            Main.cfgSet(new object[] { "*MAT*", "STEEL", "DEC" }, 2);
+            Main.cfgSet(new object[] { "*MAT*", "STEEL", "DIMAZIN" }, 0);
+            try
+            {
+                // Two edits: the precision, then the angular zero suppression.
+                Assert.True(Entry(CysatorMatFormatDlg.cysator_mat_format, d => {
+                    Ctrl<ComboBox>(d, "dec_cb").SelectedIndex = 4;
+                    Ctrl<CheckBox>(d, "dimazin_v_chk").Checked = true;
+                    Press(d, "btn_OK");
+                }));
+                int dec = 0, dimazin = 0;
+                Main.cfgGet(new object[] { "*MAT*", "STEEL", "DEC" }, ref dec);
+                Main.cfgGet(new object[] { "*MAT*", "STEEL", "DIMAZIN" }, ref dimazin);
+                Assert.Equal(4, dec);
+                Assert.Equal(1, dimazin);
+
+                Assert.False(Entry(CysatorMatFormatDlg.cysator_mat_format, d => {
+                    Ctrl<ComboBox>(d, "dec_cb").SelectedIndex = 1;
+                    Press(d, "btn_Cancel");
+                }));
+                Main.cfgGet(new object[] { "*MAT*", "STEEL", "DEC" }, ref dec);
+                Assert.Equal(4, dec);
+            }
+            finally
+            {
+                Main.cfgSet("*MAT*", null);
+                Main.cfgSet("*MAT_SYS*", null);
+            }
+        }
+
+        [Fact]
+        public void ScordViewIsStoredOnTheConnectionAndCancelGivesZero()
+        {
+            // A screw connection in the drawing whose base part is a norm part; the dialog edits
+            // it (every look-up of the edited object answers with it).
+            Main.cfgSet("*SCORD*", null);
+            Ename scord = new Ename();
+            scord.Low = scord.High = 0x7301;
+            DtaFilePointer dta = DtaFilePointer.open(DtaType.kScord_Lobj, DtaFilePointer.kReadWrite, scord, null);
+            dta.set(new object[] { "BT", 0, "BT", "TYPE" }, "DIN");
+            DtaFilePointer.close(ref dta);
+            CplDrawing.Picks.Clear();
+            for (int i = 0; i < 20; i++)
+                CplDrawing.Picks.Enqueue(new long[] { 0x7301, 0x7301 });
+            try
+            {
+                CysatorScordDlg dlg = Open(new CysatorScordDlg(), d => {
+                    Ctrl<RadioButton>(d, "btn_view3").PerformClick();
+                    Press(d, "btn_OK");
+                });
+                int view = 0;
+                string mode = "";
+                Main.cfgGet(new object[] { "*SCORD*", "VIEW" }, ref view);
+                Main.cfgGet(new object[] { "*SCORD*", "MODE" }, ref mode);
+                dta = DtaFilePointer.open(DtaType.kScord_Lobj, DtaFilePointer.kReadWrite, scord, null);
+                int partView = 0;
+                dta.get(new object[] { "BT", 0, "BT", "VIEW" }, ref partView);
+                DtaFilePointer.close(ref dta);
+                Assert.Equal(3, view);
+                Assert.Equal(3, partView);
+                Assert.Equal("BGR", mode);
+                Assert.Equal(1, dlg.m_ret);
+
+                dlg = Open(new CysatorScordDlg(), d => Press(d, "btn_Cancel"));
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                CplDrawing.Picks.Clear();
+                Main.cfgSet("*SCORD*", null);
+            }
+        }
+
+        [Fact]
+        public void LogiPoListModeIsStoredAndCloseGivesZero()
+        {
+            Main.cfgSet("*LOGI_PRINTOUT*", null);
+            try
+            {
+                // The printout has no OK: the user closes it ("Schließen", the cancel button).
+                CysatorLogiPoDlg dlg = Open(new CysatorLogiPoDlg(), d => {
+                    Assert.False(Ctrl<Button>(d, "btn_OK").Visible);
+                    Ctrl<RadioButton>(d, "positions_radio").PerformClick();
+                    Press(d, "btn_Cancel");
+                });
+                string list = "", mode = "";
+                Main.cfgGet(new object[] { "*LOGI_PRINTOUT*", "LIST" }, ref list);
+                Main.cfgGet(new object[] { "*LOGI_PRINTOUT*", "MODE" }, ref mode);
+                Assert.Equal("CPOS", list);
+                Assert.Equal("ELEM", mode);
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                Main.cfgSet("*LOGI_PRINTOUT*", null);
+            }
+        }
+
+        [Fact]
+        public void ShellTabIsStoredWhileOpenAndResetOnOkAndCancel()
+        {
+            Main.cfgSet("*SHELL_EDIT*", null);
+            try
+            {
+                string during = "", mode = "";
+                CysatorShellDlg dlg = Open(new CysatorShellDlg(), d => {
+                    Ctrl<TabControl>(d, "TabCtrl").SelectedIndex = 1;
+                    Main.cfgGet(new object[] { "*SHELL_EDIT*", "MODE" }, ref during);
+                    Press(d, "btn_OK");
+                });
+                Main.cfgGet(new object[] { "*SHELL_EDIT*", "MODE" }, ref mode);
+                Assert.Equal("ADMIN", during);
+                Assert.Equal("SHELL", mode);
+                Assert.Equal(1, dlg.m_ret);
+
+                dlg = Open(new CysatorShellDlg(), d => Press(d, "btn_Cancel"));
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                Main.cfgSet("*SHELL_EDIT*", null);
+            }
+        }
+
+        [Fact]
+        public void NormDiaGivesTheClickedStackOnOkAndZeroOnCancel()
+        {
+            Main.cfgSet("*NORM_TREE*", null);
+            Main.cfgSet("*NM*", null);
+            Main.cfgSet(new object[] { "*NORM_TREE*", "DIN", "", "LABEL" }, "DIN parts");
+            Main.cfgSet(new object[] { "*NORM_TREE*", "ISO", "", "LABEL" }, "ISO parts");
+            Main.cfgSet(new object[] { "*NM*", "STACK" }, new string[] { "DIN" });
+            string[][] stacks = { new[] { "DIN" }, new[] { "ISO" } };
+            try
+            {
+                CysatorNormDiaDlg dlg = Open(new CysatorNormDiaDlg { _stackLst = stacks, _title = "Norm" }, d => {
+                    ListView lv = Ctrl<ListView>(d, "txtLv");
+                    lv.Items[1].Selected = true;
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lv, new object[] { EventArgs.Empty });
+                    Press(d, "btn_OK");
+                });
+                Assert.Equal(new[] { "ISO" }, dlg._curStack);
+                Assert.Equal(1, dlg.m_ret);
+
+                dlg = Open(new CysatorNormDiaDlg { _stackLst = stacks, _title = "Norm" }, d => Press(d, "btn_Cancel"));
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                Main.cfgSet("*NORM_TREE*", null);
+                Main.cfgSet("*NM*", null);
+            }
+        }
+    }
+}
