@@ -143,9 +143,14 @@ namespace DialogExample
             }
         }
 
-        //! A LISP value (T, nil, a number, a "string") as the type the entry takes.
+        //! A LISP value (T, nil, a number, a "string", a list such as ((a b) (c))) as the type the
+        //! entry takes.
         private static object LispValue(string s, Type type)
         {
+            if (type.IsArray && s.StartsWith("(")) {
+                int pos = 0;
+                return LispList(s, ref pos, type);
+            }
             if (s == "nil")
                 return type == typeof(bool) ? (object)false : type.IsValueType ? Activator.CreateInstance(type) : null;
             if (s == "T")
@@ -157,6 +162,28 @@ namespace DialogExample
             if (type.IsEnum)
                 return Enum.Parse(type, s);
             return Convert.ChangeType(s, type, CultureInfo.InvariantCulture);
+        }
+
+        //! The list that starts at s[pos], as an array of the given type (its items read in turn).
+        private static Array LispList(string s, ref int pos, Type type)
+        {
+            System.Collections.ArrayList items = new System.Collections.ArrayList();
+            pos++;
+            while (pos < s.Length && s[pos] != ')') {
+                if (s[pos] == ' ')
+                    pos++;
+                else if (s[pos] == '(')
+                    items.Add(LispList(s, ref pos, type.GetElementType()));
+                else {
+                    int end = pos;
+                    while (end < s.Length && s[end] != ' ' && s[end] != ')')
+                        end++;
+                    items.Add(LispValue(s.Substring(pos, end - pos), type.GetElementType()));
+                    pos = end;
+                }
+            }
+            pos++;
+            return items.ToArray(type.GetElementType());
         }
 
         //! A result as LISP shows it.
