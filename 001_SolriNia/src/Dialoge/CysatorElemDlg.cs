@@ -105,9 +105,11 @@ namespace SolriNia.Dialoge
             data.get("STACK", ref stack_1);
             String cur_key = "";
             // The current field key is the tree entry under the stack path plus a trailing empty
-            // segment. With an empty stack the key stays "" and the FIELD lookups use that.
+            // segment. With an empty stack it is the root entry TREE/"", as in defaults0.
             if (stack_1 != null && stack_1.Length > 0)
                 data_1.get(CplArray.Append<String>(stack_1, ""), ref cur_key);
+            else
+                data_1.get("", ref cur_key);
             // eigenschaften holen
             String cur_obj_1 = "";
             data.get(new Object[] { "FIELD", cur_key, "OBJ" }, ref cur_obj_1);

@@ -1,0 +1,81 @@
+using System;
+using System.Windows.Forms;
+using Cpl_Net;
+using SolriNia.Controls;
+using SolriNia.Dialoge;
+using Xunit;
+
+namespace Cysator.Tests
+{
+    /// <summary>
+    /// The element axes and stair dialogs as the example opens them (new, ShowDialog, m_ret): one
+    /// control changed on the open dialog, then OK or Cancel. The controls are worked from Shown.
+    /// </summary>
+    public class ElemStairTests
+    {
+        private static T Open<T>(Action<T> onShown) where T : Form, new()
+        {
+            T dlg = new T();
+            dlg.Shown += (s, e) => onShown(dlg);
+            dlg.ShowDialog();
+            dlg.Dispose();
+            return dlg;
+        }
+
+        private static C Ctrl<C>(Form dlg, string name) where C : Control
+        {
+            return (C)dlg.Controls.Find(name, true)[0];
+        }
+
+        private static void Press(Form dlg, string button)
+        {
+            Ctrl<Button>(dlg, button).PerformClick();
+        }
+
+        //! An element whose root field F0 has two colinear axes with different widths B0.
+        private static void ElemWithTwoAxes()
+        {
+            DataItem elem = new DataItem();
+            elem.set(new object[] { "TREE", "" }, "F0");
+            elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "ANGLE" }, 0.0);
+            elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "DIVIDE" }, 0.5);
+            elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "B0" }, 40.0);
+            elem.set(new object[] { "FIELD", "F0", "AXIS", "A2", "ANGLE" }, 0.0);
+            elem.set(new object[] { "FIELD", "F0", "AXIS", "A2", "DIVIDE" }, 0.5);
+            elem.set(new object[] { "FIELD", "F0", "AXIS", "A2", "B0" }, 20.0);
+            elem.set(new object[] { "AXIS", "ACT" }, "A1");
+            elem.set("AXIS_COLIN", 0);
+            Main.cfgSet("*ELEM*", elem);
+        }
+
+        [Fact]
+        public void ElemColinearAxesTakeTheWidthOnOkAndNotOnCancel()
+        {
+            try
+            {
+                // The stack is empty: the root field TREE/"" is the one edited.
+                ElemWithTwoAxes();
+                CysatorElemDlg dlg = Open<CysatorElemDlg>(d => {
+                    Ctrl<CheckBox>(d, "chk_colin_equal").Checked = true;
+                    Press(d, "btn_OK");
+                });
+                double b0 = 0;
+                Assert.True(Main.cfgGet(new object[] { "*ELEM*", "FIELD", "F0", "AXIS", "A2", "B0" }, ref b0));
+                Assert.Equal(40.0, b0);
+                int colin = 0;
+                Assert.False(Main.cfgGet(new object[] { "*ELEM*", "AXIS_COLIN" }, ref colin));
+                Assert.Equal(1, dlg.m_ret);
+
+                ElemWithTwoAxes();
+                dlg = Open<CysatorElemDlg>(d => Press(d, "btn_Cancel"));
+                Main.cfgGet(new object[] { "*ELEM*", "FIELD", "F0", "AXIS", "A2", "B0" }, ref b0);
+                Assert.Equal(20.0, b0);
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                Main.cfgSet("*ELEM*", null);
+            }
+        }
+    }
+}
