@@ -77,5 +77,75 @@ namespace Cysator.Tests
                 Main.cfgSet("*ELEM*", null);
             }
         }
+
+        //! A stair of one spindle flight (spindle over the steps, OV), picked as the stair edited.
+        private static Ename StairWithSpindle()
+        {
+            Main.cfgSet("*STAIR*", null);
+            Main.cfgSet(new object[] { "*STAIR*", "COURSE_MODE" }, "SPINDLE");
+            Ename fn = null;
+            Main.dictXRec(ref fn, new[] { "TEST_STAIR", "*U" }, true);
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.DATABASE, DtaFilePointer.kReadWrite, fn, null);
+            fp.set("C", null);
+            fp.set(new object[] { "DEFAULT", "STEP", "H" }, 175.0);
+            fp.set(new object[] { "C", 0, "TYPE" }, "SPINDLE");
+            fp.set(new object[] { "C", 0, "HEIGHT" }, 2800.0);
+            fp.set(new object[] { "C", 0, "ANG" }, 4.7);
+            fp.set(new object[] { "C", 0, "SEGM", 0, "WIDTH" }, 900.0);
+            fp.set(new object[] { "C", 0, "SPINDLE", "TYPE" }, "OV");
+            DtaFilePointer.close(ref fp);
+            CplDrawing.Picks.Clear();
+            for (int i = 0; i < 100; i++)
+                CplDrawing.Picks.Enqueue(new long[] { fn.Low, fn.High });
+            return fn;
+        }
+
+        private static string SpindleType(Ename fn)
+        {
+            string type = "";
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.DATABASE, DtaFilePointer.kRead, fn, null);
+            fp.get(new object[] { "C", 0, "SPINDLE", "TYPE" }, ref type);
+            DtaFilePointer.close(ref fp);
+            return type;
+        }
+
+        //! Removes the stair's data again: the store keeps object data by entity name across runs.
+        private static void StairRemove(Ename fn)
+        {
+            if (fn == null) return;
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.DATABASE, DtaFilePointer.kReadWrite, fn, null);
+            fp.set("C", null);
+            fp.set("DEFAULT", null);
+            DtaFilePointer.close(ref fp);
+        }
+
+        [Fact]
+        public void StairSpindleTypeIsStoredOnOkAndNotOnCancel()
+        {
+            Ename fn = null;
+            try
+            {
+                fn = StairWithSpindle();
+                CysatorStairDlg dlg = Open<CysatorStairDlg>(d => {
+                    Ctrl<RadioButton>(d, "is_fix_radio").PerformClick();
+                    Press(d, "btn_OK");
+                });
+                Assert.Equal("FIX", SpindleType(fn));
+                Assert.Equal(1, dlg.m_ret);
+
+                StairRemove(fn);
+                fn = StairWithSpindle();
+                dlg = Open<CysatorStairDlg>(d => Press(d, "btn_Cancel"));
+                Assert.Equal("OV", SpindleType(fn));
+                Assert.Equal(0, dlg.m_ret);
+            }
+            finally
+            {
+                StairRemove(fn);
+                CplDrawing.Picks.Clear();
+                Main.cfgSet("*STAIR*", null);
+                Main.cfgSet("*STAIR_CALC*", null);
+            }
+        }
     }
 }
