@@ -73,6 +73,7 @@ internal static class NStore
             return e;
         if (!create)
             return null;
+        Load();
         lastHandle++;
         e = new long[] { lastHandle, lastHandle };
         Dicts[id] = e;
@@ -109,6 +110,10 @@ internal static class NStore
             return;
         XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
         doc.Load(path);
+        // Entity names go on from the last one given, so object data kept here for an earlier
+        // entity never lands on a new one.
+        if (long.TryParse(doc.DocumentElement.GetAttribute("handseed"), out long seed))
+            lastHandle = Math.Max(lastHandle, seed);
         foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>()) {
             if (e.Name == "cfg")
                 cfg.Assign(NXml.Read(e));
@@ -126,6 +131,7 @@ internal static class NStore
         XmlWriterSettings ws = new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize };
         using (XmlWriter w = XmlWriter.Create(loaded, ws)) {
             w.WriteStartElement("store");
+            w.WriteAttributeString("handseed", lastHandle.ToString(CultureInfo.InvariantCulture));
             w.WriteStartElement("cfg");
             NXml.Write(w, cfg);
             w.WriteEndElement();
