@@ -1,9 +1,9 @@
-// Writes the tree's image list into 001_SolriNia/src/Properties/CysatorObjectsTreeControl.resx:
-// "treeImageList.ImageStream", an ImageListStreamer of 4 blank 16x16 images (the art is not part
-// of the project). Mono cannot serialize an ImageListStreamer itself, so its serialized form is
+// Writes an image list into a dialog's .resx: the entry <name>.ImageStream, an ImageListStreamer
+// of <count> blank 16x16 images (the art is not part of the project); used for
+// CysatorObjectsTreeControl.resx (treeImageList, 4) and CysatorNormDiaDlg.resx (symbolImageList, 2). Mono cannot serialize an ImageListStreamer itself, so its serialized form is
 // made here: a "Data" byte array in the image-list stream format (header "MSFt", then the
 // run-length coded stream: "IL" header, image count, size, then the image strip as a bitmap).
-// Build and run under Mono:  mcs ImageStreamResx.cs -r:System.Windows.Forms && mono ImageStreamResx.exe <resx>
+// Build and run under Mono:  mcs ImageStreamResx.cs -r:System.Windows.Forms && mono ImageStreamResx.exe <resx> <name> <count>
 using System;
 using System.IO;
 using System.Runtime.Serialization;
@@ -24,7 +24,8 @@ class ImageStream : ISerializable
 
 static class Program
 {
-    const int Count = 4, Size = 16;
+    const int Size = 16;
+    static int Count;
 
     //! The image strip: a 24-bit bitmap of Count images side by side, all white.
     static byte[] strip()
@@ -65,14 +66,16 @@ static class Program
 
     static void Main(string[] args)
     {
+        string entry = args[1] + ".ImageStream";
+        Count = int.Parse(args[2]);
         MemoryStream s = new MemoryStream();
         new BinaryFormatter().Serialize(s, new ImageStream(data()));
         string b64 = Convert.ToBase64String(s.ToArray(), Base64FormattingOptions.InsertLineBreaks);
         string resx = File.ReadAllText(args[0]);
-        int at = resx.IndexOf("  <data name=\"treeImageList.ImageStream\"");
+        int at = resx.IndexOf("  <data name=\"" + entry + "\"");
         if (at < 0) at = resx.LastIndexOf("</root>");
         else resx = resx.Remove(at, resx.IndexOf("</data>", at) + "</data>\n".Length - at);
-        resx = resx.Insert(at, "  <data name=\"treeImageList.ImageStream\" mimetype=\"application/x-microsoft.net.object.binary.base64\">\n"
+        resx = resx.Insert(at, "  <data name=\"" + entry + "\" mimetype=\"application/x-microsoft.net.object.binary.base64\">\n"
             + "    <value>\n        " + b64.Replace("\r\n", "\n        ") + "\n</value>\n  </data>\n");
         File.WriteAllText(args[0], resx);
     }
