@@ -5,6 +5,7 @@ using Cpl_Net;
 using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -28,24 +29,6 @@ namespace Cysator.Tests
             };
             Application.Idle += idle;
             try { run(); } finally { Application.Idle -= idle; }
-        }
-
-        private static T Open<T>(T dlg, Action<T> onShown) where T : Form
-        {
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static C Ctrl<C>(Form dlg, string name) where C : Control
-        {
-            return (C)dlg.Controls.Find(name, true)[0];
-        }
-
-        private static void Press(Form dlg, string button)
-        {
-            Ctrl<Button>(dlg, button).PerformClick();
         }
 
         //! A project of the drawing (TYPE PROJECT in its object data), the build choice reset.

@@ -6,6 +6,7 @@ using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -25,11 +26,6 @@ namespace Cysator.Tests
             dlg.ShowDialog();
             dlg.Dispose();
             return dlg;
-        }
-
-        private static void Press(Form dlg, string button)
-        {
-            ((Button)dlg.Controls.Find(button, true)[0]).PerformClick();
         }
 
         [Fact]

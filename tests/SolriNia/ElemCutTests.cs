@@ -3,30 +3,13 @@ using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
     /// <summary>The corner cut dialog as the example opens it, on the element field being edited.</summary>
     public class ElemCutTests
     {
-        private static CysatorElemCutDlg Open(Action<Form> onShown)
-        {
-            CysatorElemCutDlg dlg = new CysatorElemCutDlg();
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static void Click(Form dlg, string name)
-        {
-            Control c = dlg.Controls.Find(name, true)[0];
-            if (c is RadioButton r)
-                r.PerformClick();
-            else
-                ((Button)c).PerformClick();
-        }
-
         [Fact]
         public void CornerCutIsStoredOnTheFieldAndCancelAnswersZero()
         {
@@ -36,16 +19,16 @@ namespace Cysator.Tests
             elem.set(new object[] { "FIELD", "F0", "CUT", "TL" }, "G");
             Main.cfgSet("*ELEM*", elem);
             try {
-                CysatorElemCutDlg dlg = Open(d => {
-                    Click(d, "radio_tl_h");
-                    Click(d, "btn_OK");
+                CysatorElemCutDlg dlg = Open<CysatorElemCutDlg>(d => {
+                    Ctrl<RadioButton>(d, "radio_tl_h").PerformClick();
+                    Press(d, "btn_OK");
                 });
                 string cut = "";
                 Assert.True(Main.cfgGet(new object[] { "*ELEM*", "FIELD", "F0", "CUT", "TL" }, ref cut));
                 Assert.Equal("H", cut);
                 Assert.Equal(1, dlg.m_ret);
 
-                Assert.Equal(0, Open(d => Click(d, "btn_Cancel")).m_ret);
+                Assert.Equal(0, Open<CysatorElemCutDlg>(d => Press(d, "btn_Cancel")).m_ret);
             } finally {
                 Main.cfgSet("*ELEM*", null);
             }

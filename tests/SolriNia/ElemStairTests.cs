@@ -4,6 +4,7 @@ using Cpl_Net;
 using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -13,25 +14,6 @@ namespace Cysator.Tests
     /// </summary>
     public class ElemStairTests
     {
-        private static T Open<T>(Action<T> onShown) where T : Form, new()
-        {
-            T dlg = new T();
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static C Ctrl<C>(Form dlg, string name) where C : Control
-        {
-            return (C)dlg.Controls.Find(name, true)[0];
-        }
-
-        private static void Press(Form dlg, string button)
-        {
-            Ctrl<Button>(dlg, button).PerformClick();
-        }
-
         //! An element whose root field F0 has two colinear axes with different widths B0.
         private static void ElemWithTwoAxes()
         {

@@ -4,6 +4,7 @@ using Cpl_Net;
 using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -13,20 +14,6 @@ namespace Cysator.Tests
     /// </summary>
     public class FrontDlgTests
     {
-        private static CysatorFrontDlg Open(Action<CysatorFrontDlg> onShown)
-        {
-            CysatorFrontDlg dlg = new CysatorFrontDlg();
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static void Press(Form dlg, string button)
-        {
-            ((Button)dlg.Controls.Find(button, true)[0]).PerformClick();
-        }
-
         [Fact]
         public void FrontMainModeIsStoredOnOkAndCancelReturnsZero()
         {
@@ -34,7 +21,7 @@ namespace Cysator.Tests
             Main.cfgSet(mainMode, null);
             try
             {
-                CysatorFrontDlg dlg = Open(d => {
+                CysatorFrontDlg dlg = Open<CysatorFrontDlg>(d => {
                     ((CplModalPopup)d.Controls.Find("cysatorModalPopup2", true)[0]).InternalButton.PerformClick();
                     Press(d, "btn_OK");
                 });
@@ -43,7 +30,7 @@ namespace Cysator.Tests
                 Assert.Equal("ROUGH", mode);
                 Assert.Equal(1, dlg.m_ret);
 
-                dlg = Open(d => Press(d, "btn_Cancel"));
+                dlg = Open<CysatorFrontDlg>(d => Press(d, "btn_Cancel"));
                 Assert.Equal(0, dlg.m_ret);
             }
             finally

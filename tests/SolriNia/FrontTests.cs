@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -12,27 +13,13 @@ namespace Cysator.Tests
     /// </summary>
     public class FrontTests
     {
-        private static CysatorFrontPlusDlg Open(Action<CysatorFrontPlusDlg> onShown)
-        {
-            CysatorFrontPlusDlg dlg = new CysatorFrontPlusDlg();
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static C Ctrl<C>(Form dlg, string name) where C : Control
-        {
-            return (C)dlg.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void FrontPlusTabIsStoredAsModeOnOkAndCancelAnswersNil()
         {
             Main.cfgSet(new object[] { "*FRONT*", "MODE" }, null);
             try
             {
-                CysatorFrontPlusDlg dlg = Open(d => {
+                CysatorFrontPlusDlg dlg = Open<CysatorFrontPlusDlg>(d => {
                     Ctrl<TabControl>(d, "TabCtrl").SelectedIndex = 1;
                     Ctrl<Button>(d, "btn_OK").PerformClick();
                 });
@@ -41,7 +28,7 @@ namespace Cysator.Tests
                 Assert.Equal("MULLION", mode);
                 Assert.Equal(1, dlg.m_ret);
 
-                dlg = Open(d => Ctrl<Button>(d, "btn_Cancel").PerformClick());
+                dlg = Open<CysatorFrontPlusDlg>(d => Ctrl<Button>(d, "btn_Cancel").PerformClick());
                 Assert.Equal(0, dlg.m_ret);
             }
             finally

@@ -6,6 +6,7 @@ using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -16,24 +17,6 @@ namespace Cysator.Tests
     /// </summary>
     public class MatFormatScordLogiPoShellNormDiaTests
     {
-        private static T Open<T>(T dlg, Action<T> onShown) where T : Form
-        {
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static C Ctrl<C>(Form dlg, string name) where C : Control
-        {
-            return (C)dlg.Controls.Find(name, true)[0];
-        }
-
-        private static void Press(Form dlg, string button)
-        {
-            Ctrl<Button>(dlg, button).PerformClick();
-        }
-
         //! The static entry opens its own dialog: it is worked from the first idle once shown.
         private static bool Entry(Func<bool> entry, Action<CysatorMatFormatDlg> onShown)
         {

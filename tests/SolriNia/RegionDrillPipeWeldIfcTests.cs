@@ -7,6 +7,7 @@ using SolriNia.Basics;
 using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
+using static Cysator.Tests.Dialogs;
 
 namespace Cysator.Tests
 {
@@ -17,24 +18,6 @@ namespace Cysator.Tests
     /// </summary>
     public class RegionDrillPipeWeldIfcTests
     {
-        private static T Show<T>(T dlg, Action<T> onShown) where T : CplForm
-        {
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
-        }
-
-        private static C Find<C>(Control dlg, string name) where C : Control
-        {
-            return (C)dlg.Controls.Find(name, true)[0];
-        }
-
-        private static void Press(Control dlg, string button)
-        {
-            Find<Button>(dlg, button).PerformClick();
-        }
-
         //! The attribute manager a dialog edits (its private field).
         private static AttributeMgr Atts(CplForm dlg, string field)
         {
@@ -70,15 +53,15 @@ namespace Cysator.Tests
                     return;
                 d.Tag = "seen";
                 drillWasSub = d.Owner is CysatorRegionDlg;
-                Find<RadioButton>(d, "radio_long").PerformClick();
+                Ctrl<RadioButton>(d, "radio_long").PerformClick();
                 Press(d, "btn_OK");
             };
             Application.Idle += drill;
             try
             {
-                Show(new CysatorRegionDlg(), r => {
+                Open(new CysatorRegionDlg(), r => {
                     // The contour's source becomes a drilling: the region opens the drill dialog.
-                    ComboBox source = Find<ComboBox>(r, "sourceCb");
+                    ComboBox source = Ctrl<ComboBox>(r, "sourceCb");
                     source.SelectedIndex = source.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Bohrung");
                     Atts(r, "m_regionData").att_get("REG").get(new object[] { "1", "GEN", "CONS" }, ref cons);
                     Press(r, "btn_Cancel");
@@ -101,7 +84,7 @@ namespace Cysator.Tests
         public void RegionCancelAnswersZero()
         {
             OneContour();
-            CysatorRegionDlg dlg = Show(new CysatorRegionDlg { m_ret = 9 }, r => Press(r, "btn_Cancel"));
+            CysatorRegionDlg dlg = Open(new CysatorRegionDlg { m_ret = 9 }, r => Press(r, "btn_Cancel"));
             Reset();
             Assert.Equal(0, dlg.m_ret);
         }
@@ -111,14 +94,14 @@ namespace Cysator.Tests
         {
             Reset();
             int fromLen = 0;
-            CysatorPipeDlg ok = Show(new CysatorPipeDlg(), p => {
-                Find<CheckBox>(p, "loptChk").Checked = true;
+            CysatorPipeDlg ok = Open(new CysatorPipeDlg(), p => {
+                Ctrl<CheckBox>(p, "loptChk").Checked = true;
                 Atts(p, "_pipeData").att_get("FROMLEN", ref fromLen);
                 Press(p, "btn_OK");
             });
             Assert.Equal(1, fromLen);
             Assert.Equal(1, ok.m_ret);
-            Assert.Equal(0, Show(new CysatorPipeDlg { m_ret = 9 }, p => Press(p, "btn_Cancel")).m_ret);
+            Assert.Equal(0, Open(new CysatorPipeDlg { m_ret = 9 }, p => Press(p, "btn_Cancel")).m_ret);
         }
 
         [Fact]
@@ -139,10 +122,10 @@ namespace Cysator.Tests
             Main.cfgSet(new object[] { "*CYSATOR_OBJ_SAVE*", "*PIPE*" }, Main.cfgGet("*PIPE*"));
 
             string selected = null;
-            Show(new CysatorPipeDlg(), p => {
-                Find<TabControl>(p, "TabCtrl").SelectedIndex = 1;
+            Open(new CysatorPipeDlg(), p => {
+                Ctrl<TabControl>(p, "TabCtrl").SelectedIndex = 1;
                 Press(p, "restoreBtn");
-                selected = Find<CFGTreeControl>(p, "grpTv").SelectedNode?.FullPath;
+                selected = Ctrl<CFGTreeControl>(p, "grpTv").SelectedNode?.FullPath;
                 Press(p, "btn_Cancel");
             });
             Reset();
@@ -153,20 +136,20 @@ namespace Cysator.Tests
         [Fact]
         public void WeldOkAnswersOneCancelZero()
         {
-            Assert.Equal(1, Show(new CysatorWeldDlg(), w => Press(w, "btn_OK")).m_ret);
-            Assert.Equal(0, Show(new CysatorWeldDlg { m_ret = 9 }, w => Press(w, "btn_Cancel")).m_ret);
+            Assert.Equal(1, Open(new CysatorWeldDlg(), w => Press(w, "btn_OK")).m_ret);
+            Assert.Equal(0, Open(new CysatorWeldDlg { m_ret = 9 }, w => Press(w, "btn_Cancel")).m_ret);
         }
 
         [Fact]
         public void IfcExportKeepsTheChosenFileOnOkOnly()
         {
             Reset();
-            CysatorIfcExportDlg ok = Show(new CysatorIfcExportDlg(), d => {
-                Find<TextBox>(d, "fileTb").Text = "/tmp/model.ifc";
+            CysatorIfcExportDlg ok = Open(new CysatorIfcExportDlg(), d => {
+                Ctrl<TextBox>(d, "fileTb").Text = "/tmp/model.ifc";
                 Press(d, "btn_OK");
             });
-            CysatorIfcExportDlg cancel = Show(new CysatorIfcExportDlg(), d => {
-                Find<TextBox>(d, "fileTb").Text = "/tmp/other.ifc";
+            CysatorIfcExportDlg cancel = Open(new CysatorIfcExportDlg(), d => {
+                Ctrl<TextBox>(d, "fileTb").Text = "/tmp/other.ifc";
                 Press(d, "btn_Cancel");
             });
             string file = "";
