@@ -2,16 +2,38 @@
 // core sees it. One small model: the system variables with their usual defaults (a metric
 // drawing; INSUNITS and LUNITS are the drawing units of NUnits), the dimension styles, the text
 // styles, the layers and the types of the entities the code creates (dictionary objects and
-// xrecords, whose entity names the store gives). There is no user here: a pick in the drawing
-// answers as a user who pressed Escape, unless a test has queued the entity to pick.
+// xrecords, whose entity names and types the store keeps with the object data). There is no user
+// here: a pick in the drawing takes the next entity name a test queued, else the next one of the
+// run's input (the environment variable CPL_PICK: entity names "low,high", separated by spaces),
+// else answers as a user who pressed Escape.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
-/// <summary>The picks a test queues: each an entity name (low, high), taken in order, one per pick.</summary>
+/// <summary>The picks in the drawing: a test's queue first, then the run's input (CPL_PICK).</summary>
 public static class CplDrawing
 {
+    /// <summary>The picks a test queues: each an entity name (low, high), taken in order, one per pick.</summary>
     public static readonly Queue<long[]> Picks = new Queue<long[]>();
+
+    private static readonly Queue<long[]> input = new Queue<long[]>();
+
+    /// <summary>The value of CPL_PICK the input was read from.</summary>
+    private static string read;
+
+    /// <summary>The next pick: the next queued one, else the next of CPL_PICK; null (Escape) where none is left.</summary>
+    public static long[] Pick()
+    {
+        string env = Environment.GetEnvironmentVariable("CPL_PICK");
+        if (env != read) {
+            read = env;
+            input.Clear();
+            foreach (string e in (env ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                input.Enqueue(e.Split(',').Select(x => long.Parse(x, CultureInfo.InvariantCulture)).ToArray());
+        }
+        return Picks.Count > 0 ? Picks.Dequeue() : input.Count > 0 ? input.Dequeue() : null;
+    }
 }
 
 /// <summary>One layer of the layer table.</summary>
@@ -47,9 +69,9 @@ internal static unsafe class NDrawing
     public static readonly Dictionary<string, NLayer> Layers = new Dictionary<string, NLayer>(StringComparer.OrdinalIgnoreCase);
 
     /// <summary>The types of the entities made here that are not dictionaries, by entity name.</summary>
-    public static readonly Dictionary<Tuple<long, long>, string> Types = new Dictionary<Tuple<long, long>, string>();
+    public static Dictionary<Tuple<long, long>, string> Types => NStore.Types;
 
-    /// <summary>The entity last picked for editing, by the object type asked for.</summary>
+    /// <summary>The entity picked for editing, by the object type asked for.</summary>
     public static readonly Dictionary<string, long[]> Edited = new Dictionary<string, long[]>(StringComparer.OrdinalIgnoreCase);
 
     static NDrawing()
@@ -302,17 +324,19 @@ namespace Cpl_Net
         private static unsafe int acad_truecolor_dlg(CCplColor* c) => 0;
 
         /// <summary>
-        /// Picks the object of a type to edit: the queued pick, whose entity name goes into e and is
-        /// kept as the one edited for the type; false (Escape) where none is queued.
+        /// Picks the object of a type to edit: a queued pick, else the one picked for the type
+        /// before, else the next of the run's input; its entity name goes into e and is kept as the
+        /// one edited for the type. False (Escape) where there is none.
         /// </summary>
         private static unsafe bool cpl_edit_obj(long* e, char* type)
         {
-            if (CplDrawing.Picks.Count == 0)
+            string t = Native.Str(type) ?? "";
+            long[] p = CplDrawing.Picks.Count > 0 || !NDrawing.Edited.TryGetValue(t, out long[] kept) ? CplDrawing.Pick() : kept;
+            if (p == null)
                 return false;
-            long[] p = CplDrawing.Picks.Dequeue();
             e[0] = p[0];
             e[1] = p[1];
-            NDrawing.Edited[Native.Str(type) ?? ""] = new long[] { p[0], p[1] };
+            NDrawing.Edited[t] = new long[] { p[0], p[1] };
             return true;
         }
     }

@@ -1,10 +1,11 @@
 // Stand-in for the product's native core (not part of this source): the data store behind the
 // settings (cfgGet/cfgSet) and the object data (DtaFilePointer). Every root is a tree of NItem kept
 // in memory: the settings root, one root per object (entity, library object, dictionary record),
-// the dictionary objects with the entity names given to them, and the core's cache. The settings
-// and the object data are kept in one XML file, whose path the environment variable CPL_CFG_FILE
-// gives (default: Cysator/cpl_cfg.xml in the user's application-data folder): read at first use,
-// and again when CPL_CFG_FILE names another file; written by Save.
+// the dictionary objects with the entity names given to them, and the core's cache. The settings,
+// the object data and the drawing (its dictionary objects and the types of the entities made) are
+// kept in one XML file, whose path the environment variable CPL_CFG_FILE gives (default:
+// Cysator/cpl_cfg.xml in the user's application-data folder): read at first use, and again when
+// CPL_CFG_FILE names another file; written by Save.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -42,11 +43,38 @@ internal static class NStore
         }
     }
 
+    private static readonly Dictionary<string, long[]> dicts = new Dictionary<string, long[]>(StringComparer.OrdinalIgnoreCase);
+
+    private static readonly List<List<object>> dictPaths = new List<List<object>>();
+
+    private static readonly Dictionary<Tuple<long, long>, string> types = new Dictionary<Tuple<long, long>, string>();
+
     /// <summary>Dictionary objects by their key path (see Id), each with the entity name given to it.</summary>
-    public static readonly Dictionary<string, long[]> Dicts = new Dictionary<string, long[]>(StringComparer.OrdinalIgnoreCase);
+    public static Dictionary<string, long[]> Dicts
+    {
+        get {
+            Load();
+            return dicts;
+        }
+    }
 
     /// <summary>The key paths of the dictionary objects, by id, in the order they were made.</summary>
-    public static readonly List<List<object>> DictPaths = new List<List<object>>();
+    public static List<List<object>> DictPaths
+    {
+        get {
+            Load();
+            return dictPaths;
+        }
+    }
+
+    /// <summary>The types of the entities made that are not dictionaries, by entity name.</summary>
+    public static Dictionary<Tuple<long, long>, string> Types
+    {
+        get {
+            Load();
+            return types;
+        }
+    }
 
     private static long lastHandle = 0x1000;
 
@@ -73,7 +101,6 @@ internal static class NStore
             return e;
         if (!create)
             return null;
-        Load();
         lastHandle++;
         e = new long[] { lastHandle, lastHandle };
         Dicts[id] = e;
@@ -106,6 +133,9 @@ internal static class NStore
         loaded = path;
         cfg.SetValue(NType.Dir, null);
         objects.Clear();
+        dicts.Clear();
+        dictPaths.Clear();
+        types.Clear();
         if (!File.Exists(path))
             return;
         XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
@@ -119,10 +149,25 @@ internal static class NStore
                 cfg.Assign(NXml.Read(e));
             else if (e.Name == "object")
                 objects[e.GetAttribute("id")] = NXml.Read(e);
+            else if (e.Name == "dict") {
+                List<object> parts = NXml.Read(e).Entries.Select(p => p.Value.Value).ToList();
+                dicts[Id(parts)] = Ename(e);
+                dictPaths.Add(parts);
+            } else if (e.Name == "entity")
+                types[Tuple.Create(Ename(e)[0], Ename(e)[1])] = e.GetAttribute("type");
+            // New entity names go on past those of a drawing written by hand.
+            if (e.HasAttribute("ename"))
+                lastHandle = Math.Max(lastHandle, Ename(e).Max());
         }
     }
 
-    /// <summary>Writes the settings and the object data to the store file.</summary>
+    /// <summary>The entity name in an element's attribute ename ("low high").</summary>
+    private static long[] Ename(XmlElement e) => e.GetAttribute("ename").Split(' ').Select(x => long.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+
+    /// <summary>The item type of a key path part: a name, a whole number, a real or an entity name.</summary>
+    private static NType Part(object part) => part is string ? NType.String : part is long[] ? NType.Ename : part is double ? NType.Real : NType.Long;
+
+    /// <summary>Writes the settings, the object data and the drawing to the store file.</summary>
     public static void Save()
     {
         Load();
@@ -135,6 +180,21 @@ internal static class NStore
             w.WriteStartElement("cfg");
             NXml.Write(w, cfg);
             w.WriteEndElement();
+            foreach (List<object> path in dictPaths) {
+                NItem p = new NItem { Type = NType.List };
+                foreach (object part in path)
+                    p.Entries.Add(new KeyValuePair<object, NItem>(null, new NItem { Type = Part(part), Value = part }));
+                w.WriteStartElement("dict");
+                w.WriteAttributeString("ename", string.Join(" ", dicts[Id(path)]));
+                NXml.Write(w, p);
+                w.WriteEndElement();
+            }
+            foreach (var t in types) {
+                w.WriteStartElement("entity");
+                w.WriteAttributeString("ename", t.Key.Item1 + " " + t.Key.Item2);
+                w.WriteAttributeString("type", t.Value);
+                w.WriteEndElement();
+            }
             foreach (var o in objects) {
                 w.WriteStartElement("object");
                 w.WriteAttributeString("id", o.Key);

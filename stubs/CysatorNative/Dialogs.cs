@@ -1,7 +1,7 @@
 // Stand-in for the product's native core (not part of this source): the core's own dialogs (object
 // library, attribute collections, object pick, leader and section symbol, article, norm, label,
 // object edit). Each answers as a user who cancels unless a test queued its answer in
-// CysatorNative.DialogAnswers.
+// CysatorNative.DialogAnswers; the object pick takes the next pick in the drawing (CplDrawing.Pick).
 using Cpl_Net;
 using Cysator_Net;
 
@@ -19,10 +19,11 @@ internal static unsafe partial class Cysator_2014_18_32_Net
         return CysatorNative.Answer(false);
     }
 
-    /// <summary>Picks an object of the type (cur: the current one): null when cancelled.</summary>
+    /// <summary>Picks an object of the type (cur: the current one): the next pick in the drawing, null when none is left.</summary>
     internal static Ename obj_select(string type, Ename cur, int hwnd)
     {
-        return CysatorNative.Answer<Ename>(null);
+        long[] p = CysatorNative.DialogAnswers.Count > 0 ? null : CplDrawing.Pick();
+        return p == null ? CysatorNative.Answer<Ename>(null) : new Ename { Low = p[0], High = p[1] };
     }
 
     /// <summary>The leader dialog on the *LDR* settings: true when taken over.</summary>

@@ -42,27 +42,28 @@ namespace Cysator.Tests
         }
 
         [Fact]
-        public void IfcExportWritesOneEntryPerDrawingObjectWithItsLabel()
+        public void IfcExportWritesOneEntryPerObjectOfTheDrawingInTheStoreFile()
         {
-            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-            Ename bar = Main.dictObj(new[] { "CPL_OBJ", "BAR:B" + tag });
-            Main.dictObj(new[] { "CPL_OBJ", "FOLDER:F" + tag });
-            Ename panel = Main.dictObj(new[] { "CPL_OBJ", "FOLDER:F" + tag, "PANEL:P" + tag });
-            using (DtaFilePointer fp = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, bar))
-                Assert.True(fp.set(new object[] { "", "LABEL" }, "Stütze 'A'"));
-            using (DtaFilePointer fp = DtaFilePointer.open(DtaType.OBJECT, DtaFilePointer.kReadWrite, panel))
-                Assert.True(fp.set(new object[] { "", "LABEL" }, "Wand"));
-            Main.cfgSet(new object[] { "*IFC_EXPORT*", "FILE" }, output);
+            // The drawing as a run finds it: a store file written before, with a bar and, in a
+            // folder, a panel, each with its label.
+            File.WriteAllText(file, @"<store handseed=""20483"">
+  <cfg t=""Dir""><e k=""*IFC_EXPORT*"" t=""Dir""><e k=""FILE"" t=""String"">" + output + @"</e></e></cfg>
+  <dict ename=""20481 20481"" t=""List""><e t=""String"">CPL_OBJ</e><e t=""String"">BAR:B1</e></dict>
+  <dict ename=""20482 20482"" t=""List""><e t=""String"">CPL_OBJ</e><e t=""String"">FOLDER:F1</e></dict>
+  <dict ename=""20483 20483"" t=""List""><e t=""String"">CPL_OBJ</e><e t=""String"">FOLDER:F1</e><e t=""String"">PANEL:P1</e></dict>
+  <object id=""&lt;20481,20481&gt;"" t=""Dir""><e k="""" t=""Dir""><e k=""LABEL"" t=""String"">Stütze 'A'</e></e></object>
+  <object id=""&lt;20483,20483&gt;"" t=""Dir""><e k="""" t=""Dir""><e k=""LABEL"" t=""String"">Wand</e></e></object>
+</store>");
 
             new NetBase.Ifc.Exporter().ExportIfc();
 
             string[] lines = File.ReadAllLines(output);
             Assert.Equal("ISO-10303-21;", lines[0]);
             Assert.Equal("END-ISO-10303-21;", lines.Last());
-            string[] entries = lines.Where(l => l.Contains("=IFCBUILDINGELEMENTPROXY(") && l.Contains(tag)).ToArray();   // other tests leave objects in the drawing
+            string[] entries = lines.Where(l => l.Contains("=IFCBUILDINGELEMENTPROXY(")).ToArray();
             Assert.Equal(2, entries.Length);
-            Assert.Contains(entries, l => l.Contains(",'St\\X2\\00FC\\X0\\tze ''A''',$,'BAR',$,$,'B" + tag + "',"));
-            Assert.Contains(entries, l => l.Contains(",'Wand',$,'PANEL',$,$,'P" + tag + "',"));
+            Assert.Contains(entries, l => l.Contains(",'St\\X2\\00FC\\X0\\tze ''A''',$,'BAR',$,$,'B1',"));
+            Assert.Contains(entries, l => l.Contains(",'Wand',$,'PANEL',$,$,'P1',"));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Cpl_Net;
 using SolriNia.Basics;
+using SolriNia.Controls;
 using SolriNia.Dialoge;
 using Xunit;
 using static Cysator.Tests.Dialogs;
@@ -164,6 +165,38 @@ namespace Cysator.Tests
             }
             finally
             {
+                Main.cfgSet("*SHELL_EDIT*", null);
+            }
+        }
+
+        [Fact]
+        public void ShellThicknessIsWrittenToTheWallPickedFromTheRunsInput()
+        {
+            // One pick in the run's input: the dialog's every later look-up answers the same wall.
+            Ename wall = new Ename();
+            wall.Low = wall.High = 0x7401;
+            DtaFilePointer drw = DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kReadWrite, wall, null);
+            drw.set(new object[] { "GEN", "THICK" }, 175.0);
+            DtaFilePointer.close(ref drw);
+            Environment.SetEnvironmentVariable("CPL_PICK", wall.Low + "," + wall.High);
+            try
+            {
+                Open(new CysatorShellDlg(), d => {
+                    cplTextBox thick = Ctrl<cplTextBox>(d, "tb_thick");
+                    thick.Text = "240";
+                    thick.Modified = true;
+                    d.ValidateChildren();
+                    Press(d, "btn_OK");
+                });
+                double t = 0;
+                drw = DtaFilePointer.open(DtaType.kEntity, DtaFilePointer.kRead, wall, null);
+                drw.get(new object[] { "GEN", "THICK" }, ref t);
+                DtaFilePointer.close(ref drw);
+                Assert.Equal(240.0, t);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("CPL_PICK", null);
                 Main.cfgSet("*SHELL_EDIT*", null);
             }
         }
