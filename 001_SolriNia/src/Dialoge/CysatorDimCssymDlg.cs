@@ -548,9 +548,9 @@ namespace SolriNia.Dialoge
 						else
 						{
 							// Clearing the end flag subtracts bit 2 only when it is set. A result
-							// of 0 becomes 1, so the start is drawn.
+							// of 0 becomes 41, which has bit 1 set, so the start is drawn.
 							grp = 2 == ( 2 & draw ) ? draw - 2 : draw;
-							grp = grp == 0 ? 1 : grp;
+							grp = grp == 0 ? 41 : grp;
 						}
 
 						Cpl_Net.Main.cfgSet ( new Object [] { "*CSSYM*", "DRAW" }, grp );
