@@ -1,7 +1,7 @@
 namespace Cysator_Net
 {
     /// <summary>
-    /// Has no members; only the type name is used.
+    /// Its members are in FCN_LST.Members.cs.
     /// </summary>
     public partial class FCN_LST
     {

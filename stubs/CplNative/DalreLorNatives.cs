@@ -1,7 +1,7 @@
 // Stand-in for the product's native core (not part of this source): the natives that 002's
-// marshalling helpers (002_DalreLor/src/Module1.cs) call by their own short names. The arrays
-// use the agreed layouts (see Native.cs and the brief): each array struct keeps a handle to an
-// NArray; a key list (di) keeps a handle to its NKey; a resbuf keeps a handle to an NRb node.
+// marshalling helpers (002_DalreLor/src/Module1.cs) call by their own short names. Each array
+// struct keeps a handle to an NArray (see Native.cs); a key list (di) keeps a handle to its NKey;
+// a resbuf keeps a handle to an NRb node.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
