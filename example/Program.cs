@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Cpl_Net;
 using SolriNia.Basics;
 
 namespace DialogExample
@@ -12,17 +13,19 @@ namespace DialogExample
     /// Opens a dialog of SolriNia the way its callers do, and prints what it answers.
     ///
     ///   DialogExample                                  lists the dialogs and their entries
-    ///   DialogExample CysatorMatFormatDlg [field=value ...]
-    ///        new dialog, public fields set, ShowDialog(); prints m_ret
+    ///   DialogExample CysatorMatFormatDlg [arg ...] [field=value ...]
+    ///        new dialog (the constructor with the most parameters, the one its callers use;
+    ///        args are its arguments), public fields set, ShowDialog(); prints m_ret
     ///   DialogExample cysator_mat_format [arg ...]     the static entry (arguments as LISP
-    ///        values: T, nil, integers, reals, "strings"); prints what it returns and m_ret
+    ///        values: T, nil, integers, reals, "strings", entity names low,high); prints what it
+    ///        returns and the m_ret of the dialog it opened
     ///   --press btn_OK (or btn_Cancel, any button name) presses that button once the dialog
     ///        is shown, so that the example runs without a user.
     /// </summary>
     internal static class Program
     {
         private static string press;
-        private static CplForm lastDialog;
+        private static CplForm opened;
 
         [STAThread]
         private static int Main(string[] args)
@@ -59,13 +62,15 @@ namespace DialogExample
             Type dlgType = dialogs.FirstOrDefault(t => t.Name == name || t.FullName == name);
             if (dlgType != null)
             {
-                // The constructor with the fewest parameters, each given its empty value (a
-                // parent window handle IntPtr.Zero: no parent).
-                ConstructorInfo ctor = dlgType.GetConstructors().OrderBy(c => c.GetParameters().Length).First();
-                CplForm dlg = (CplForm)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
-                foreach (string v in values)
+                // The constructor with the most parameters (the one its callers use), given the
+                // arguments that are no field=value; the others their empty value (a parent
+                // window handle IntPtr.Zero: no parent).
+                ConstructorInfo ctor = dlgType.GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
+                string[] ctorArgs = values.Where(v => !v.Contains("=")).ToArray();
+                CplForm dlg = (CplForm)ctor.Invoke(ctor.GetParameters().Select((p, i) => i < ctorArgs.Length ? LispValue(ctorArgs[i], p.ParameterType) : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
+                foreach (string v in values.Where(v => v.Contains("=")))
                     SetMember(dlg, v);
-                lastDialog = dlg;
+                opened = dlg;
                 dlg.ShowDialog();
                 Console.WriteLine("m_ret = " + dlg.m_ret);
                 return 0;
@@ -80,8 +85,8 @@ namespace DialogExample
                     a[i] = i < values.Length ? LispValue(values[i], ps[i].ParameterType) : ps[i].HasDefaultValue ? ps[i].DefaultValue : Type.Missing;
                 object res = entry.Invoke(null, a);
                 Console.WriteLine("returns " + Show(res));
-                if (lastDialog != null)
-                    Console.WriteLine("m_ret = " + lastDialog.m_ret);
+                if (opened != null)
+                    Console.WriteLine("m_ret = " + opened.m_ret);
                 return 0;
             }
 
@@ -95,14 +100,16 @@ namespace DialogExample
             return t.GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly).Where(m => m.Name.Contains("_") && m.Name == m.Name.ToLowerInvariant());
         }
 
-        //! Once a dialog is up: shows its buttons, and presses the one asked for.
+        //! Once a dialog is up: shows its buttons, and presses the one asked for. The first one
+        //! shown is the one the entry opened (the others are its sub-dialogs).
         private static void OnIdle(object sender, EventArgs e)
         {
             CplForm dlg = Application.OpenForms.OfType<CplForm>().LastOrDefault(f => f.Visible);
             if (dlg == null || dlg.Tag as string == "seen")
                 return;
             dlg.Tag = "seen";
-            lastDialog = dlg;
+            if (opened == null)
+                opened = dlg;
             Console.WriteLine("dialog " + dlg.GetType().Name + " \"" + dlg.Text + "\"");
             foreach (Button b in Buttons(dlg.Controls))
                 Console.WriteLine("  button " + b.Name + " \"" + b.Text + "\"" + (b.Visible ? "" : " (hidden)") + (b.Enabled ? "" : " (disabled)"));
@@ -143,10 +150,23 @@ namespace DialogExample
             }
         }
 
-        //! A LISP value (T, nil, a number, a "string", a list such as ((a b) (c))) as the type the
-        //! entry takes.
+        //! A LISP value (T, nil, a number, a "string", a list such as ((a b) (c)), an entity name
+        //! low,high as CPL_PICK takes it) as the type the entry takes; an entity name given for a
+        //! DataItem is that object's data.
         private static object LispValue(string s, Type type)
         {
+            string[] half = s.Split(',');
+            long low, high;
+            if (half.Length == 2 && long.TryParse(half[0], out low) && long.TryParse(half[1], out high)
+                && (type == typeof(Ename) || type == typeof(object) || type == typeof(DataItem))) {
+                Ename e = new Ename { Low = low, High = high };
+                if (type != typeof(DataItem))
+                    return e;
+                DtaFilePointer p = DtaFilePointer.open(DtaType.ePointerOnEname, DtaFilePointer.kRead, e);
+                DataItem data = p.get(null);
+                DtaFilePointer.close(ref p);
+                return data;
+            }
             if (type.IsArray && s.StartsWith("(")) {
                 int pos = 0;
                 return LispList(s, ref pos, type);
@@ -186,7 +206,9 @@ namespace DialogExample
             return items.ToArray(type.GetElementType());
         }
 
-        //! A result as LISP shows it.
+        //! A result as LISP shows it (strings and reals as the host runner prints them): an entity
+        //! name as <Entity name: low,high>, a DataItem as its list of keys and values, an array as
+        //! a list.
         private static string Show(object r)
         {
             if (r == null)
@@ -194,10 +216,45 @@ namespace DialogExample
             if (r is bool)
                 return (bool)r ? "T" : "nil";
             if (r is string)
-                return "\"" + r + "\"";
-            if (r is double)
-                return ((double)r).ToString(CultureInfo.InvariantCulture);
+                return "\"" + ((string)r).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+            if (r is double) {
+                string s = ((double)r).ToString("R", CultureInfo.InvariantCulture);
+                return s.Contains(".") || s.Contains("E") ? s : s + ".0";
+            }
+            if (r is Ename)
+                return "<Entity name: " + ((Ename)r).Low + "," + ((Ename)r).High + ">";
+            if (r is DataItem)
+                return ShowData((DataItem)r);
+            if (r is System.Collections.IEnumerable) {
+                List<string> items = ((System.Collections.IEnumerable)r).Cast<object>().Select(Show).ToList();
+                return items.Count == 0 ? "nil" : "(" + string.Join(" ", items) + ")";
+            }
             return r.ToString();
+        }
+
+        //! A DataItem as LISP shows it: a directory or list as ((key . value) ...), a value as its
+        //! atom or list (whole numbers as integers: the item tells no integer from a real).
+        private static string ShowData(DataItem d)
+        {
+            object[] keys = new object[0];
+            if (d.getKeyList(ref keys)) {
+                List<string> items = keys.Select(k => {
+                    string v = ShowData(d.get(k));
+                    return "(" + Show(k) + (v == "nil" ? "" : v.StartsWith("(") ? " " + v.Substring(1, v.Length - 2) : " . " + v) + ")";
+                }).ToList();
+                return items.Count == 0 ? "nil" : "(" + string.Join(" ", items) + ")";
+            }
+            string s = null; bool b = false; Ename e = null; double r = 0.0; int i = 0;
+            string[] sa = null; double[] da = null; Ename[] ea = null; Point3d pt = null;
+            if (d.get(null, ref s)) return Show(s);
+            if (d.get(null, ref b)) return Show(b);
+            if (d.get(null, ref e)) return Show(e);
+            if (d.get(null, ref r) && d.get(null, ref i)) return r == i ? i.ToString(CultureInfo.InvariantCulture) : Show(r);
+            if (d.get(null, ref sa)) return Show(sa);
+            if (d.get(null, ref da)) return Show(da);
+            if (d.get(null, ref ea)) return Show(ea);
+            if (d.get(null, ref pt)) return Show(new[] { pt.x, pt.y, pt.z });
+            return "nil";
         }
     }
 }
