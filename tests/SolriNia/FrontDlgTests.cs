@@ -21,13 +21,16 @@ namespace Cysator.Tests
             Main.cfgSet(mainMode, null);
             try
             {
+                string roughText = "";
                 CysatorFrontDlg dlg = Open<CysatorFrontDlg>(d => {
+                    roughText = Ctrl<CplModalPopup>(d, "cysatorModalPopup2").InternalButton.Text;
                     ((CplModalPopup)d.Controls.Find("cysatorModalPopup2", true)[0]).InternalButton.PerformClick();
                     Press(d, "btn_OK");
                 });
                 string mode = "";
                 Assert.True(Main.cfgGet(mainMode, ref mode));
                 Assert.Equal("ROUGH", mode);
+                Assert.Equal("Rohbau", roughText);
                 Assert.Equal(1, dlg.m_ret);
 
                 dlg = Open<CysatorFrontDlg>(d => Press(d, "btn_Cancel"));

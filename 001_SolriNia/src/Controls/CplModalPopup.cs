@@ -28,6 +28,13 @@ namespace SolriNia.Controls
             ResumeLayout(false);
         }
 
+        /// <summary>The popup's text is its button's.</summary>
+        public override string Text
+        {
+            get { return m_button.Text; }
+            set { m_button.Text = value; }
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Button InternalButton { get { return m_button; } }
 
