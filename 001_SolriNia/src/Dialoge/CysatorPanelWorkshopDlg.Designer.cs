@@ -70,7 +70,7 @@ namespace SolriNia.Dialoge
             this.lbl_dwt_path.AutoEllipsis = true;
             this.lbl_dwt_path.Location = new System.Drawing.Point(12, 40);
             this.lbl_dwt_path.Name = "lbl_dwt_path";
-            this.lbl_dwt_path.Size = new System.Drawing.Size(292, 13);
+            this.lbl_dwt_path.Size = new System.Drawing.Size(292, 20);
             //
             // btn_path
             //
@@ -85,9 +85,9 @@ namespace SolriNia.Dialoge
             // lbl_path
             //
             this.lbl_path.AutoEllipsis = true;
-            this.lbl_path.Location = new System.Drawing.Point(100, 65);
+            this.lbl_path.Location = new System.Drawing.Point(100, 63);
             this.lbl_path.Name = "lbl_path";
-            this.lbl_path.Size = new System.Drawing.Size(204, 13);
+            this.lbl_path.Size = new System.Drawing.Size(204, 20);
             //
             // lbl_prefix
             //
@@ -146,8 +146,8 @@ namespace SolriNia.Dialoge
             //
             // radio_fix
             //
-            this.radio_fix.AutoSize = true;
             this.radio_fix.Location = new System.Drawing.Point(6, 70);
+            this.radio_fix.Size = new System.Drawing.Size(80, 20);
             this.radio_fix.Name = "radio_fix";
             this.radio_fix.TabIndex = 2;
             this.radio_fix.Text = "Maßstab";
