@@ -5,7 +5,8 @@
 // the object data and the drawing (its dictionary objects and the types of the entities made) are
 // kept in one XML file, whose path the environment variable CPL_CFG_FILE gives (default:
 // Cysator/cpl_cfg.xml in the user's application-data folder): read at first use, and again when
-// CPL_CFG_FILE names another file; written by Save.
+// CPL_CFG_FILE names another file; written by Save. Hold keeps a copy of the settings, the object
+// data and the dictionary objects, which Release puts back (a dialog cancelled), latest first.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -77,6 +78,57 @@ internal static class NStore
     }
 
     private static long lastHandle = 0x1000;
+
+    /// <summary>A copy of the store kept by Hold: the settings, each object's root with a copy of its data, the dictionary objects.</summary>
+    private sealed class Held
+    {
+        public NItem Cfg;
+        public List<KeyValuePair<string, NItem[]>> Objects;
+        public Dictionary<string, long[]> Dicts;
+        public List<List<object>> DictPaths;
+    }
+
+    private static readonly List<Held> held = new List<Held>();
+
+    /// <summary>Keeps a copy of what the store holds now; the number returned names it for Release.</summary>
+    public static int Hold()
+    {
+        Load();
+        held.Add(new Held {
+            Cfg = (NItem)cfg.Copy(),
+            Objects = objects.Select(o => new KeyValuePair<string, NItem[]>(o.Key, new[] { o.Value, (NItem)o.Value.Copy() })).ToList(),
+            Dicts = new Dictionary<string, long[]>(dicts, StringComparer.OrdinalIgnoreCase),
+            DictPaths = dictPaths.Select(p => new List<object>(p)).ToList()
+        });
+        return held.Count;
+    }
+
+    /// <summary>
+    /// Drops the copy a Hold gave and those kept after it; with restore set the store gets back
+    /// what it held then (each object's data in the root it had, objects made since removed) and
+    /// the store file is written.
+    /// </summary>
+    public static void Release(int hold, bool restore)
+    {
+        if (hold < 1 || hold > held.Count)
+            return;
+        Held h = held[hold - 1];
+        held.RemoveRange(hold - 1, held.Count - hold + 1);
+        if (!restore)
+            return;
+        cfg.Assign(h.Cfg);
+        objects.Clear();
+        foreach (var o in h.Objects) {
+            o.Value[0].Assign(o.Value[1]);
+            objects[o.Key] = o.Value[0];
+        }
+        dicts.Clear();
+        foreach (var d in h.Dicts)
+            dicts[d.Key] = d.Value;
+        dictPaths.Clear();
+        dictPaths.AddRange(h.DictPaths);
+        Save();
+    }
 
     /// <summary>The data root of an object; made where missing if create is set, else null.</summary>
     public static NItem Object(string id, bool create)

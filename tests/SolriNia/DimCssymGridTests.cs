@@ -29,8 +29,12 @@ namespace Cysator.Tests
             Assert.Equal(1, align);
             Assert.Equal(1, dlg.m_ret);
 
+            // Written at once, and taken back by Cancel.
             Main.cfgSet(new object[] { "*CSSYM*", "ALIGN" }, null);
-            dlg = Open<CysatorDimCssymDlg>(d => Press(d, "btn_Cancel"));
+            dlg = Open<CysatorDimCssymDlg>(d => {
+                Ctrl<RadioButton>(d, "align1Radio").PerformClick();
+                Press(d, "btn_Cancel");
+            });
             Assert.False(Main.cfgGet(new object[] { "*CSSYM*", "ALIGN" }, ref align));
             Assert.Equal(0, dlg.m_ret);
         }

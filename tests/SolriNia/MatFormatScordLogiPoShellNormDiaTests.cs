@@ -124,16 +124,19 @@ namespace Cysator.Tests
             Main.cfgSet("*LOGI_PRINTOUT*", null);
             try
             {
-                // The printout has no OK: the user closes it ("Schließen", the cancel button).
+                // The printout has no OK: the user closes it ("Schließen", the cancel button),
+                // which puts the settings back; the dialog's own handler then sets MODE.
+                string during = "", list = "", mode = "";
                 CysatorLogiPoDlg dlg = Open(new CysatorLogiPoDlg(), d => {
                     Assert.False(Ctrl<Button>(d, "btn_OK").Visible);
                     Ctrl<RadioButton>(d, "positions_radio").PerformClick();
+                    Main.cfgGet(new object[] { "*LOGI_PRINTOUT*", "LIST" }, ref during);
                     Press(d, "btn_Cancel");
                 });
-                string list = "", mode = "";
                 Main.cfgGet(new object[] { "*LOGI_PRINTOUT*", "LIST" }, ref list);
                 Main.cfgGet(new object[] { "*LOGI_PRINTOUT*", "MODE" }, ref mode);
-                Assert.Equal("CPOS", list);
+                Assert.Equal("CPOS", during);
+                Assert.Equal("", list);
                 Assert.Equal("ELEM", mode);
                 Assert.Equal(0, dlg.m_ret);
             }

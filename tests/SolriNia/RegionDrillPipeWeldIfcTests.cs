@@ -45,7 +45,7 @@ namespace Cysator.Tests
         public void RegionTakesTheResultOfTheDrillDialogItOpens()
         {
             OneContour();
-            string cons = null;
+            string cons = null, drillCons = "";
             bool drillWasSub = false;
             EventHandler drill = (s, e) => {
                 CysatorDrillDlg d = Application.OpenForms.OfType<CysatorDrillDlg>().FirstOrDefault(f => f.Visible);
@@ -64,6 +64,7 @@ namespace Cysator.Tests
                     ComboBox source = Ctrl<ComboBox>(r, "sourceCb");
                     source.SelectedIndex = source.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Bohrung");
                     Atts(r, "m_regionData").att_get("REG").get(new object[] { "1", "GEN", "CONS" }, ref cons);
+                    Main.cfgGet(new object[] { "*HZ_DRILL*", "CONS" }, ref drillCons);
                     Press(r, "btn_Cancel");
                 });
             }
@@ -71,13 +72,34 @@ namespace Cysator.Tests
             {
                 Application.Idle -= drill;
             }
-            string drillCons = "";
-            Main.cfgGet(new object[] { "*HZ_DRILL*", "CONS" }, ref drillCons);
+            // The region's Cancel takes back what the drill dialog's OK kept.
+            string after = "";
+            Main.cfgGet(new object[] { "*HZ_DRILL*", "CONS" }, ref after);
             Reset();
 
             Assert.True(drillWasSub);
             Assert.Equal("L", drillCons);
             Assert.Equal("L", cons);
+            Assert.Equal("", after);
+        }
+
+        [Fact]
+        public void RegionAreaOfAContourInSquareCentimetres()
+        {
+            // A 100 x 50 mm contour (the drawing in millimetres), on the properties tab: 50 cm2.
+            OneContour();
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "PROP");
+            Point3dArray p = new Point3dArray();
+            foreach (double[] xy in new[] { new[] { 0.0, 0 }, new[] { 100.0, 0 }, new[] { 100.0, 50 }, new[] { 0.0, 50 }, new[] { 0.0, 0 } })
+                p.append(new Point3d(xy[0], xy[1]));
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
+            string area = null;
+            Open(new CysatorRegionDlg(), r => {
+                area = Ctrl<Label>(r, "areaLbl").Text;
+                Press(r, "btn_Cancel");
+            });
+            Reset();
+            Assert.Equal("50", area);
         }
 
         [Fact]

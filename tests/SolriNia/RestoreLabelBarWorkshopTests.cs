@@ -203,9 +203,10 @@ namespace Cysator.Tests
         {
             Reset();
             CysatorBarWorkshopAttDlg dlg = Open(d => ((Button)d.Controls.Find("btn_Cancel", true)[0]).PerformClick());
-            // the dialog writes each change at once; opened and cancelled, only its defaults stand
+            // the dialog writes each change at once; cancelled, the settings are as it found
+            // them: the bindings its constructor seeded stand, the defaults it wrote go
             Assert.Equal(0, dlg.m_ret);
-            Assert.Equal("CAPTION", Get(Cfg, "DRAWING", "MODE"));
+            Assert.Null(Get(Cfg, "DRAWING", "MODE"));
             Assert.Equal("CCOM", Get(Cfg, "BIND", "CAPTION", "AUFTR"));
             Assert.Equal("", Get("*DWT*", "T", "LAYOUT", "L", "CAPTION", "ATT", "AUFTR", "VALUE"));
         }

@@ -12,7 +12,9 @@ namespace SolriNia.Basics
     /// Base of the dialogs. It owns the button bar (panel4 with btn_OK, btn_Cancel, btn_Help),
     /// runs DlgInit before the dialog's own Load handlers, and keeps the dialog's answer in m_ret:
     /// OK sets 1 and closes, Cancel sets 0 and closes, and a code the dialog sets before its own
-    /// Close stays as it is.
+    /// Close stays as it is. The core keeps what its store held when the dialog opened: Cancel, or
+    /// closing with m_ret 0, puts it back (the settings and object data as they were); OK or
+    /// another code keeps the changes. Hilfe opens m_helpTopic in the dialog's help file.
     /// </summary>
     public class CplForm : Form
     {
@@ -48,6 +50,11 @@ namespace SolriNia.Basics
         protected Button btn_OK;
         protected Button btn_Cancel;
         protected Button btn_Help;
+
+        /// <summary>
+        /// The copy of the store the core keeps while the dialog is open (Main.storeHold); 0: none.
+        /// </summary>
+        private int m_hold;
 
         private IContainer baseComponents = new Container();
         private ToolTip toolTip;
@@ -116,6 +123,7 @@ namespace SolriNia.Basics
             btn_Help.Location = new System.Drawing.Point(154, 0);
             btn_Help.Size = new System.Drawing.Size(75, 23);
             btn_Help.TabIndex = 2;
+            btn_Help.Click += new EventHandler(btn_Help_Click);
             panel4.Name = "panel4";
             panel4.Size = new System.Drawing.Size(231, 24);
             panel4.Controls.Add(btn_OK);
@@ -140,6 +148,7 @@ namespace SolriNia.Basics
         {
             if (!DesignMode)
             {
+                m_hold = Main.storeHold();
                 DlgInit();
                 foreach (CtrlResourceItem it in HLP_MAP)
                     foreach (Control c in Controls.Find(it.ctrlName, true))
@@ -157,7 +166,34 @@ namespace SolriNia.Basics
         private void btn_Cancel_Click(object sender, EventArgs e)
         {
             m_ret = 0;
+            // Put back at once: what the dialog's own Cancel handler writes after this stays.
+            release(true);
             Close();
+        }
+
+        /// <summary>
+        /// Opens the dialog's help topic in its help file (the common one where m_helpFile is "").
+        /// </summary>
+        private void btn_Help_Click(object sender, EventArgs e)
+        {
+            string helpFile = "";
+            if (Dlg.helpFind(string.IsNullOrEmpty(m_helpFile) ? "CYSATOR" : m_helpFile, ref helpFile))
+                Help.ShowHelp(this, helpFile, m_helpTopic);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            release(m_ret == 0);
+        }
+
+        /// <summary>The store's copy kept at opening dropped; with restore, put back.</summary>
+        private void release(bool restore)
+        {
+            if (m_hold == 0)
+                return;
+            Main.storeRelease(m_hold, restore);
+            m_hold = 0;
         }
 
         /// <summary>

@@ -7,8 +7,8 @@ namespace SolriNia.Dialoge
 {
     /// <summary>
     /// Dimension settings of the panel cross-section (PANEL_CS_DIM): dimension each layer (SN)
-    /// and the total thickness (D). A change is written at once; the caller restores its copy
-    /// where the dialog is cancelled.
+    /// and the total thickness (D). A change is written at once; Cancel puts the settings back
+    /// (CplForm).
     /// </summary>
     public class CysatorPanelCsDimDlg : CplForm
     {
