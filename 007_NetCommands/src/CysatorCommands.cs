@@ -443,9 +443,8 @@ namespace NetCommands
                 if(tvs.Length > 1)
                 {
                     TypedValue tv = (TypedValue)tvs.GetValue(1);
-                    // Convert.ToBoolean accepts numbers and the strings "True" and "False". Other
-                    // strings throw FormatException.
-                    overwriteExisting = Convert.ToBoolean(tv.Value);
+                    if (RB_ISBOOL(tv))
+                        overwriteExisting = RB_BOOL(tv);
                 }
                     
                 SolriNia.Dialoge.CysatorBarWorkshopAttDlg.cysator_bar_workshop_att_binds(caption, overwriteExisting);

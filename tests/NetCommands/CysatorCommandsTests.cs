@@ -142,10 +142,14 @@ namespace Cysator.Tests
         {
             Main.cfgSet("*WORKSHOP*", null);
             Main.cfgSet(new object[] { "*WORKSHOP*", "CFG" }, "*WORKSHOP_TEST*");
-            commands.BarWorkshopAttBinds(Args(new TypedValue(RTSTR, "CAPTION"), new TypedValue(5003, (short)1)));
-            // The mode given is set up (its bindings directory made); the seeding itself is the dialog's test.
+            Main.cfgSet(new object[] { "*WORKSHOP_TEST*", "DWT" }, "T");
+            Main.cfgSet(new object[] { "*WORKSHOP_TEST*", "DRAWING", "LAYOUT" }, "L");
+            Main.cfgSet(new object[] { "*DWT*", "T", "LAYOUT", "L", "CAPTION", "ATT", "AUFTR", "VALUE" }, "");
+            // T, as the host passes it (no value), attaches the default bindings.
+            commands.BarWorkshopAttBinds(Args(new TypedValue(RTSTR, "CAPTION"), new TypedValue(RTT)));
             string bind = null;
-            Assert.True(Main.cfgGet(new object[] { "*WORKSHOP_TEST*", "BIND", "CAPTION", "***" }, ref bind));
+            Assert.True(Main.cfgGet(new object[] { "*WORKSHOP_TEST*", "BIND", "CAPTION", "AUFTR" }, ref bind));
+            Assert.Equal("CCOM", bind);
             Assert.False(Main.cfgGet(new object[] { "*WORKSHOP_TEST*", "BIND", "FRAME", "***" }, ref bind));
         }
 

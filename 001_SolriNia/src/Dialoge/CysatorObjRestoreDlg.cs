@@ -137,6 +137,7 @@ namespace SolriNia.Dialoge
                 else if (libtype == "REGION")
                 {
                     useGb.Visible = true;
+                    usePanel.Visible = true;
                     attachRadio.Visible = false;
                     detachRadio.Visible = false;
                     csInsertRadio.Visible = false;

@@ -658,13 +658,14 @@ namespace SolriNia.Dialoge
 			double height				= 0;
 			double area					= 0;
 			if(bui){
-				// The area is converted from drawing units to centimetres, while width and height
-				// below use millimetres, matching the mm and cm unit labels set later.
+				// The area is converted from drawing units to square centimetres (the square of the
+				// length factor), while width and height below use millimetres, matching the mm and
+				// cm2 unit labels set later.
 				DataItem xContur		= Main.gRegStatik(extContur);
 				xContur.get("A", ref area);
 				double acadUnitCv		= 1;
 				Main.acad_unit_cv(ref acadUnitCv, unit, lUnit.kCentimeters);
-				area					*= acadUnitCv;
+				area					*= acadUnitCv * acadUnitCv;
 				VertexArray	vl			= new VertexArray();
 				for(int i=0; i<extContur.len(); i++)	vl = vl.append(extContur.getVertexArray(i));
 				acadUnitCv				= 1;
