@@ -125,7 +125,7 @@ namespace Cysator.Tests
             try
             {
                 // The printout has no OK: the user closes it ("Schließen", the cancel button),
-                // which puts the settings back; the dialog's own handler then sets MODE.
+                // which puts the settings back; its own handler then sets MODE for the next opening.
                 string during = "", list = "", mode = "";
                 CysatorLogiPoDlg dlg = Open(new CysatorLogiPoDlg(), d => {
                     Assert.False(Ctrl<Button>(d, "btn_OK").Visible);

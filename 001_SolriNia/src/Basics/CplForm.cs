@@ -166,8 +166,6 @@ namespace SolriNia.Basics
         private void btn_Cancel_Click(object sender, EventArgs e)
         {
             m_ret = 0;
-            // Put back at once: what the dialog's own Cancel handler writes after this stays.
-            release(true);
             Close();
         }
 
@@ -181,18 +179,15 @@ namespace SolriNia.Basics
                 Help.ShowHelp(this, helpFile, m_helpTopic);
         }
 
+        /// <summary>
+        /// Once the dialog is closed (what its controls write while it closes included), the
+        /// store gets back what it held at opening where m_ret is 0, else keeps the changes.
+        /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
-            release(m_ret == 0);
-        }
-
-        /// <summary>The store's copy kept at opening dropped; with restore, put back.</summary>
-        private void release(bool restore)
-        {
-            if (m_hold == 0)
-                return;
-            Main.storeRelease(m_hold, restore);
+            if (m_hold != 0)
+                Main.storeRelease(m_hold, m_ret == 0);
             m_hold = 0;
         }
 
