@@ -1,7 +1,8 @@
 // Stand-in for the product's native core (not part of this source): the object generators and
 // calculations the dialogs call (drill, norm, pipe, panel, sheet, front, leader, outline, element,
 // grid, region). The core's modelling is not rebuilt: each builds its result from its inputs and
-// the settings slot of its domain.
+// the settings slot of its domain (an element field's outline is the VL its data gives; a
+// region's contour the VL of its generator where it has none of its own).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -211,7 +212,8 @@ namespace Cpl_Net
 
         /// <summary>
         /// The element calculation: the result data is a copy of the input with the calculation
-        /// settings (*ELEM*/CALC) merged under it; it is kept for cpl_elem_calc_get.
+        /// settings (*ELEM*/CALC) merged under it; the geometry (vl3ex) is the outline of each
+        /// field of the element's tree. Both are kept for cpl_elem_calc_get.
         /// </summary>
         private static unsafe void cpl_elem_calc(CCplDataItem* data, CCplDataItem* calc, IntPtr vl3ex)
         {
@@ -219,10 +221,51 @@ namespace Cpl_Net
             n.Merge(CfgAt("*ELEM*", "CALC"), false);
             Native.Obj<NItem>(calc).Assign(n);
             elemLast = (NItem)n.Copy();
+            ElemOutlines(elemLast, vl3ex);
         }
 
-        /// <summary>Whether an element was calculated (the geometry itself is not modelled).</summary>
-        private static bool cpl_elem_calc_get(IntPtr vl3ex) => elemLast != null;
+        /// <summary>The geometry of the last element calculation into vl3ex; false where there was none.</summary>
+        private static bool cpl_elem_calc_get(IntPtr vl3ex)
+        {
+            if (elemLast != null)
+                ElemOutlines(elemLast, vl3ex);
+            return elemLast != null;
+        }
+
+        /// <summary>
+        /// The outlines of an element's fields as one list of tagged vertex arrays: for each field
+        /// of its tree (TREE, path, "": the field) the field's VL, else the element's VL, tagged
+        /// with the path ("FIELD", "FIELD\A\B").
+        /// </summary>
+        private static unsafe void ElemOutlines(NItem elem, IntPtr vl3ex)
+        {
+            NArray res = Native.Peek((void*)vl3ex) as NArray;
+            if (res == null) {
+                res = new NArray(16, Arrays002.CopySlot);
+                Native.Put((void*)vl3ex, res);
+            }
+            NArray fields = new NArray(sizeof(CCplVertexArrayEx), Arrays002.CopyExSlot);
+            ElemFields(elem, elem.Child("TREE"), "FIELD", fields);
+            res.SetLength(0);
+            Native.Put(res.At(0), fields);
+        }
+
+        private static unsafe void ElemFields(NItem elem, NItem tree, string tag, NArray res)
+        {
+            if (tree == null || !tree.IsDir)
+                return;
+            foreach (var e in tree.Entries) {
+                if ("".Equals(e.Key) && e.Value.Type == NType.String) {
+                    NItem vl = elem.Find(new object[] { "FIELD", e.Value.Value, "VL" }) ?? elem.Child("VL");
+                    if (vl?.Value is NArray a && a.ElemSize == sizeof(CCplVertex)) {
+                        byte* slot = res.At(res.Length);
+                        Native.Put(slot, a.Copy());
+                        Native.Put(slot + 8, new[] { tag });
+                    }
+                } else if (e.Key is string k)
+                    ElemFields(elem, e.Value, tag + "\\" + k, res);
+            }
+        }
 
         /// <summary>The grid calculation: the object's data with the grid settings (*GRID*) merged under it.</summary>
         private static unsafe bool cpl_grid_calc(CCplDtaFilePointer* obj)
@@ -234,7 +277,10 @@ namespace Cpl_Net
             return true;
         }
 
-        /// <summary>The contours of the regions: the VL of each region, in order.</summary>
+        /// <summary>
+        /// The contours of the regions: the VL of each region, else the VL of its generator (GEN,
+        /// e.g. a drill), in order.
+        /// </summary>
         private static unsafe void cpl_region_vll(CCplDataItem* regs, NativeRecord24Dc* res)
         {
             NArray dst = NGeom.Vll(res);
@@ -242,7 +288,7 @@ namespace Cpl_Net
             if (r == null)
                 return;
             foreach (var e in r.Entries) {
-                NItem vl = e.Value.Find(new object[] { "VL" });
+                NItem vl = e.Value.Find(new object[] { "VL" }) ?? e.Value.Find(new object[] { "GEN", "VL" });
                 if (vl?.Value is NArray a && a.ElemSize == sizeof(CCplVertex)) {
                     CCplVertexArray slot = default;
                     Native.Put(&slot, a.Copy());

@@ -1,6 +1,8 @@
 // Stand-in for the product's native core (not part of this source): the data, settings, object,
 // dictionary and generator functions Main calls unqualified. Generators build their result from
-// their inputs and the settings slot of their domain, without modelling.
+// their inputs and the settings slot of their domain, without modelling (a drill's contour is the
+// circle of its diameter; a new build object is a CPL_OBJ dictionary object with its data). The
+// library objects of another drawing are read from that drawing's store file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -74,17 +76,17 @@ namespace Cpl_Net
         }
 
         /// <summary>
-        /// The dictionary objects made under a library type: names (second key part) and entity
-        /// names. A drawing other than the current one has none.
+        /// The library objects of a type in a drawing (CPL_OBJ "TYPE:NAME"): names and entity
+        /// names. dwg names another drawing, i.e. another store file, which is read for them; the
+        /// current store stays as it is.
         /// </summary>
         private static Dictionary<string, long[]> cpl_lib_dwg_objects(string libtype, string dwg)
         {
             Dictionary<string, long[]> res = new Dictionary<string, long[]>();
-            if (dwg != null && dwg.Length != 0)
-                return res;
-            foreach (List<object> path in NStore.DictPaths)
-                if (path.Count == 2 && path[0] is string t && path[1] is string name && string.Equals(t, libtype, StringComparison.OrdinalIgnoreCase))
-                    res[name] = NStore.Dict(path, false);
+            var dicts = dwg != null && dwg.Length != 0 ? NStore.DictsOf(dwg) : NStore.DictPaths.Select(p => new KeyValuePair<List<object>, long[]>(p, NStore.Dict(p, false)));
+            foreach (var d in dicts)
+                if (d.Key.Count == 2 && "CPL_OBJ".Equals(d.Key[0]) && d.Key[1] is string key && string.Equals(LibType(key), libtype, StringComparison.OrdinalIgnoreCase))
+                    res[LibName(key)] = d.Value;
             return res;
         }
 
@@ -158,7 +160,24 @@ namespace Cpl_Net
 
         private static unsafe bool cpl_obj_gen_reduce1(CCplDataItem* gen) => NData.Item(gen)?.IsDir ?? false;
 
-        private static unsafe bool cpl_obj_build_gen(CCplDataItem* gen) => NData.Item(gen)?.IsDir ?? false;
+        /// <summary>
+        /// Generates a build object: a generator with TYPE and NAME (a new project) makes the
+        /// dictionary object CPL_OBJ "TYPE:NAME" with the generator as its data (under ""); false
+        /// where the drawing has one of that name. A build object's own data stays as given.
+        /// </summary>
+        private static unsafe bool cpl_obj_build_gen(CCplDataItem* gen)
+        {
+            NItem g = NData.Item(gen);
+            string type = ObjString(g, "TYPE"), name = ObjString(g, "NAME");
+            if (g == null || !g.IsDir || string.IsNullOrEmpty(type) || string.IsNullOrEmpty(name))
+                return g?.IsDir ?? false;
+            List<object> path = new List<object> { "CPL_OBJ", type + ":" + name };
+            if (NStore.Dict(path, false) != null)
+                return false;
+            NStore.Object(NStore.Id(new object[] { NStore.Dict(path, true) }), true).Make(new object[] { "" }).Assign((NItem)g.Copy());
+            NStore.Save();
+            return true;
+        }
 
         /// <summary>The text bits of an object: its TXTGEN value (0 where it has none).</summary>
         private static unsafe int cpl_obj_txt_bit(CCplDataItem* gen, bool all)
@@ -248,8 +267,25 @@ namespace Cpl_Net
         private static unsafe CCplDataItem* cpl_drill_norm_data() =>
             NData.Static("cpl_drill_norm_data", NData.DirCopy(NStore.Cfg.Find(new object[] { "*DRILL*", "NORM" })));
 
-        /// <summary>A drill generated from gen: a copy of gen.</summary>
-        private static unsafe CCplDataItem* cpl_drill_gen(CCplDataItem* gen) => NData.Static("cpl_drill_gen", NData.DirCopy(NData.Item(gen)));
+        /// <summary>
+        /// A drill generated from gen: a copy of gen with its contour VL, the circle of its
+        /// diameter D about the origin (two half circles); no VL where D is not above 0.
+        /// </summary>
+        private static unsafe CCplDataItem* cpl_drill_gen(CCplDataItem* gen)
+        {
+            NItem n = NData.DirCopy(NData.Item(gen));
+            NItem d = n.Child("D");
+            double r = d != null && (d.Type == NType.Real || d.Type == NType.Long) ? Convert.ToDouble(d.Value) / 2.0 : 0.0;
+            n.Remove(new object[] { "VL" });
+            if (r > 0.0) {
+                NArray vl = new NArray(sizeof(CCplVertex));
+                CCplVertex v1 = NGeom.V(NGeom.P(r, 0, 0), NGeom.P(-r, 0, 0), 1.0), v2 = NGeom.V(NGeom.P(-r, 0, 0), NGeom.P(r, 0, 0), 1.0);
+                vl.Append(&v1);
+                vl.Append(&v2);
+                n.Make(new object[] { "VL" }).SetValue(NType.Array, vl);
+            }
+            return NData.Static("cpl_drill_gen", n);
+        }
 
         /// <summary>The norm generator data: a new copy of the norm settings.</summary>
         private static unsafe CCplDataItem* cpl_norm_gen() => NData.NewItem(NData.DirCopy(NStore.Cfg.Find(new object[] { "*NORM_PARM*" })));

@@ -1,9 +1,10 @@
 // Stand-in for the product's native core (not part of this source): the objects of the drawing
 // as the core sees them. Entity types come from the drawing (Drawing.cs), dictionary objects and
 // xrecords from the store's dictionaries, an object's data from its root in the store. Build
-// objects (project, lot, group) list their members in EL; a project's positions are the
-// settings' "*BUILD_MAP*", project, "POSITION". A library reference is "TYPE:folder\...\name";
-// the catalogue (attribute collection) types and their titles are the settings' "*ATE_TYPES*".
+// objects (project, lot, group) have their TYPE under "" and list their members in EL; a
+// project's positions are the settings' "*BUILD_MAP*", project, "POSITION". A library reference
+// is "TYPE:folder\...\name"; the catalogue (attribute collection) types and their titles are the
+// settings' "*ATE_TYPES*".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -107,7 +108,7 @@ namespace Cpl_Net
             HashSet<string> seen = new HashSet<string>();
             long[] cur = new long[] { e[0], e[1] };
             while (cur != null && seen.Add(cur[0] + "," + cur[1])) {
-                if (string.Equals(ObjString(ObjData(cur), "TYPE"), type, StringComparison.OrdinalIgnoreCase)) {
+                if (string.Equals(ObjString(ObjData(cur)?.Child(""), "TYPE"), type, StringComparison.OrdinalIgnoreCase)) {
                     e[0] = cur[0];
                     e[1] = cur[1];
                     return true;

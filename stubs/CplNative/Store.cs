@@ -5,7 +5,8 @@
 // the object data and the drawing (its dictionary objects and the types of the entities made) are
 // kept in one XML file, whose path the environment variable CPL_CFG_FILE gives (default:
 // Cysator/cpl_cfg.xml in the user's application-data folder): read at first use, and again when
-// CPL_CFG_FILE names another file; written by Save.
+// CPL_CFG_FILE names another file; written by Save. Another drawing is another such file, whose
+// dictionary objects can be read (DictsOf) without leaving the current one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -159,6 +160,22 @@ internal static class NStore
             if (e.HasAttribute("ename"))
                 lastHandle = Math.Max(lastHandle, Ename(e).Max());
         }
+    }
+
+    /// <summary>
+    /// The dictionary objects of another drawing (another store file): each key path with its
+    /// entity name. The store read here stays as it is; none where the file does not exist.
+    /// </summary>
+    public static List<KeyValuePair<List<object>, long[]>> DictsOf(string path)
+    {
+        List<KeyValuePair<List<object>, long[]>> res = new List<KeyValuePair<List<object>, long[]>>();
+        if (!File.Exists(path))
+            return res;
+        XmlDocument doc = new XmlDocument();
+        doc.Load(path);
+        foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>().Where(x => x.Name == "dict"))
+            res.Add(new KeyValuePair<List<object>, long[]>(NXml.Read(e).Entries.Select(p => p.Value.Value).ToList(), Ename(e)));
+        return res;
     }
 
     /// <summary>The entity name in an element's attribute ename ("low high").</summary>

@@ -7,13 +7,13 @@ namespace Cysator.Tests
     /// <summary>Presets, fetching and order numbers, called as the dialogs call them.</summary>
     public class PresetTests
     {
-        /// <summary>Clears the settings these tests use: the slot, presets, saved objects, orders.</summary>
+        /// <summary>Clears the settings these tests use: the slot, presets, the object selected for restoring, orders.</summary>
         private static DtaFilePointer Reset()
         {
             DtaFilePointer cfg = DtaFilePointer.open(DtaType.kCfg, DtaFilePointer.kReadWrite);
             cfg.set("*FRONT*", null);
             cfg.set("*CYSATOR_OBJ_PROP*", null);
-            cfg.set("*CYSATOR_OBJ_SAVE*", null);
+            cfg.set("*RESTORE*", null);
             cfg.set("*CYSATOR_ORDER*", null);
             return cfg;
         }

@@ -76,6 +76,22 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void BuildSelectMenuListsAProjectAddedThere()
+        {
+            string name = "Haus " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string[] listed = null;
+            OnShown<CysatorBuildSelectDlg>(d => {
+                OnShown<CysatorBuildObjNewDlg>(n => {
+                    Ctrl<TextBox>(n, "name_tb").Text = name;
+                    Press(n, "btn_OK");
+                }, () => Press(d, "add_btn"));
+                listed = Ctrl<CplBuildTreeView>(d, "project_tv").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                Press(d, "btn_Cancel");
+            }, () => CysatorBuildSelectDlg.cysator_build_select_menu());
+            Assert.Contains(name, listed);
+        }
+
+        [Fact]
         public void BuildRenumberStoresTheObjectKindsAndAnswersOkOrCancel()
         {
             Ename prj = Project();

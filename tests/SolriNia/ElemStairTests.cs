@@ -60,6 +60,38 @@ namespace Cysator.Tests
             }
         }
 
+        [Fact]
+        public void ElemAxisDistanceThatFitsTheFieldIsTaken()
+        {
+            try
+            {
+                // A field 1000 wide and 2000 high; the axis A1 runs along x, so it divides the height.
+                DataItem elem = new DataItem();
+                VertexArray outline = new VertexArray();
+                foreach (Point3d p in new[] { new Point3d(0, 0, 0), new Point3d(1000, 0, 0), new Point3d(1000, 2000, 0), new Point3d(0, 2000, 0), new Point3d(0, 0, 0) })
+                    outline.append(p);
+                elem.set(new object[] { "TREE", "" }, "F0");
+                elem.set(new object[] { "FIELD", "F0", "VL" }, outline);
+                elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "ANGLE" }, 0.0);
+                elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "DIVIDE" }, 0.5);
+                Main.cfgSet("*ELEM*", elem);
+                Open<CysatorElemDlg>(d => {
+                    cplTextBox abs = Ctrl<cplTextBox>(d, "tb_abs");
+                    abs.Text = "600";
+                    abs.Modified = true;
+                    d.ValidateChildren();
+                    Press(d, "btn_OK");
+                });
+                double div = 0;
+                Assert.True(Main.cfgGet(new object[] { "*ELEM*", "FIELD", "F0", "AXIS", "A1", "DIVIDE" }, ref div));
+                Assert.Equal(0.3, div, 9);
+            }
+            finally
+            {
+                Main.cfgSet("*ELEM*", null);
+            }
+        }
+
         //! A stair of one spindle flight (spindle over the steps, OV), picked as the stair edited.
         private static Ename StairWithSpindle()
         {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Cpl_Net;
+using SolriNia;
 using SolriNia.Basics;
 using SolriNia.Controls;
 using SolriNia.Dialoge;
@@ -27,7 +28,7 @@ namespace Cysator.Tests
         //! The settings the dialogs here read and write, cleared before and after each test.
         private static void Reset()
         {
-            foreach (string k in new[] { "*ATE*", "*HZ_DRILL*", "*DRILL*", "CYSATOR_MENU", "*CYSATOR_PIPE*", "*CYSATOR_OBJ_SAVE*", "*PIPE*", "*IFC_EXPORT*" })
+            foreach (string k in new[] { "*ATE*", "*HZ_DRILL*", "*DRILL*", "CYSATOR_MENU", "*CYSATOR_PIPE*", "*RESTORE*", "*PIPE*", "*IFC_EXPORT*" })
                 Main.cfgSet(k, null);
         }
 
@@ -46,7 +47,7 @@ namespace Cysator.Tests
         {
             OneContour();
             string cons = null;
-            bool drillWasSub = false;
+            bool drillWasSub = false, region = false;
             EventHandler drill = (s, e) => {
                 CysatorDrillDlg d = Application.OpenForms.OfType<CysatorDrillDlg>().FirstOrDefault(f => f.Visible);
                 if (d == null || d.Tag != null)
@@ -54,6 +55,10 @@ namespace Cysator.Tests
                 d.Tag = "seen";
                 drillWasSub = d.Owner is CysatorRegionDlg;
                 Ctrl<RadioButton>(d, "radio_long").PerformClick();
+                cplTextBox dia = Ctrl<cplTextBox>(d, "tb_hz_d");
+                dia.Text = "20";
+                dia.Modified = true;
+                d.ValidateChildren();
                 Press(d, "btn_OK");
             };
             Application.Idle += drill;
@@ -64,6 +69,8 @@ namespace Cysator.Tests
                     ComboBox source = Ctrl<ComboBox>(r, "sourceCb");
                     source.SelectedIndex = source.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Bohrung");
                     Atts(r, "m_regionData").att_get("REG").get(new object[] { "1", "GEN", "CONS" }, ref cons);
+                    // The drilled contour is a region: OK is open.
+                    region = Ctrl<Button>(r, "btn_OK").Enabled;
                     Press(r, "btn_Cancel");
                 });
             }
@@ -78,6 +85,45 @@ namespace Cysator.Tests
             Assert.True(drillWasSub);
             Assert.Equal("L", drillCons);
             Assert.Equal("L", cons);
+            Assert.True(region);
+        }
+
+        [Fact]
+        public void RegionSavedOnTheAdminTabIsListedByTheRestoreDialog()
+        {
+            OneContour();
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "ADMIN");
+            VertexArray square = new VertexArray();
+            foreach (Point3d p in new[] { new Point3d(0, 0, 0), new Point3d(100, 0, 0), new Point3d(100, 100, 0), new Point3d(0, 100, 0), new Point3d(0, 0, 0) })
+                square.append(p);
+            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "VL" }, square);
+            // The region edited: a drawing object with a name, picked once.
+            string name = "R" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Ename region = null;
+            Main.dictXRec(ref region, new[] { "TEST_REGION", "*U" }, true);
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.kObject, DtaFilePointer.kReadWrite, region, null);
+            fp.set(new object[] { "", "NAME" }, name);
+            DtaFilePointer.close(ref fp);
+            CplDrawing.Picks.Clear();
+            CplDrawing.Picks.Enqueue(new[] { region.Low, region.High });
+            string listed = null;
+            try
+            {
+                Open(new CysatorRegionDlg(), r => {
+                    Press(r, "saveBtn");
+                    Press(r, "btn_Cancel");
+                });
+                Open(new CysatorObjRestoreDlg { useDialog = true, libtype = "REGION", subtype = "REGION" }, d => {
+                    listed = Ctrl<CysatorObjectsTreeControl>(d, "bgrLb").SelectedNode?.Text;
+                    Press(d, "btn_Cancel");
+                });
+            }
+            finally
+            {
+                CplDrawing.Picks.Clear();
+                Reset();
+            }
+            Assert.StartsWith(name, listed);
         }
 
         [Fact]
@@ -119,7 +165,7 @@ namespace Cysator.Tests
             // The pipe data of the stored stack, as the dialog's defaults read it, before and
             // after the restore (which fetches the saved pipe into *PIPE*).
             Main.cfgSet(new object[] { "*PIPE*", "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, true);
-            Main.cfgSet(new object[] { "*CYSATOR_OBJ_SAVE*", "*PIPE*" }, Main.cfgGet("*PIPE*"));
+            Cysator_Net.LspDlg.ObjSave("PIPE");
 
             string selected = null;
             Open(new CysatorPipeDlg(), p => {
