@@ -156,9 +156,12 @@ internal static class NStore
                 dictPaths.Add(parts);
             } else if (e.Name == "entity")
                 types[Tuple.Create(Ename(e)[0], Ename(e)[1])] = e.GetAttribute("type");
-            // New entity names go on past those of a drawing written by hand.
+            // New entity names go on past those of a drawing written by hand (its entities and
+            // the objects whose data it holds).
             if (e.HasAttribute("ename"))
                 lastHandle = Math.Max(lastHandle, Ename(e).Max());
+            else if (NKeyId.Parse(e.GetAttribute("id")) is NKeyId id)
+                lastHandle = Math.Max(lastHandle, id.E.Max());
         }
     }
 
