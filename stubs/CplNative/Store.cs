@@ -7,6 +7,8 @@
 // Cysator/cpl_cfg.xml in the user's application-data folder): read at first use, and again when
 // CPL_CFG_FILE names another file; written by Save. Hold keeps a copy of the settings, the object
 // data and the dictionary objects, which Release puts back (a dialog cancelled), latest first.
+// Another drawing is another such file, whose dictionary objects can be read (DictsOf) without
+// leaving the current one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -207,10 +209,29 @@ internal static class NStore
                 dictPaths.Add(parts);
             } else if (e.Name == "entity")
                 types[Tuple.Create(Ename(e)[0], Ename(e)[1])] = e.GetAttribute("type");
-            // New entity names go on past those of a drawing written by hand.
+            // New entity names go on past those of a drawing written by hand (its entities and
+            // the objects whose data it holds).
             if (e.HasAttribute("ename"))
                 lastHandle = Math.Max(lastHandle, Ename(e).Max());
+            else if (NKeyId.Parse(e.GetAttribute("id")) is NKeyId id)
+                lastHandle = Math.Max(lastHandle, id.E.Max());
         }
+    }
+
+    /// <summary>
+    /// The dictionary objects of another drawing (another store file): each key path with its
+    /// entity name. The store read here stays as it is; none where the file does not exist.
+    /// </summary>
+    public static List<KeyValuePair<List<object>, long[]>> DictsOf(string path)
+    {
+        List<KeyValuePair<List<object>, long[]>> res = new List<KeyValuePair<List<object>, long[]>>();
+        if (!File.Exists(path))
+            return res;
+        XmlDocument doc = new XmlDocument();
+        doc.Load(path);
+        foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>().Where(x => x.Name == "dict"))
+            res.Add(new KeyValuePair<List<object>, long[]>(NXml.Read(e).Entries.Select(p => p.Value.Value).ToList(), Ename(e)));
+        return res;
     }
 
     /// <summary>The entity name in an element's attribute ename ("low high").</summary>
