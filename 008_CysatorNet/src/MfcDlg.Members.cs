@@ -7,19 +7,25 @@ namespace Cysator_Net
     /// </summary>
     public partial class MfcDlg
     {
-        //! The article dialog on an object.
+        /// <summary>
+        /// The article dialog on an object.
+        /// </summary>
         public static int Article(DataItem obj)
         {
             return Cysator_2014_18_32_Net.article(obj);
         }
 
-        //! The norm dialog on the *NORM_PARM* settings.
+        /// <summary>
+        /// The norm dialog on the *NORM_PARM* settings.
+        /// </summary>
         public static int Din(CysatorDlgEnv env, int mode, bool even)
         {
             return Cysator_2014_18_32_Net.din(env, mode, even);
         }
 
-        //! The label dialog on data; env.typ names the caller.
+        /// <summary>
+        /// The label dialog on data; env.typ names the caller.
+        /// </summary>
         public static int Label(CysatorDlgEnv env, DataItem data)
         {
             return Cysator_2014_18_32_Net.label(env, data);

@@ -5,7 +5,9 @@ namespace SolriNia
 {
     public partial class Ascii
     {
-        //! The outlines of the characters, by character code, as the gdx_init_ascii_list functions register them.
+        /// <summary>
+        /// The outlines of the characters, by character code, as the gdx_init_ascii_list functions register them.
+        /// </summary>
         public static Dictionary<int, Vertex3Array> asciiMap = new Dictionary<int, Vertex3Array>();
     }
 }

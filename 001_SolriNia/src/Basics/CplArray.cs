@@ -11,7 +11,9 @@ namespace Cpl_CSharp.Basics
     /// </summary>
     public static partial class CplArray
     {
-        //! Index of the first element equal to v; -1 where there is none.
+        /// <summary>
+        /// Index of the first element equal to v; -1 where there is none.
+        /// </summary>
         public static int IndexOf<T>(this T[] a, T v)
         {
             if (a == null)
@@ -23,19 +25,25 @@ namespace Cpl_CSharp.Basics
             return -1;
         }
 
-        //! True where a holds an element equal to v.
+        /// <summary>
+        /// True where a holds an element equal to v.
+        /// </summary>
         public static bool Contains<T>(this T[] a, T v)
         {
             return IndexOf(a, v) >= 0;
         }
 
-        //! a with v at its end.
+        /// <summary>
+        /// a with v at its end.
+        /// </summary>
         public static T[] Append<T>(this T[] a, T v)
         {
             return InsertAt(a, a != null ? a.Length : 0, v);
         }
 
-        //! a with the elements of b at its end.
+        /// <summary>
+        /// a with the elements of b at its end.
+        /// </summary>
         public static T[] Append<T>(this T[] a, T[] b)
         {
             List<T> l = new List<T>(a ?? new T[0]);
@@ -44,7 +52,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! a with v inserted at idx.
+        /// <summary>
+        /// a with v inserted at idx.
+        /// </summary>
         public static T[] InsertAt<T>(this T[] a, int idx, T v)
         {
             List<T> l = new List<T>(a ?? new T[0]);
@@ -52,7 +62,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! a without the elements equal to v.
+        /// <summary>
+        /// a without the elements equal to v.
+        /// </summary>
         public static T[] Remove<T>(this T[] a, T v)
         {
             EqualityComparer<T> eq = EqualityComparer<T>.Default;
@@ -64,7 +76,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! a without its element at idx.
+        /// <summary>
+        /// a without its element at idx.
+        /// </summary>
         public static T[] RemoveAt<T>(this T[] a, int idx)
         {
             List<T> l = new List<T>(a ?? new T[0]);
@@ -72,7 +86,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! a in reverse order.
+        /// <summary>
+        /// a in reverse order.
+        /// </summary>
         public static T[] Reverse<T>(T[] a)
         {
             T[] r = (T[])(a ?? new T[0]).Clone();
@@ -80,7 +96,9 @@ namespace Cpl_CSharp.Basics
             return r;
         }
 
-        //! The elements of a that b does not hold, in the order of a.
+        /// <summary>
+        /// The elements of a that b does not hold, in the order of a.
+        /// </summary>
         public static T[] SetDiff<T>(T[] a, T[] b)
         {
             List<T> l = new List<T>();
@@ -91,7 +109,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! The elements of a that b holds too, in the order of a.
+        /// <summary>
+        /// The elements of a that b holds too, in the order of a.
+        /// </summary>
         public static T[] SetSect<T>(T[] a, T[] b)
         {
             List<T> l = new List<T>();
@@ -102,7 +122,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! True where a and b have the same length and equal elements at each index.
+        /// <summary>
+        /// True where a and b have the same length and equal elements at each index.
+        /// </summary>
         public static bool Equals<T>(T[] a, T[] b)
         {
             if (a == null || b == null)
@@ -116,7 +138,9 @@ namespace Cpl_CSharp.Basics
             return true;
         }
 
-        //! True where the rows a hold a row equal to v.
+        /// <summary>
+        /// True where the rows a hold a row equal to v.
+        /// </summary>
         public static bool Contains<T>(T[][] a, T[] v)
         {
             if (a != null)
@@ -126,7 +150,9 @@ namespace Cpl_CSharp.Basics
             return false;
         }
 
-        //! The rows a with the row v at their end.
+        /// <summary>
+        /// The rows a with the row v at their end.
+        /// </summary>
         public static T[][] Append<T>(T[][] a, T[] v)
         {
             List<T[]> l = new List<T[]>(a ?? new T[0][]);
@@ -134,7 +160,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! The rows of a that b does not hold, in the order of a.
+        /// <summary>
+        /// The rows of a that b does not hold, in the order of a.
+        /// </summary>
         public static T[][] SetDiff<T>(T[][] a, T[][] b)
         {
             List<T[]> l = new List<T[]>();
@@ -145,7 +173,9 @@ namespace Cpl_CSharp.Basics
             return l.ToArray();
         }
 
-        //! The rows of a that b holds too, in the order of a.
+        /// <summary>
+        /// The rows of a that b holds too, in the order of a.
+        /// </summary>
         public static T[][] SetSect<T>(T[][] a, T[][] b)
         {
             List<T[]> l = new List<T[]>();
@@ -162,13 +192,17 @@ namespace Cpl_CSharp.Basics
     /// </summary>
     public static partial class cpl
     {
-        //! l with v in front, where l does not hold v yet; else l.
+        /// <summary>
+        /// l with v in front, where l does not hold v yet; else l.
+        /// </summary>
         public static T[] lst_cons_uniq<T>(T v, T[] l)
         {
             return CplArray.Contains(l, v) ? l : CplArray.InsertAt(l, 0, v);
         }
 
-        //! l with v in front, where l holds no value within tol of v; else l.
+        /// <summary>
+        /// l with v in front, where l holds no value within tol of v; else l.
+        /// </summary>
         public static double[] lst_cons_uniq(double v, double[] l, double tol)
         {
             if (l != null)
@@ -178,7 +212,9 @@ namespace Cpl_CSharp.Basics
             return CplArray.InsertAt(l, 0, v);
         }
 
-        //! The first n elements of l; with n below 0, l without its last -n elements.
+        /// <summary>
+        /// The first n elements of l; with n below 0, l without its last -n elements.
+        /// </summary>
         public static string[] lst_cut(string[] l, int n)
         {
             int len = l != null ? l.Length : 0;
@@ -189,7 +225,9 @@ namespace Cpl_CSharp.Basics
             return r;
         }
 
-        //! The elements of l joined by sep ("A", "B" with "\\": "A\\B").
+        /// <summary>
+        /// The elements of l joined by sep ("A", "B" with "\\": "A\\B").
+        /// </summary>
         public static string lst_key(string[] l, string sep)
         {
             return l != null ? string.Join(sep, l) : "";

@@ -10,7 +10,9 @@ namespace SolriNia.Basics
     /// </summary>
     public class CplDlgModul : UserControl
     {
-        //! A control's text by control name (see CplForm.CtrlResourceItem).
+        /// <summary>
+        /// A control's text by control name (see CplForm.CtrlResourceItem).
+        /// </summary>
         public class CtrlResourceItem : CplForm.CtrlResourceItem
         {
             public CtrlResourceItem(string ctrlName, string msgKey, string defaultText)
@@ -21,20 +23,26 @@ namespace SolriNia.Basics
 
         protected List<CtrlResourceItem> RSC_MAP = new List<CtrlResourceItem>();
 
-        //! "RSC": sets the texts of the controls in c and below from RSC_MAP.
+        /// <summary>
+        /// "RSC": sets the texts of the controls in c and below from RSC_MAP.
+        /// </summary>
         protected void upd(string mode, Control.ControlCollection c)
         {
             if (mode == "RSC")
                 CplForm.Apply(RSC_MAP, c, null);
         }
 
-        //! Window handle of the form that hosts c.
+        /// <summary>
+        /// Window handle of the form that hosts c.
+        /// </summary>
         protected static IntPtr getBaseHandle(Control c)
         {
             return c.FindForm().Handle;
         }
 
-        //! Sends a window message to the control with the handle hWnd and returns its result.
+        /// <summary>
+        /// Sends a window message to the control with the handle hWnd and returns its result.
+        /// </summary>
         protected static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, string lParam)
         {
             return WindowMessage.Send(hWnd, msg, wParam, lParam);
@@ -44,7 +52,9 @@ namespace SolriNia.Basics
 
 namespace Cpl_NetBase
 {
-    //! Messages a tab module sends to its dialog: reload the defaults, redraw the preview.
+    /// <summary>
+    /// Messages a tab module sends to its dialog: reload the defaults, redraw the preview.
+    /// </summary>
     public enum MessageType
     {
         CysatorUm_SetPanel = 0x402,

@@ -18,34 +18,58 @@ namespace SolriNia.Basics
     /// </summary>
     public class CplForm : Form
     {
-        //! First private window message; PanelEdit also uses it as a bit mask.
+        /// <summary>
+        /// First private window message; PanelEdit also uses it as a bit mask.
+        /// </summary>
         public const int WM_USER = 0x400;
 
-        //! The dialog's answer, read by the caller after ShowDialog (0 = nil, 1 = T, else a code).
+        /// <summary>
+        /// The dialog's answer, read by the caller after ShowDialog (0 = nil, 1 = T, else a code).
+        /// </summary>
         public int m_ret;
-        //! Help topic of the dialog.
+        /// <summary>
+        /// Help topic of the dialog.
+        /// </summary>
         public string m_helpTopic = "";
-        //! Help file of the dialog (a key such as "CYSATOR_LOGI"); "" for the common one.
+        /// <summary>
+        /// Help file of the dialog (a key such as "CYSATOR_LOGI"); "" for the common one.
+        /// </summary>
         protected string m_helpFile = "";
-        //! Dialog key ("DRILL", "PANEL_EDIT", ...).
+        /// <summary>
+        /// Dialog key ("DRILL", "PANEL_EDIT", ...).
+        /// </summary>
         protected string m_bez = "";
-        //! The current version (CURVER) as the dialog reads it from the settings.
+        /// <summary>
+        /// The current version (CURVER) as the dialog reads it from the settings.
+        /// </summary>
         protected string m_curVer = "";
-        //! Set by the dialog once its controls are built.
+        /// <summary>
+        /// Set by the dialog once its controls are built.
+        /// </summary>
         protected bool m_isInitialized;
-        //! Re-entry guard: set while the dialog's defaults are being assigned.
+        /// <summary>
+        /// Re-entry guard: set while the dialog's defaults are being assigned.
+        /// </summary>
         protected bool m_defaults_is_running;
-        //! Last selected tab.
+        /// <summary>
+        /// Last selected tab.
+        /// </summary>
         protected int m_lastSel;
-        //! Number of projections of the edited object.
+        /// <summary>
+        /// Number of projections of the edited object.
+        /// </summary>
         protected int m_projects;
 
-        //! Resource texts, tooltips and help texts of the controls, by control name.
+        /// <summary>
+        /// Resource texts, tooltips and help texts of the controls, by control name.
+        /// </summary>
         protected List<CtrlResourceItem> RSC_MAP = new List<CtrlResourceItem>();
         protected List<CtrlResourceItem> TT_MAP = new List<CtrlResourceItem>();
         protected List<CtrlResourceItem> HLP_MAP = new List<CtrlResourceItem>();
 
-        //! Button bar.
+        /// <summary>
+        /// Button bar.
+        /// </summary>
         protected Panel panel4;
         protected Button btn_OK;
         protected Button btn_Cancel;
@@ -78,7 +102,9 @@ namespace SolriNia.Basics
                 this.defaultText = defaultText;
             }
 
-            //! The text in the current language.
+            /// <summary>
+            /// The text in the current language.
+            /// </summary>
             public string text()
             {
                 string key = msgKey ?? "";
@@ -203,7 +229,9 @@ namespace SolriNia.Basics
                 Apply(TT_MAP, c, toolTip);
         }
 
-        //! Sets the texts (tip == null) or the tooltips of the controls the items name.
+        /// <summary>
+        /// Sets the texts (tip == null) or the tooltips of the controls the items name.
+        /// </summary>
         internal static void Apply(IEnumerable<CtrlResourceItem> map, Control.ControlCollection c, ToolTip tip)
         {
             foreach (CtrlResourceItem it in map)
@@ -221,25 +249,33 @@ namespace SolriNia.Basics
             }
         }
 
-        //! Sets the window title to the message key (def where it has none, or where key is "").
+        /// <summary>
+        /// Sets the window title to the message key (def where it has none, or where key is "").
+        /// </summary>
         protected void setFormText(string key, string def)
         {
             Text = string.IsNullOrEmpty(key) ? def : Main.getMsg(key, def);
         }
 
-        //! The drawing's number format for lengths.
+        /// <summary>
+        /// The drawing's number format for lengths.
+        /// </summary>
         protected lFormat getFormat()
         {
             return Main.lunits();
         }
 
-        //! True where the dialog was opened from another dialog (ShowDialog(owner)).
+        /// <summary>
+        /// True where the dialog was opened from another dialog (ShowDialog(owner)).
+        /// </summary>
         protected bool isSubDlg()
         {
             return Owner != null;
         }
 
-        //! Sends a window message to the control with the handle hWnd and returns its result.
+        /// <summary>
+        /// Sends a window message to the control with the handle hWnd and returns its result.
+        /// </summary>
         protected static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, string lParam)
         {
             return WindowMessage.Send(hWnd, msg, wParam, lParam);
@@ -285,7 +321,9 @@ namespace SolriNia.Basics
         }
     }
 
-    //! The older (Bravatec) name of CplForm.
+    /// <summary>
+    /// The older (Bravatec) name of CplForm.
+    /// </summary>
     public class BravatecForm : CplForm
     {
     }

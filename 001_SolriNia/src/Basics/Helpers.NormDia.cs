@@ -4,7 +4,9 @@ namespace Cpl_CSharp.Basics
 {
     public static partial class CplArray
     {
-        //! Index of the first row of a equal to v, element by element (as Contains compares rows); -1 where there is none.
+        /// <summary>
+        /// Index of the first row of a equal to v, element by element (as Contains compares rows); -1 where there is none.
+        /// </summary>
         public static int IndexOf<T>(T[][] a, T[] v)
         {
             if (a != null)

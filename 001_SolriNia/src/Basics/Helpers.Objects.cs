@@ -11,7 +11,9 @@ namespace Cpl_CSharp.Basics
     /// </summary>
     public static partial class cpl
     {
-        //! The data version written into new objects (VERS): the leading number of the settings' CURVER; 0 where it has none.
+        /// <summary>
+        /// The data version written into new objects (VERS): the leading number of the settings' CURVER; 0 where it has none.
+        /// </summary>
         public static int version()
         {
             string cur = "";
@@ -25,7 +27,9 @@ namespace Cpl_CSharp.Basics
             return n;
         }
 
-        //! The label of a library object in the current language; "" where it has none.
+        /// <summary>
+        /// The label of a library object in the current language; "" where it has none.
+        /// </summary>
         public static string lobj_label0(DtaFilePointer p)
         {
             string label = "";
@@ -34,7 +38,9 @@ namespace Cpl_CSharp.Basics
             return Main.bezGet(label);
         }
 
-        //! The data of one cut of a bar end: its cut kind (CUT).
+        /// <summary>
+        /// The data of one cut of a bar end: its cut kind (CUT).
+        /// </summary>
         public static DataItem bar_cut_data_set(string cut)
         {
             DataItem d = new DataItem();
@@ -103,7 +109,9 @@ namespace Cpl_CSharp.Basics
             return res;
         }
 
-        //! The base directions of axes, by key (the settings' *AXIS*, BASE); null where there are none.
+        /// <summary>
+        /// The base directions of axes, by key (the settings' *AXIS*, BASE); null where there are none.
+        /// </summary>
         public static DataItem dl_vl_base()
         {
             return Main.cfgGet(new object[] { "*AXIS*", "BASE" });
@@ -138,7 +146,9 @@ namespace Cpl_CSharp.Basics
             return h;
         }
 
-        //! Whether the drawing keeps its library objects as a tree of folders; false in the compatibility mode (*OBJ_LIB*, COMPAT set).
+        /// <summary>
+        /// Whether the drawing keeps its library objects as a tree of folders; false in the compatibility mode (*OBJ_LIB*, COMPAT set).
+        /// </summary>
         public static bool libDwgIsTree()
         {
             int compat = 0;
@@ -158,19 +168,25 @@ namespace Cpl_CSharp.Basics
             return ate && libtype != null && Main.ateRefp(libtype + ":");
         }
 
-        //! The leader object types: the types of the settings' *LDR*.
+        /// <summary>
+        /// The leader object types: the types of the settings' *LDR*.
+        /// </summary>
         public static string[] objLeaderTypes()
         {
             return cfgKeys(new object[] { "*LDR*" });
         }
 
-        //! The subtypes (applications) a leader type allows: those of *LDR*, type.
+        /// <summary>
+        /// The subtypes (applications) a leader type allows: those of *LDR*, type.
+        /// </summary>
         public static string[] objLeaderSubtypeEnable(string type)
         {
             return cfgKeys(new object[] { "*LDR*", type ?? "" });
         }
 
-        //! The work (machining) object types: the settings' *OBJ_WORK_TYPES*.
+        /// <summary>
+        /// The work (machining) object types: the settings' *OBJ_WORK_TYPES*.
+        /// </summary>
         public static string[] objWorkTypes()
         {
             string[] l = new string[0];
@@ -178,7 +194,9 @@ namespace Cpl_CSharp.Basics
             return l ?? new string[0];
         }
 
-        //! The catalogue subtypes and their titles.
+        /// <summary>
+        /// The catalogue subtypes and their titles.
+        /// </summary>
         public static DataItem ateSubtypes()
         {
             return Main.atetypes() ?? new DataItem();
@@ -197,7 +215,9 @@ namespace Cpl_CSharp.Basics
 
     public static partial class Methods
     {
-        //! The object properties a dialog's settings button edits.
+        /// <summary>
+        /// The object properties a dialog's settings button edits.
+        /// </summary>
         private static readonly string[] ObjProps = { "LAYER", "TXTGEN", "HATCH" };
 
         /// <summary>
@@ -220,7 +240,9 @@ namespace Cpl_CSharp.Basics
     /// <summary>Helpers of the Cysator objects.</summary>
     public static class cysator
     {
-        //! The parameters of a bar (its profile's data); null where there is no such bar.
+        /// <summary>
+        /// The parameters of a bar (its profile's data); null where there is no such bar.
+        /// </summary>
         public static DataItem barParmGet(Ename bar)
         {
             if (Ename.isNullOrEmpty(bar))
@@ -235,7 +257,9 @@ namespace Cpl_CSharp.Basics
             return res;
         }
 
-        //! Whether the objects of a library type are made of pieces (*OBJ_LIB*, libtype, PIECES set).
+        /// <summary>
+        /// Whether the objects of a library type are made of pieces (*OBJ_LIB*, libtype, PIECES set).
+        /// </summary>
         public static bool objLibPiecesp(string libtype)
         {
             int pieces = 0;
@@ -250,7 +274,9 @@ namespace Cpl_CSharp.Basics
     /// </summary>
     public static class bravatec
     {
-        //! Reads the template drawing file under name into the buffer; its layouts are those the settings list for the file (*DWG_BKR_FILES*, file).
+        /// <summary>
+        /// Reads the template drawing file under name into the buffer; its layouts are those the settings list for the file (*DWG_BKR_FILES*, file).
+        /// </summary>
         public static void dwg_bkr_read(string name, string file)
         {
             Main.cfgSet(new object[] { "*DWG_BKR*", name, "FILE" }, file);
@@ -259,7 +285,9 @@ namespace Cpl_CSharp.Basics
             Main.cfgSet(new object[] { "*DWG_BKR*", name, "LAYOUTS" }, layouts ?? new string[0]);
         }
 
-        //! The layouts of the template drawing read under name; empty where none was read.
+        /// <summary>
+        /// The layouts of the template drawing read under name; empty where none was read.
+        /// </summary>
         public static string[] dwg_bkr_layouts(string name)
         {
             string[] layouts = new string[0];

@@ -10,7 +10,9 @@ using Cpl_Net;
 
 namespace Cpl_CSharp.Basics
 {
-    //! A map sorted by its keys.
+    /// <summary>
+    /// A map sorted by its keys.
+    /// </summary>
     public class CplMap<K, V> : SortedDictionary<K, V>
     {
     }
@@ -39,7 +41,9 @@ namespace Cpl_CSharp.Basics
             get { return values.ToArray(); }
         }
 
-        //! Adds the entry; an existing key keeps its place and takes the new value.
+        /// <summary>
+        /// Adds the entry; an existing key keeps its place and takes the new value.
+        /// </summary>
         public void Add(K key, V value)
         {
             int i = keys.IndexOf(key);
@@ -102,16 +106,22 @@ namespace Cpl_CSharp.Basics
         }
     }
 
-    //! Unit systems of the dialogs' lengths, as units (cast to lUnit).
+    /// <summary>
+    /// Unit systems of the dialogs' lengths, as units (cast to lUnit).
+    /// </summary>
     public enum LUNITS
     {
         L_METRIC = lUnit.kUnitsMillimeters,
     }
 
-    //! Helpers of the dialogs.
+    /// <summary>
+    /// Helpers of the dialogs.
+    /// </summary>
     public static partial class Methods
     {
-        //! A full turn (2 pi).
+        /// <summary>
+        /// A full turn (2 pi).
+        /// </summary>
         public const double C_TAU = 2 * Math.PI;
 
         /// <summary>

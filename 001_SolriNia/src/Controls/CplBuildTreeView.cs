@@ -13,7 +13,9 @@ namespace SolriNia.Controls
     /// </summary>
     public class CplBuildTreeView : TreeView
     {
-        //! The types of build objects.
+        /// <summary>
+        /// The types of build objects.
+        /// </summary>
         private static readonly string[] BuildTypes = { "PROJECT", "LOT", "GROUP" };
 
         private TreeNode m_root;
@@ -23,7 +25,9 @@ namespace SolriNia.Controls
             HideSelection = false;
         }
 
-        //! Rebuilds the tree from the drawing's build objects.
+        /// <summary>
+        /// Rebuilds the tree from the drawing's build objects.
+        /// </summary>
         public void reload()
         {
             BeginUpdate();
@@ -45,7 +49,9 @@ namespace SolriNia.Controls
             EndUpdate();
         }
 
-        //! Writes the selected node to *BUILD* ACT and OBJ.
+        /// <summary>
+        /// Writes the selected node to *BUILD* ACT and OBJ.
+        /// </summary>
         public void action()
         {
             Ename e = SelectedNode != null ? SelectedNode.Tag as Ename : null;
@@ -53,7 +59,9 @@ namespace SolriNia.Controls
             Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, e);
         }
 
-        //! Selects the node of the stored *BUILD* OBJ; the root where ACT is 0 or the object is not in the tree.
+        /// <summary>
+        /// Selects the node of the stored *BUILD* OBJ; the root where ACT is 0 or the object is not in the tree.
+        /// </summary>
         public void defaults()
         {
             int act = 0;
@@ -75,7 +83,9 @@ namespace SolriNia.Controls
                 reload();
         }
 
-        //! The type of a build object ("PROJECT", "LOT", "GROUP"); "" for other objects.
+        /// <summary>
+        /// The type of a build object ("PROJECT", "LOT", "GROUP"); "" for other objects.
+        /// </summary>
         private static string buildType(Ename e)
         {
             string type = "";
@@ -88,7 +98,9 @@ namespace SolriNia.Controls
             return Array.IndexOf(BuildTypes, type) >= 0 ? type : "";
         }
 
-        //! Adds the node of a build object, then those of its members that are build objects.
+        /// <summary>
+        /// Adds the node of a build object, then those of its members that are build objects.
+        /// </summary>
         private void addNode(TreeNode parent, Ename e, HashSet<Ename> seen)
         {
             if (!seen.Add(e))

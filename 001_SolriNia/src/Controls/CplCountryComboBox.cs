@@ -10,10 +10,14 @@ namespace SolriNia.Controls
     /// </summary>
     public class CplCountryComboBox : CplComboBox
     {
-        //! The country code of each shown name.
+        /// <summary>
+        /// The country code of each shown name.
+        /// </summary>
         private List<string> m_codes = new List<string>();
 
-        //! Fills the list and selects the country of code, else Germany ("49").
+        /// <summary>
+        /// Fills the list and selects the country of code, else Germany ("49").
+        /// </summary>
         public void selectCountry(string code)
         {
             DataItem countrys = Dlg.countrys();
@@ -27,15 +31,19 @@ namespace SolriNia.Controls
                 SelectedIndex = idx;
         }
 
-        //! The country code of the name at index; "" where there is none. Where the caller filled
-        //! the list itself (the grid dialog), the codes are those of the same country list.
+        /// <summary>
+        /// The country code of the name at index; "" where there is none. Where the caller filled
+        /// the list itself (the grid dialog), the codes are those of the same country list.
+        /// </summary>
         public string getCountryCode(int index)
         {
             List<string> codes = m_codes.Count > 0 ? m_codes : codesOf(Dlg.countrys());
             return index >= 0 && index < codes.Count ? codes[index] : "";
         }
 
-        //! The codes of the countries with a name, in the order of the list.
+        /// <summary>
+        /// The codes of the countries with a name, in the order of the list.
+        /// </summary>
         private static List<string> codesOf(DataItem countrys)
         {
             List<string> codes = new List<string>();

@@ -26,7 +26,9 @@ namespace SolriNia.Controls
     {
         public enum DataType { kString, kFloat }
         public enum ColumnType { kTextbox }
-        //! Format bits of CplColumnProp.flag (the same bits as cplTextBox.format).
+        /// <summary>
+        /// Format bits of CplColumnProp.flag (the same bits as cplTextBox.format).
+        /// </summary>
         public enum FieldFlags
         {
             kAbsolute = cplTextBox.format.kValAbsolute,
@@ -34,7 +36,9 @@ namespace SolriNia.Controls
             kShowCulture = cplTextBox.format.kShowCulture,
             kShowType = cplTextBox.format.kShowType,
         }
-        //! Columns of the layer list: thickness, layer number, material.
+        /// <summary>
+        /// Columns of the layer list: thickness, layer number, material.
+        /// </summary>
         public enum Col { D, SNR, MAT }
 
         private readonly List<CplColumnProp> m_props = new List<CplColumnProp>();
@@ -47,7 +51,9 @@ namespace SolriNia.Controls
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         }
 
-        //! Removes every row and column.
+        /// <summary>
+        /// Removes every row and column.
+        /// </summary>
         public new void Clear()
         {
             Rows.Clear();
@@ -77,7 +83,9 @@ namespace SolriNia.Controls
             m_props.Add(copy(prop));
         }
 
-        //! Gives a column new properties (copied as they are now): the cells written after it take its form.
+        /// <summary>
+        /// Gives a column new properties (copied as they are now): the cells written after it take its form.
+        /// </summary>
         public void setColProp(int col, CplColumnProp prop)
         {
             m_props[col] = copy(prop);
@@ -107,7 +115,9 @@ namespace SolriNia.Controls
             }
         }
 
-        //! Removes the rows from row on.
+        /// <summary>
+        /// Removes the rows from row on.
+        /// </summary>
         public void RemoveLinesFrom(int row)
         {
             while (Rows.Count > Math.Max(row, 0))
@@ -137,7 +147,9 @@ namespace SolriNia.Controls
                 p.flag, p.baseUnits, lUnit.kUnitsUndefined);
         }
 
-        //! Shows val (in its column's base unit) in the cell in its column's form.
+        /// <summary>
+        /// Shows val (in its column's base unit) in the cell in its column's form.
+        /// </summary>
         public void setVal(int row, int col, double val)
         {
             CplColumnProp p = m_props[col];

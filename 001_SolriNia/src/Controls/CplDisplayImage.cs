@@ -23,13 +23,17 @@ namespace SolriNia.Controls
             SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
-        //! The display list the dialog fills.
+        /// <summary>
+        /// The display list the dialog fills.
+        /// </summary>
         public Gdx gdx()
         {
             return m_gdx;
         }
 
-        //! Fit the whole display list into the control and redraw it.
+        /// <summary>
+        /// Fit the whole display list into the control and redraw it.
+        /// </summary>
         public void zoomExtents()
         {
             double xmin = double.MaxValue, ymin = double.MaxValue, xmax = double.MinValue, ymax = double.MinValue;
@@ -54,7 +58,9 @@ namespace SolriNia.Controls
             Invalidate();
         }
 
-        //! The drawing point under the control point \p p .
+        /// <summary>
+        /// The drawing point under the control point \p p .
+        /// </summary>
         public Point3d GetPoint(System.Drawing.Point p)
         {
             return new Point3d(m_x0 + p.X / m_scale, m_y0 + (Height - p.Y) / m_scale);

@@ -78,7 +78,9 @@ namespace SolriNia.Controls
             WrapContents = false;
         }
 
-        //! Opens p and closes every other popup in the list.
+        /// <summary>
+        /// Opens p and closes every other popup in the list.
+        /// </summary>
         public void UpdateView(CplModalPopup p)
         {
             SuspendLayout();

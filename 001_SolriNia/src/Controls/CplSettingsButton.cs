@@ -12,9 +12,13 @@ namespace SolriNia.Controls
     /// </summary>
     public abstract class CplSettingsButton : Button
     {
-        //! Name of the value edited, e.g. "LAYER".
+        /// <summary>
+        /// Name of the value edited, e.g. "LAYER".
+        /// </summary>
         protected abstract string valueName { get; }
-        //! Message id and text of the dialog's title.
+        /// <summary>
+        /// Message id and text of the dialog's title.
+        /// </summary>
         protected abstract string titleId { get; }
         protected abstract string titleDef { get; }
 

@@ -15,7 +15,9 @@ namespace SolriNia.Controls
     /// </summary>
     public class CysatorLogiElemSettingCtrl : UserControl
     {
-        //! Draw the preview image (the import dialog has none to show and sets false).
+        /// <summary>
+        /// Draw the preview image (the import dialog has none to show and sets false).
+        /// </summary>
         public bool do_image = true;
 
         private bool m_defaults_is_running;
@@ -107,7 +109,9 @@ namespace SolriNia.Controls
             ResumeLayout(false);
         }
 
-        //! Row y of the value lines in a group box.
+        /// <summary>
+        /// Row y of the value lines in a group box.
+        /// </summary>
         private static int istY(int row)
         {
             return 42 + 22 * row;

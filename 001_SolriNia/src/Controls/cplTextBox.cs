@@ -33,17 +33,17 @@ namespace SolriNia.Controls
         /// <summary>Format bits of cplEditProp.flag.</summary>
         public enum format
         {
-            kValAbsolute = 0x01,    //!< the value is taken without its sign
-            kValNotNull = 0x02,     //!< zero is not a value
-            kPrecFix = 0x04,        //!< always prec decimals (else trailing zeros are dropped)
-            kShowCulture = 0x08,    //!< the decimal separator of the current culture
-            kShowType = 0x40,       //!< the unit's short name after the value
+            kValAbsolute = 0x01,    // the value is taken without its sign
+            kValNotNull = 0x02,     // zero is not a value
+            kPrecFix = 0x04,        // always prec decimals (else trailing zeros are dropped)
+            kShowCulture = 0x08,    // the decimal separator of the current culture
+            kShowType = 0x40,       // the unit's short name after the value
         }
 
         /// <summary>Editing bits of cplEditProp.flag.</summary>
         public static class eflags
         {
-            public const int kRunning = 0x100;  //!< the text is taken as typed, never rewritten on leaving
+            public const int kRunning = 0x100;  // the text is taken as typed, never rewritten on leaving
         }
 
         private cplEditProp m_prop = new cplEditProp();
@@ -102,7 +102,9 @@ namespace SolriNia.Controls
             return true;
         }
 
-        //! The unit a value is shown in: disp, else the drawing's unit.
+        /// <summary>
+        /// The unit a value is shown in: disp, else the drawing's unit.
+        /// </summary>
         private static lUnit shownUnit(lUnit disp)
         {
             return disp != lUnit.kUnitsUndefined ? disp : Main.acadUnitGet();

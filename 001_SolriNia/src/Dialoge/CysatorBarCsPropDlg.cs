@@ -47,7 +47,9 @@ namespace SolriNia.Dialoge
             hatchChk.Checked = hatch;
         }
 
-        //! OK (after the base has set m_ret): the properties to the settings.
+        /// <summary>
+        /// OK (after the base has set m_ret): the properties to the settings.
+        /// </summary>
         private void csPropOk_Click(object sender, EventArgs e)
         {
             Main.cfgSet(new object[] { "*CYSATOR_BAR*", "CS", "HATCH" }, hatchChk.Checked ? (object)1 : null);

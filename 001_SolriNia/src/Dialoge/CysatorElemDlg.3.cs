@@ -13,7 +13,9 @@ namespace SolriNia.Dialoge
     /// </summary>
     public partial class CysatorElemDlg : CplForm
     {
-        //! Where the preview was last pressed (control coordinates), for the action "img".
+        /// <summary>
+        /// Where the preview was last pressed (control coordinates), for the action "img".
+        /// </summary>
         private System.Drawing.Point m_clickedPoint;
 
         /// <summary>
@@ -147,7 +149,9 @@ namespace SolriNia.Dialoge
             m_defaults_is_running = false;
         }
 
-        //! The division of an axis as a ratio: a number as it is, CL 0, CR 1, CC and any other code 0.5.
+        /// <summary>
+        /// The division of an axis as a ratio: a number as it is, CL 0, CR 1, CC and any other code 0.5.
+        /// </summary>
         private static double divide_ratio(DataItem axis)
         {
             object div = "";
@@ -235,7 +239,9 @@ namespace SolriNia.Dialoge
             return best;
         }
 
-        //! Distance of p from the segment a-b (in the plane).
+        /// <summary>
+        /// Distance of p from the segment a-b (in the plane).
+        /// </summary>
         private static double segment_dist(Point3d a, Point3d b, Point3d p)
         {
             double dx = b.x - a.x, dy = b.y - a.y, l2 = dx * dx + dy * dy;
@@ -317,7 +323,9 @@ namespace SolriNia.Dialoge
             }
         }
 
-        //! Whether the user typed into the box since it was last read (the form validates every box on closing).
+        /// <summary>
+        /// Whether the user typed into the box since it was last read (the form validates every box on closing).
+        /// </summary>
         private static bool edited(TextBox tb)
         {
             bool m = tb.Modified;

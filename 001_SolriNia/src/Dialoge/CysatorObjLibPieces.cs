@@ -57,7 +57,9 @@ namespace SolriNia.Dialoge
             btn_OK.Enabled = _isModify;
         }
 
-        //! OK (after the base has set m_ret): the numbers back to the object.
+        /// <summary>
+        /// OK (after the base has set m_ret): the numbers back to the object.
+        /// </summary>
         private void piecesOk_Click(object sender, EventArgs e)
         {
             DtaFilePointer fp = DtaFilePointer.open(DtaType.BGR, DtaFilePointer.kReadWrite, _obj);

@@ -15,7 +15,9 @@ namespace SolriNia.Dialoge
         private System.ComponentModel.IContainer components = null;
         private ListBox item_lb;
 
-        //! The item type whose entries are listed: EDGE, COAT, FILL, RESIN.
+        /// <summary>
+        /// The item type whose entries are listed: EDGE, COAT, FILL, RESIN.
+        /// </summary>
         public string m_type = "";
 
         private object[] m_keys = new object[0];
@@ -67,7 +69,9 @@ namespace SolriNia.Dialoge
             item_lb.SelectedIndex = Array.IndexOf(m_keys, name);
         }
 
-        //! OK (after the base has set m_ret): the chosen item to the settings.
+        /// <summary>
+        /// OK (after the base has set m_ret): the chosen item to the settings.
+        /// </summary>
         private void itemOk_Click(object sender, EventArgs e)
         {
             if (item_lb.SelectedIndex != -1)

@@ -96,7 +96,9 @@ namespace SolriNia.Dialoge
             seal_lb.SelectedIndex = Array.IndexOf(m_keys, name);
         }
 
-        //! OK (after the base has set m_ret): the chosen seal to the settings.
+        /// <summary>
+        /// OK (after the base has set m_ret): the chosen seal to the settings.
+        /// </summary>
         private void sealOk_Click(object sender, EventArgs e)
         {
             if (seal_lb.SelectedIndex == -1)

@@ -10,7 +10,9 @@ namespace SolriNia.Properties
     /// </summary>
     internal static class Resources
     {
-        //! A transparent bitmap of size x size pixels.
+        /// <summary>
+        /// A transparent bitmap of size x size pixels.
+        /// </summary>
         private static Bitmap blank(int size)
         {
             Bitmap b = new Bitmap(size, size, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
@@ -19,7 +21,9 @@ namespace SolriNia.Properties
             return b;
         }
 
-        //! A transparent icon of size x size pixels (one 32-bit image in the icon file format).
+        /// <summary>
+        /// A transparent icon of size x size pixels (one 32-bit image in the icon file format).
+        /// </summary>
         private static Icon blankIcon(int size)
         {
             MemoryStream s = new MemoryStream();

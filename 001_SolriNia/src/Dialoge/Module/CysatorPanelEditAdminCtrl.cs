@@ -40,7 +40,9 @@ namespace SolriNia.Dialoge.Module
             upd("RSC", Controls);
         }
 
-        //! Shows the label and article number of the panel being edited.
+        /// <summary>
+        /// Shows the label and article number of the panel being edited.
+        /// </summary>
         public void cysator_panel_edit_admin_defaults()
         {
             m_defaults_is_running = true;
