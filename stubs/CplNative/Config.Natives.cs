@@ -14,7 +14,8 @@ namespace Cpl_Net
         /// <summary>
         /// The settings value at a key as a value of type t: string, int, double, bool, Ename,
         /// string[], int[], double[], Ename[], Point3d, or DataItem (a copy of the entry). Whole
-        /// numbers and reals read as each other; other types must match. False where there is none.
+        /// numbers and reals read as each other, a whole number as a bool (non-zero is true); other
+        /// types must match. False where there is none.
         /// </summary>
         private static unsafe bool cpl_cfg_get(CCplDataKey* key, Type t, ref object val)
         {
@@ -34,6 +35,8 @@ namespace Cpl_Net
                 v = Convert.ToDouble(n.Value);
             else if (t == typeof(bool) && n.Type == NType.Bool)
                 v = (bool)n.Value;
+            else if (t == typeof(bool) && n.Type == NType.Long)
+                v = Convert.ToInt64(n.Value) != 0;
             else if (t == typeof(Ename) && n.Type == NType.Ename && n.Value is long[] e)
                 v = new Ename { Low = e[0], High = e[1] };
             else if (t == typeof(Point3d) && n.Type == NType.Point && n.Value is double[] p)

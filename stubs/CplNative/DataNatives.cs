@@ -188,12 +188,13 @@ internal static unsafe partial class NativeModule
         return true;
     }
 
+    /// <summary>A bool, or a whole number read as one (non-zero is true).</summary>
     internal static bool DataItemGetBool(CCplDataItem* p, CCplDataKey* key, bool* val)
     {
         NItem n = NData.At(p, key);
-        if (n == null || n.Type != NType.Bool)
+        if (n == null || (n.Type != NType.Bool && n.Type != NType.Long))
             return false;
-        *val = (bool)n.Value;
+        *val = n.Type == NType.Bool ? (bool)n.Value : Convert.ToInt64(n.Value) != 0;
         return true;
     }
 

@@ -79,7 +79,7 @@ namespace Cysator.Tests
             Assert.False(item.get("MISSING", ref i)); Assert.Equal(5, i);
             Assert.False(item.get("S", ref i)); Assert.Equal(5, i);
             Assert.False(item.get("I", ref s)); Assert.Equal("old", s);
-            Assert.False(item.get("I", ref b)); Assert.True(b);
+            Assert.False(item.get("S", ref b)); Assert.True(b);
             Assert.False(item.get("S", ref sa)); Assert.Equal(new[] { "keep" }, sa);
             Assert.False(item.get("MISSING", ref ni)); Assert.Equal(9, ni);
             Assert.Null(new DtaFilePointer().get("S"));

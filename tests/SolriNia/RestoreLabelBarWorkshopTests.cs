@@ -59,6 +59,30 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void BarSectionHatchTickedStaysTickedWhenReopened()
+        {
+            // The bar's section properties ("Schnitt...", cysator_bar_cs_prop): Schraffur ticked, OK.
+            Main.cfgSet(new object[] { "*CYSATOR_BAR*", "CS", "HATCH" }, null);
+            try
+            {
+                Dialogs.Open(new CysatorBarCsPropDlg(), d => {
+                    ((CheckBox)Find(d, "hatchChk")).Checked = true;
+                    ((Button)Find(d, "btn_OK")).PerformClick();
+                });
+                bool hatch = false;
+                Dialogs.Open(new CysatorBarCsPropDlg(), d => {
+                    hatch = ((CheckBox)Find(d, "hatchChk")).Checked;
+                    ((Button)Find(d, "btn_Cancel")).PerformClick();
+                });
+                Assert.True(hatch);
+            }
+            finally
+            {
+                Main.cfgSet("*CYSATOR_BAR*", null);
+            }
+        }
+
+        [Fact]
         public void CancelReturnsZeroAndWritesNothing()
         {
             Reset();
