@@ -1,7 +1,8 @@
 // Stand-in for the product's native core (not part of this source): the material table of the
 // material manager. Each material is a directory in the settings under "*MAT*", name: its parent
 // material (TOP), its edges (EDGE), whether it is drawn (DRAW), its physical data (PHYS) and its
-// number format (DEC, ADEC, DIMZIN, DIMAZIN, RND, ARND, FORM).
+// number format (DEC, ADEC, DIMZIN, DIMAZIN, RND, ARND, FORM); what is set is written to the store
+// file.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +32,9 @@ internal static unsafe partial class NativeModule
         Native.Put(mem, n);
         return mem;
     }
+
+    /// <summary>Writes the store file, so that what was set in the table is kept like any setting.</summary>
+    internal static void MatMgrSave(CCplMatMgr* p) => NStore.Save();
 
     /// <summary>The material and its parents (TOP), nearest first; a loop ends the path.</summary>
     internal static string[] MatMgrPath(CCplMatMgr* p, char* name)

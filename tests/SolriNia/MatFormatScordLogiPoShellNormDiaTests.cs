@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.XPath;
 using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Controls;
@@ -60,6 +62,9 @@ namespace Cysator.Tests
                 Main.cfgGet(new object[] { "*MAT*", "STEEL", "DIMAZIN" }, ref dimazin);
                 Assert.Equal(4, dec);
                 Assert.Equal(1, dimazin);
+                // Kept in the store file, as the next run reads it.
+                XDocument store = XDocument.Load(Environment.GetEnvironmentVariable("CPL_CFG_FILE"));
+                Assert.Equal("4", store.XPathSelectElement("/store/cfg/e[@k='*MAT*']/e[@k='STEEL']/e[@k='DEC']")?.Value);
 
                 Assert.False(Entry(CysatorMatFormatDlg.cysator_mat_format, d => {
                     Ctrl<ComboBox>(d, "dec_cb").SelectedIndex = 1;

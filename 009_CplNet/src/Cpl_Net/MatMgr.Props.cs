@@ -91,9 +91,9 @@ namespace Cpl_Net
 
         /// <summary>
         /// Writes the properties into the table entry of the material prop.name (made where
-        /// missing).
+        /// missing), kept in the store like any setting.
         /// </summary>
-        public void propSet(MatProp prop)
+        public unsafe void propSet(MatProp prop)
         {
             using (DataItem d = this.prop(prop.name, true))
             {
@@ -113,6 +113,7 @@ namespace Cpl_Net
                 d.set("ARND", prop.arnd);
                 d.set("FORM", (int)prop.is_form);
             }
+            NativeModule.MatMgrSave(m_pMgr);
         }
     }
 }
