@@ -6,6 +6,7 @@
 // kept in one XML file, whose path the environment variable CPL_CFG_FILE gives (default:
 // Cysator/cpl_cfg.xml in the user's application-data folder): read at first use, and again when
 // CPL_CFG_FILE names another file; written by Save.
+// The core's cache holds the leader subtypes the code names, with their settings keys.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,8 +32,16 @@ internal static class NStore
         }
     }
 
-    /// <summary>The core's cache (read by cpl_cache_read).</summary>
-    public static NItem Cache = new NItem { Type = NType.List };
+    /// <summary>
+    /// The core's cache (read by cpl_cache_read): the leader subtypes the code names, each with the
+    /// settings key its settings are kept under (SOURCE).
+    /// </summary>
+    public static NItem Cache = new NItem { Type = NType.List, Entries = {
+        new KeyValuePair<object, NItem>("GRID", Subtype("*DIM_GRID*")),
+        new KeyValuePair<object, NItem>("GRID_OUTL", Subtype("*DIM_GRID_OUTL*")) } };
+
+    private static NItem Subtype(string source) => new NItem { Type = NType.Dir, Entries = {
+        new KeyValuePair<object, NItem>("SOURCE", new NItem { Type = NType.String, Value = source }) } };
 
     /// <summary>Object data roots by object id (see Id).</summary>
     public static Dictionary<string, NItem> Objects

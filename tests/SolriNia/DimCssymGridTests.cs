@@ -74,6 +74,28 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void GridLeaderInitsKeepTheirSettingsUnderTheirOwnKeys()
+        {
+            Main.cfgSet("*DIM_GRID*", null);
+            Main.cfgSet("*DIM_GRID_OUTL*", null);
+            try
+            {
+                CysatorGridDlg.cysator_grid_ldr_init();
+                CysatorGridDlg.cysator_grid_ldr_outl_init();
+                string grid = "", outl = "";
+                Main.cfgGet(new object[] { "*DIM_GRID*", "SUBTYPE" }, ref grid);
+                Main.cfgGet(new object[] { "*DIM_GRID_OUTL*", "SUBTYPE" }, ref outl);
+                Assert.Equal("GRID", grid);
+                Assert.Equal("GRID_OUTL", outl);
+            }
+            finally
+            {
+                Main.cfgSet("*DIM_GRID*", null);
+                Main.cfgSet("*DIM_GRID_OUTL*", null);
+            }
+        }
+
+        [Fact]
         public void GridLeaderInitGivesTheFillColourItsDefault()
         {
             // The grid's leader source (GRID/SOURCE of the leader subtypes) without SFILLCLR.
