@@ -1,6 +1,7 @@
 // Stand-in for the product's native core (not part of this source): the data side behind
 // DataItem, DataKey, DtaFilePointer, AttributeMgr, MatMgr, LayerProp and LayerMgr. A data item is
 // an NItem, a key an NKey, a file pointer an NFile on a root of the store (Store.cs).
+// An attribute manager works on its object type's own attributes, kept in the store (NAttMgr).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,10 +29,23 @@ internal sealed class NFile : ICopy
     public object Copy() => new NFile { Root = Root, Base = new List<object>(Base), Flag = Flag };
 }
 
-/// <summary>The attributes an attribute manager holds: a directory of name and value.</summary>
+/// <summary>
+/// The attributes an attribute manager works on: those of its object type, a directory of name and
+/// value kept in the settings under "*ATE*", type.
+/// </summary>
 internal sealed class NAttMgr
 {
-    public NItem Atts = new NItem { Type = NType.Dir };
+    public string Type = "";
+
+    public NItem Atts
+    {
+        get {
+            NItem n = NStore.Cfg.Make(new object[] { "*ATE*", Type });
+            if (!n.IsDir)
+                n.SetValue(NType.Dir, null);
+            return n;
+        }
+    }
 }
 
 /// <summary>Helpers the data natives share.</summary>
@@ -454,6 +468,9 @@ internal static unsafe partial class NativeModule
 
     internal static void AttributeMgrDestruct(CCplAttributeMgr* p) => Native.Clear(p);
 
+    /// <summary>Writes the store file, so that the attributes set are kept like any setting.</summary>
+    internal static void AttributeMgrSave(CCplAttributeMgr* p) => NStore.Save();
+
     internal static CCplMatMgr* MatMgrConstruct(CCplMatMgr* p) => p;
 
     internal static void MatMgrDestruct(CCplMatMgr* p) => Native.Clear(p);
@@ -556,20 +573,26 @@ internal static unsafe partial class Module1
 
     private static NAttMgr Att(CCplAttributeMgr* p) => Native.Obj<NAttMgr>(p);
 
-    private static readonly string[] attSlot = { "*ATE*", "GEN" };
-    private static readonly string[] attGeomSlot = { "*ATE*", "GEOM" };
-
     /// <summary>att_reset: every attribute keeps its name and loses its value.</summary>
     internal static void aqw(CCplAttributeMgr* p)
     {
         NAttMgr m = Att(p);
-        if (m != null)
-            foreach (var e in m.Atts.Entries)
-                e.Value.SetValue(NType.None, null);
+        if (m == null)
+            return;
+        foreach (var e in m.Atts.Entries)
+            e.Value.SetValue(NType.None, null);
+        NStore.Save();
     }
 
     /// <summary>att_clear: removes the attributes.</summary>
-    internal static void aqv(CCplAttributeMgr* p, long flag) => Att(p)?.Atts.Entries.Clear();
+    internal static void aqv(CCplAttributeMgr* p, long flag)
+    {
+        NAttMgr m = Att(p);
+        if (m == null)
+            return;
+        m.Atts.Entries.Clear();
+        NStore.Save();
+    }
 
     /// <summary>att_scale: converts the lengths (reals) of gen from one unit to another.</summary>
     internal static void aqu(CCplAttributeMgr* p, CCplDataItem* gen, Cpl.lUnit from, Cpl.lUnit to)
@@ -577,33 +600,28 @@ internal static unsafe partial class Module1
         NData.Scale(NData.Item(gen), NData.UnitFactor((int)from, (int)to));
     }
 
-    /// <summary>init: the attributes from the settings (general, then geometry).</summary>
+    /// <summary>init: the manager works on its type's attributes where the settings keep them, so there is nothing to read in.</summary>
     internal static void aqt(CCplAttributeMgr* p)
     {
-        NAttMgr m = Att(p);
-        if (m == null)
-            return;
-        m.Atts = new NItem { Type = NType.Dir };
-        m.Atts.Merge(NStore.Cfg.Find(attSlot), true);
-        m.Atts.Merge(NStore.Cfg.Find(attGeomSlot), true);
     }
 
-    /// <summary>gen_from_cfg: a new item with the settings' attributes, with the manager's over them.</summary>
+    /// <summary>gen_from_cfg: a new item with the type's attributes that have a value (general and geometry alike).</summary>
     internal static CCplDataItem* aqq(CCplAttributeMgr* p, bool isGeom)
     {
-        NItem n = NData.DirCopy(NStore.Cfg.Find(isGeom ? attGeomSlot : attSlot));
-        NAttMgr m = Att(p);
-        if (m != null)
-            n.Merge(new NItem { Type = NType.Dir, Entries = m.Atts.Entries.Where(e => e.Value.Type != NType.None).ToList() }, true);
+        NItem n = NData.DirCopy(Att(p)?.Atts);
+        n.Entries.RemoveAll(e => e.Value.Type == NType.None);
         return NData.NewItem(n);
     }
 
-    /// <summary>gen_to_cfg: writes gen's attributes into the settings.</summary>
+    /// <summary>gen_to_cfg: writes gen's attributes into the type's attributes in the settings.</summary>
     internal static void aqp(CCplAttributeMgr* p, CCplDataItem* gen, bool isGeom)
     {
         NItem g = NData.Item(gen);
-        if (g != null)
-            NStore.Cfg.Make(isGeom ? attGeomSlot : attSlot).Merge(g, true);
+        NAttMgr m = Att(p);
+        if (m == null || g == null)
+            return;
+        m.Atts.Merge(g, true);
+        NStore.Save();
     }
 
     /// <summary>gen_from_obj: takes the attributes from an object's data (its ATT directory).</summary>
@@ -611,8 +629,10 @@ internal static unsafe partial class Module1
     {
         NItem d = (Native.Peek(obj) as NFile)?.Node(false)?.Find(new object[] { "ATT" });
         NAttMgr m = Att(p);
-        if (m != null && d != null)
-            m.Atts.Merge(d, true);
+        if (m == null || d == null)
+            return;
+        m.Atts.Merge(d, true);
+        NStore.Save();
     }
 
     /// <summary>gen_to_obj: writes gen's attributes into an object's data (its ATT directory).</summary>

@@ -96,12 +96,12 @@ internal static unsafe partial class NativeModule
 
     // ---- AttributeMgr ----
 
-    /// <summary>A manager for the attributes of an object type, read from the settings (init).</summary>
+    /// <summary>A manager for the attributes of an object type, kept in the settings (see NAttMgr).</summary>
     internal static CCplAttributeMgr* AttributeMgrConstruct(CCplAttributeMgr* p, char* type)
     {
         if (p == null)
             return null;
-        Native.Put(p, new NAttMgr());
+        Native.Put(p, new NAttMgr { Type = Native.Str(type) ?? "" });
         Module1.aqt(p);
         return p;
     }

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.XPath;
 using Cpl_Net;
 using SolriNia.Basics;
 using SolriNia.Controls;
@@ -35,10 +37,10 @@ namespace Cysator.Tests
         private static void OneContour()
         {
             Reset();
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "ADV");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "BT" }, "1");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "SOURCE" }, "DWG");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "ROT" }, 0.0);
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "ADV");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "BT" }, "1");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "SOURCE" }, "DWG");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "ROT" }, 0.0);
         }
 
         [Fact]
@@ -81,6 +83,39 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void RegionFillAndCentreAxesAreKeptAfterOk()
+        {
+            // A region of one square contour on the properties tab, so that OK is enabled.
+            Reset();
+            Point3dArray p = new Point3dArray();
+            foreach (double[] xy in new[] { new[] { 0.0, 0 }, new[] { 500.0, 0 }, new[] { 500.0, 500 }, new[] { 0.0, 500 }, new[] { 0.0, 0 } })
+                p.append(new Point3d(xy[0], xy[1]));
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "PROP");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "BT" }, "1");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
+
+            CysatorRegionDlg ok = Open(new CysatorRegionDlg(), r => {
+                Ctrl<RadioButton>(r, "fRadio").Checked = true;
+                Ctrl<CheckBox>(r, "cenChk").Checked = true;
+                Press(r, Ctrl<Button>(r, "btn_OK").Enabled ? "btn_OK" : "btn_Cancel");
+            });
+            string draw = XDocument.Load(Environment.GetEnvironmentVariable("CPL_CFG_FILE"))
+                .XPathSelectElement("/store/cfg/e[@k='*ATE*']/e[@k='REGION']/e[@k='DRAW']")?.Value;
+            bool filled = false, axes = false;
+            Open(new CysatorRegionDlg(), r => {
+                filled = Ctrl<RadioButton>(r, "fRadio").Checked;
+                axes = Ctrl<CheckBox>(r, "cenChk").Checked;
+                Press(r, "btn_Cancel");
+            });
+            Reset();
+
+            Assert.Equal(1, ok.m_ret);
+            Assert.Equal("F", draw);
+            Assert.True(filled);
+            Assert.True(axes);
+        }
+
+        [Fact]
         public void RegionCancelAnswersZero()
         {
             OneContour();
@@ -115,7 +150,7 @@ namespace Cysator.Tests
             Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "", "LABEL" }, "Stahl");
             Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, "GROUP");
             Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "C", "", "LABEL" }, "DN 50");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "STACK" }, new[] { "*CYSATOR_PIPE*", "B", "C" });
+            Main.cfgSet(new object[] { "*ATE*", "PIPE", "STACK" }, new[] { "*CYSATOR_PIPE*", "B", "C" });
             // The pipe data of the stored stack, as the dialog's defaults read it, before and
             // after the restore (which fetches the saved pipe into *PIPE*).
             Main.cfgSet(new object[] { "*PIPE*", "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, true);

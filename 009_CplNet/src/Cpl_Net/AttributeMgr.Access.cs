@@ -52,13 +52,18 @@ namespace Cpl_Net
         }
 
         /// <summary>
-        /// Sets the attribute name to a text, number or item (a copy); null removes it.
+        /// Sets the attribute name to a text, number or item (a copy); null removes it. What is
+        /// set is kept in the store like any setting.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool att_set(string name, object val)
+        public unsafe bool att_set(string name, object val)
         {
+            bool done;
             using (DataItem d = atts())
-                return d != null && d.set(name, val);
+                done = d != null && d.set(name, val);
+            if (done)
+                NativeModule.AttributeMgrSave(_pData);
+            return done;
         }
 
         //! Remove the attribute name; false where there is none.
