@@ -320,8 +320,8 @@ namespace Cpl_Net
 
         // ---- the host's dialogs and picks ----
 
-        /// <summary>The host's colour dialog: no user here, so it answers as one who cancels (0), c unchanged.</summary>
-        private static unsafe int acad_truecolor_dlg(CCplColor* c) => 0;
+        /// <summary>The host's colour dialog: no user here, so it answers as one who takes the colour shown (1), c unchanged.</summary>
+        private static unsafe int acad_truecolor_dlg(CCplColor* c) => 1;
 
         /// <summary>
         /// Picks the object of a type to edit: a queued pick, else the one picked for the type

@@ -2,7 +2,7 @@
 // Gdx and GdxInterface, the image builders gdx_image_* and libObjGdxImage, and the core's native
 // dialogs (help file, material tree, outline, countries). The renderer is not part of the
 // stand-in: every image builder gives an empty display list; the native dialogs answer as a user
-// who cancels.
+// who confirms what they show without changing it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,11 +55,11 @@ namespace Cpl_Net
             return File.Exists(local) ? local : null;
         }
 
-        /// <summary>The material tree dialog: the user cancels, the material stays as it is.</summary>
-        private static int cpl_dl_mat_tree(DlgEnvMatTree env, ref string mat) => (int)DialogResult.Cancel;
+        /// <summary>The material tree dialog: the user takes the material shown, which stays as it is.</summary>
+        private static int cpl_dl_mat_tree(DlgEnvMatTree env, ref string mat) => (int)DialogResult.OK;
 
-        /// <summary>The outline dialog: the user cancels.</summary>
-        private static int cpl_dl_outline(DlgEnv env) => (int)DialogResult.Cancel;
+        /// <summary>The outline dialog: the user takes the outline settings (*OUTL*) as shown.</summary>
+        private static int cpl_dl_outline(DlgEnv env) => (int)DialogResult.OK;
 
         /// <summary>The country table: a new copy of the *COUNTRY* directory of the settings (empty where there is none).</summary>
         private static unsafe CCplDataItem* cpl_countrys() => NData.NewItem(NData.DirCopy(NStore.Cfg.Find(new object[] { "*COUNTRY*" })));

@@ -1,6 +1,6 @@
 // Stand-in for the product's native core (not part of this source): the string functions of the
 // core (label increment, wildcard match as the host's wcmatch, dates kept as Julian days, names)
-// and its file search; the folder dialog answers as a user who cancels.
+// and its file search; the folder dialog is WinForms' FolderBrowserDialog.
 using System;
 using System.Globalization;
 using System.IO;
@@ -164,7 +164,15 @@ namespace Cpl_Net
             return File.Exists(local) ? local : null;
         }
 
-        /// <summary>The folder dialog: answers as a user who cancels (false, path unchanged).</summary>
-        private static bool cpl_dl_folder(ref string path, string title) => false;
+        /// <summary>The folder dialog, starting at path: true with the folder chosen; false, path unchanged, where the user cancels.</summary>
+        private static bool cpl_dl_folder(ref string path, string title)
+        {
+            using (var dlg = new System.Windows.Forms.FolderBrowserDialog { Description = title, SelectedPath = path ?? "" }) {
+                if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return false;
+                path = dlg.SelectedPath;
+                return true;
+            }
+        }
     }
 }

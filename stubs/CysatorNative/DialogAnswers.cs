@@ -1,6 +1,7 @@
 // Stand-in for the product's native core (not part of this source): the answers of the core's own
-// dialogs. There is no user here, so each native dialog answers as a user who cancels, unless a
-// test has queued the answer it is to give.
+// dialogs. There is no user here, so each native dialog answers as a user who confirms what it
+// shows unchanged (the object library and attribute collection: who cancels), unless a test has
+// queued the answer it is to give.
 using System.Collections.Generic;
 
 public static class CysatorNative
@@ -12,9 +13,9 @@ public static class CysatorNative
     /// </summary>
     public static readonly Queue<object> DialogAnswers = new Queue<object>();
 
-    /// <summary>The next queued answer; cancel where none is queued.</summary>
-    internal static T Answer<T>(T cancel)
+    /// <summary>The next queued answer; the user's own (shown) where none is queued.</summary>
+    internal static T Answer<T>(T shown)
     {
-        return DialogAnswers.Count > 0 ? (T)DialogAnswers.Dequeue() : cancel;
+        return DialogAnswers.Count > 0 ? (T)DialogAnswers.Dequeue() : shown;
     }
 }
