@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Xml.XPath;
 using Cpl_Net;
 using SolriNia;
 using SolriNia.Basics;
@@ -36,10 +38,10 @@ namespace Cysator.Tests
         private static void OneContour()
         {
             Reset();
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "ADV");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "BT" }, "1");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "SOURCE" }, "DWG");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "ROT" }, 0.0);
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "ADV");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "BT" }, "1");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "SOURCE" }, "DWG");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "ROT" }, 0.0);
         }
 
         [Fact]
@@ -96,11 +98,11 @@ namespace Cysator.Tests
         {
             // A 100 x 50 mm contour (the drawing in millimetres), on the properties tab: 50 cm2.
             OneContour();
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "PROP");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "PROP");
             Point3dArray p = new Point3dArray();
             foreach (double[] xy in new[] { new[] { 0.0, 0 }, new[] { 100.0, 0 }, new[] { 100.0, 50 }, new[] { 0.0, 50 }, new[] { 0.0, 0 } })
                 p.append(new Point3d(xy[0], xy[1]));
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
             string area = null;
             Open(new CysatorRegionDlg(), r => {
                 area = Ctrl<Label>(r, "areaLbl").Text;
@@ -114,11 +116,11 @@ namespace Cysator.Tests
         public void RegionSavedOnTheAdminTabIsListedByTheRestoreDialog()
         {
             OneContour();
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "MODE" }, "ADMIN");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "ADMIN");
             VertexArray square = new VertexArray();
             foreach (Point3d p in new[] { new Point3d(0, 0, 0), new Point3d(100, 0, 0), new Point3d(100, 100, 0), new Point3d(0, 100, 0), new Point3d(0, 0, 0) })
                 square.append(p);
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "REG", "1", "VL" }, square);
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, square);
             // The region edited: a drawing object with a name, picked once.
             string name = "R" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Ename region = null;
@@ -133,7 +135,7 @@ namespace Cysator.Tests
             {
                 Open(new CysatorRegionDlg(), r => {
                     Press(r, "saveBtn");
-                    Press(r, "btn_OK");
+                    Press(r, Ctrl<Button>(r, "btn_OK").Enabled ? "btn_OK" : "btn_Cancel");
                 });
                 Open(new CysatorObjRestoreDlg { useDialog = true, libtype = "REGION", subtype = "REGION" }, d => {
                     listed = Ctrl<CysatorObjectsTreeControl>(d, "bgrLb").SelectedNode?.Text;
@@ -146,6 +148,39 @@ namespace Cysator.Tests
                 Reset();
             }
             Assert.StartsWith(name, listed);
+        }
+
+        [Fact]
+        public void RegionFillAndCentreAxesAreKeptAfterOk()
+        {
+            // A region of one square contour on the properties tab, so that OK is enabled.
+            Reset();
+            Point3dArray p = new Point3dArray();
+            foreach (double[] xy in new[] { new[] { 0.0, 0 }, new[] { 500.0, 0 }, new[] { 500.0, 500 }, new[] { 0.0, 500 }, new[] { 0.0, 0 } })
+                p.append(new Point3d(xy[0], xy[1]));
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "PROP");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "BT" }, "1");
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
+
+            CysatorRegionDlg ok = Open(new CysatorRegionDlg(), r => {
+                Ctrl<RadioButton>(r, "fRadio").Checked = true;
+                Ctrl<CheckBox>(r, "cenChk").Checked = true;
+                Press(r, Ctrl<Button>(r, "btn_OK").Enabled ? "btn_OK" : "btn_Cancel");
+            });
+            string draw = XDocument.Load(Environment.GetEnvironmentVariable("CPL_CFG_FILE"))
+                .XPathSelectElement("/store/cfg/e[@k='*ATE*']/e[@k='REGION']/e[@k='DRAW']")?.Value;
+            bool filled = false, axes = false;
+            Open(new CysatorRegionDlg(), r => {
+                filled = Ctrl<RadioButton>(r, "fRadio").Checked;
+                axes = Ctrl<CheckBox>(r, "cenChk").Checked;
+                Press(r, "btn_Cancel");
+            });
+            Reset();
+
+            Assert.Equal(1, ok.m_ret);
+            Assert.Equal("F", draw);
+            Assert.True(filled);
+            Assert.True(axes);
         }
 
         [Fact]
@@ -183,7 +218,7 @@ namespace Cysator.Tests
             Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "", "LABEL" }, "Stahl");
             Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, "GROUP");
             Main.cfgSet(new object[] { "*CYSATOR_PIPE*", "B", "C", "", "LABEL" }, "DN 50");
-            Main.cfgSet(new object[] { "*ATE*", "GEN", "STACK" }, new[] { "*CYSATOR_PIPE*", "B", "C" });
+            Main.cfgSet(new object[] { "*ATE*", "PIPE", "STACK" }, new[] { "*CYSATOR_PIPE*", "B", "C" });
             // The pipe data of the stored stack, as the dialog's defaults read it, before and
             // after the restore (which fetches the saved pipe into *PIPE*).
             Main.cfgSet(new object[] { "*PIPE*", "*CYSATOR_PIPE*", "B", "C", "", "TYPE" }, true);
