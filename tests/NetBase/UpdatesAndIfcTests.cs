@@ -11,21 +11,13 @@ namespace Cysator.Tests
     /// ONLINE_UPD_URL names, and the IFC export to the file the IFC-export dialog chose. Each test
     /// points CPL_CFG_FILE at a new file of its own and sets the variable back at the end.
     /// </summary>
-    public class UpdatesAndIfcTests : IDisposable
+    public class UpdatesAndIfcTests : StoreFile
     {
-        private readonly string before = Environment.GetEnvironmentVariable("CPL_CFG_FILE");
-        private readonly string file = Path.Combine(Path.GetTempPath(), "cpl_cfg_" + Guid.NewGuid().ToString("N") + ".xml");
         private readonly string output = Path.Combine(Path.GetTempPath(), "netbase_" + Guid.NewGuid().ToString("N"));
 
-        public UpdatesAndIfcTests()
+        public override void Dispose()
         {
-            Environment.SetEnvironmentVariable("CPL_CFG_FILE", file);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("CPL_CFG_FILE", before);
-            File.Delete(file);
+            base.Dispose();
             File.Delete(output);
         }
 

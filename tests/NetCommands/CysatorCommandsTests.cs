@@ -17,23 +17,10 @@ namespace Cysator.Tests
     /// function opens is closed by the test with the button it names. Each test keeps its own
     /// settings file.
     /// </summary>
-    public class CysatorCommandsTests : IDisposable
+    public class CysatorCommandsTests : StoreFile
     {
         private const int RTT = 5021, RTNIL = 5019, RTLONG = 5010, RTSTR = 5005, RTLB = 5016, RTLE = 5017;
-        private readonly string before = Environment.GetEnvironmentVariable("CPL_CFG_FILE");
-        private readonly string file = Path.Combine(Path.GetTempPath(), "cpl_cfg_" + Guid.NewGuid().ToString("N") + ".xml");
         private readonly CysatorCommands commands = new CysatorCommands();
-
-        public CysatorCommandsTests()
-        {
-            Environment.SetEnvironmentVariable("CPL_CFG_FILE", file);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("CPL_CFG_FILE", before);
-            File.Delete(file);
-        }
 
         private static ResultBuffer Args(params TypedValue[] values)
         {

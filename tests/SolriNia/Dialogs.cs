@@ -30,5 +30,14 @@ namespace Cysator.Tests
         {
             Ctrl<Button>(dlg, button).PerformClick();
         }
+
+        //! A closed rectangle w by h from the origin, as a contour or field outline.
+        public static Cpl_Net.VertexArray Rect(double w, double h)
+        {
+            Cpl_Net.VertexArray va = new Cpl_Net.VertexArray();
+            foreach (Cpl_Net.Point3d p in new[] { new Cpl_Net.Point3d(0, 0, 0), new Cpl_Net.Point3d(w, 0, 0), new Cpl_Net.Point3d(w, h, 0), new Cpl_Net.Point3d(0, h, 0), new Cpl_Net.Point3d(0, 0, 0) })
+                va.append(p);
+            return va;
+        }
     }
 }

@@ -67,11 +67,8 @@ namespace Cysator.Tests
             {
                 // A field 1000 wide and 2000 high; the axis A1 runs along x, so it divides the height.
                 DataItem elem = new DataItem();
-                VertexArray outline = new VertexArray();
-                foreach (Point3d p in new[] { new Point3d(0, 0, 0), new Point3d(1000, 0, 0), new Point3d(1000, 2000, 0), new Point3d(0, 2000, 0), new Point3d(0, 0, 0) })
-                    outline.append(p);
                 elem.set(new object[] { "TREE", "" }, "F0");
-                elem.set(new object[] { "FIELD", "F0", "VL" }, outline);
+                elem.set(new object[] { "FIELD", "F0", "VL" }, Rect(1000, 2000));
                 elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "ANGLE" }, 0.0);
                 elem.set(new object[] { "FIELD", "F0", "AXIS", "A1", "DIVIDE" }, 0.5);
                 Main.cfgSet("*ELEM*", elem);

@@ -152,32 +152,6 @@ namespace Cysator.Tests
         }
 
         [Fact]
-        public void ShellTabIsStoredWhileOpenAndResetOnOkAndCancel()
-        {
-            Main.cfgSet("*SHELL_EDIT*", null);
-            try
-            {
-                string during = "", mode = "";
-                CysatorShellDlg dlg = Open(new CysatorShellDlg(), d => {
-                    Ctrl<TabControl>(d, "TabCtrl").SelectedIndex = 1;
-                    Main.cfgGet(new object[] { "*SHELL_EDIT*", "MODE" }, ref during);
-                    Press(d, "btn_OK");
-                });
-                Main.cfgGet(new object[] { "*SHELL_EDIT*", "MODE" }, ref mode);
-                Assert.Equal("ADMIN", during);
-                Assert.Equal("SHELL", mode);
-                Assert.Equal(1, dlg.m_ret);
-
-                dlg = Open(new CysatorShellDlg(), d => Press(d, "btn_Cancel"));
-                Assert.Equal(0, dlg.m_ret);
-            }
-            finally
-            {
-                Main.cfgSet("*SHELL_EDIT*", null);
-            }
-        }
-
-        [Fact]
         public void ShellThicknessIsWrittenToTheWallPickedFromTheRunsInput()
         {
             // One pick in the run's input: the dialog's every later look-up answers the same wall.

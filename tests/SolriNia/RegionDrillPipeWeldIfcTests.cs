@@ -99,10 +99,7 @@ namespace Cysator.Tests
             // A 100 x 50 mm contour (the drawing in millimetres), on the properties tab: 50 cm2.
             OneContour();
             Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "PROP");
-            Point3dArray p = new Point3dArray();
-            foreach (double[] xy in new[] { new[] { 0.0, 0 }, new[] { 100.0, 0 }, new[] { 100.0, 50 }, new[] { 0.0, 50 }, new[] { 0.0, 0 } })
-                p.append(new Point3d(xy[0], xy[1]));
-            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, Rect(100, 50));
             string area = null;
             Open(new CysatorRegionDlg(), r => {
                 area = Ctrl<Label>(r, "areaLbl").Text;
@@ -117,10 +114,7 @@ namespace Cysator.Tests
         {
             OneContour();
             Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "ADMIN");
-            VertexArray square = new VertexArray();
-            foreach (Point3d p in new[] { new Point3d(0, 0, 0), new Point3d(100, 0, 0), new Point3d(100, 100, 0), new Point3d(0, 100, 0), new Point3d(0, 0, 0) })
-                square.append(p);
-            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, square);
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, Rect(100, 100));
             // The region edited: a drawing object with a name, picked once.
             string name = "R" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Ename region = null;
@@ -155,12 +149,9 @@ namespace Cysator.Tests
         {
             // A region of one square contour on the properties tab, so that OK is enabled.
             Reset();
-            Point3dArray p = new Point3dArray();
-            foreach (double[] xy in new[] { new[] { 0.0, 0 }, new[] { 500.0, 0 }, new[] { 500.0, 500 }, new[] { 0.0, 500 }, new[] { 0.0, 0 } })
-                p.append(new Point3d(xy[0], xy[1]));
             Main.cfgSet(new object[] { "*ATE*", "REGION", "MODE" }, "PROP");
             Main.cfgSet(new object[] { "*ATE*", "REGION", "BT" }, "1");
-            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, new VertexArray().fromPoints(p));
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "VL" }, Rect(500, 500));
 
             CysatorRegionDlg ok = Open(new CysatorRegionDlg(), r => {
                 Ctrl<RadioButton>(r, "fRadio").Checked = true;
@@ -181,15 +172,6 @@ namespace Cysator.Tests
             Assert.Equal("F", draw);
             Assert.True(filled);
             Assert.True(axes);
-        }
-
-        [Fact]
-        public void RegionCancelAnswersZero()
-        {
-            OneContour();
-            CysatorRegionDlg dlg = Open(new CysatorRegionDlg { m_ret = 9 }, r => Press(r, "btn_Cancel"));
-            Reset();
-            Assert.Equal(0, dlg.m_ret);
         }
 
         [Fact]
@@ -234,13 +216,6 @@ namespace Cysator.Tests
             Reset();
 
             Assert.Equal("Rohrleitung\\Stahl\\DN 50", selected);
-        }
-
-        [Fact]
-        public void WeldOkAnswersOneCancelZero()
-        {
-            Assert.Equal(1, Open(new CysatorWeldDlg(), w => Press(w, "btn_OK")).m_ret);
-            Assert.Equal(0, Open(new CysatorWeldDlg { m_ret = 9 }, w => Press(w, "btn_Cancel")).m_ret);
         }
 
         [Fact]

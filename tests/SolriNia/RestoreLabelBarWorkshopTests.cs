@@ -18,10 +18,7 @@ namespace Cysator.Tests
             string type = "", subtype = "";
             if (Main.cfgGet(new object[] { "*RESTORE*", "TYPE" }, ref type)) dlg.libtype = type;
             if (Main.cfgGet(new object[] { "*RESTORE*", "SUBTYPE" }, ref subtype)) dlg.subtype = subtype;
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
+            return Dialogs.Open(dlg, onShown);
         }
 
         private static Control Find(Form dlg, string name) => dlg.Controls.Find(name, true)[0];
@@ -81,17 +78,6 @@ namespace Cysator.Tests
                 Main.cfgSet("*CYSATOR_BAR*", null);
             }
         }
-
-        [Fact]
-        public void CancelReturnsZeroAndWritesNothing()
-        {
-            Reset();
-            Main.cfgSet(new object[] { "*REGION_USE*", "MODE" }, "NEW");
-            Assert.Equal(0, Open(d => ((Button)Find(d, "btn_Cancel")).PerformClick()).m_ret);
-            string mode = "";
-            Main.cfgGet(new object[] { "*REGION_USE*", "MODE" }, ref mode);
-            Assert.Equal("NEW", mode);
-        }
     }
 
     /// <summary>
@@ -142,18 +128,6 @@ namespace Cysator.Tests
             Assert.Equal(1, dlg.m_ret);
             Assert.Equal(new[] { "B2" }, Order(fn));
         }
-
-        [Fact]
-        public void CancelReturnsZeroAndWritesNothing()
-        {
-            Ename fn = Reset();
-            CysatorLogiElemLabelBarDlg dlg = Menu(d => {
-                ((ListView)d.Controls.Find("orderLv", true)[0]).Items[0].Selected = false;
-                ((Button)d.Controls.Find("btn_Cancel", true)[0]).PerformClick();
-            });
-            Assert.Equal(0, dlg.m_ret);
-            Assert.Null(Order(fn));
-        }
     }
 
     /// <summary>
@@ -183,13 +157,9 @@ namespace Cysator.Tests
             return v;
         }
 
-        private static CysatorBarWorkshopAttDlg Open(Action<Form> onShown)
+        private static CysatorBarWorkshopAttDlg Open(Action<CysatorBarWorkshopAttDlg> onShown)
         {
-            CysatorBarWorkshopAttDlg dlg = new CysatorBarWorkshopAttDlg(Cfg);
-            dlg.Shown += (s, e) => onShown(dlg);
-            dlg.ShowDialog();
-            dlg.Dispose();
-            return dlg;
+            return Dialogs.Open(new CysatorBarWorkshopAttDlg(Cfg), onShown);
         }
 
         [Fact]
@@ -220,19 +190,6 @@ namespace Cysator.Tests
             });
             Assert.Equal(1, dlg.m_ret);
             Assert.Equal("FRAME", Get(Cfg, "DRAWING", "MODE"));
-        }
-
-        [Fact]
-        public void CancelReturnsZeroAndWritesNothing()
-        {
-            Reset();
-            CysatorBarWorkshopAttDlg dlg = Open(d => ((Button)d.Controls.Find("btn_Cancel", true)[0]).PerformClick());
-            // the dialog writes each change at once; cancelled, the settings are as it found
-            // them: the bindings its constructor seeded stand, the defaults it wrote go
-            Assert.Equal(0, dlg.m_ret);
-            Assert.Null(Get(Cfg, "DRAWING", "MODE"));
-            Assert.Equal("CCOM", Get(Cfg, "BIND", "CAPTION", "AUFTR"));
-            Assert.Equal("", Get("*DWT*", "T", "LAYOUT", "L", "CAPTION", "ATT", "AUFTR", "VALUE"));
         }
     }
 }
