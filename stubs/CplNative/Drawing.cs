@@ -83,8 +83,6 @@ internal static unsafe class NDrawing
         Layers["0"] = new NLayer();
     }
 
-    public static bool IsDimVar(string name) => dimDefaults.ContainsKey(name);
-
     /// <summary>A system variable: INSUNITS and LUNITS are the drawing's units; null for one the drawing has not.</summary>
     public static object Get(string name)
     {

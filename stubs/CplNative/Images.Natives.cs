@@ -8,12 +8,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-/// <summary>The background colour a display list is drawn on.</summary>
-public unsafe partial class CplGDX
-{
-    internal CCplColor BackColor;
-}
-
 namespace Cpl_Net
 {
     public partial class Main

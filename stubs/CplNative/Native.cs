@@ -73,7 +73,6 @@ internal static unsafe class Native
     }
 
     public static string Str(char* s) => s == null ? null : new string(s);
-    public static string Str(sbyte* s) => s == null ? null : new string(s);
 
     /// <summary>Text handed back to managed code as a C string; kept alive for the process.</summary>
     public static char* Chars(string s)
@@ -85,17 +84,6 @@ internal static unsafe class Native
             chars[s] = p;
         }
         return (char*)p;
-    }
-
-    public static sbyte* Ansi(string s)
-    {
-        if (s == null)
-            return null;
-        if (!ansi.TryGetValue(s, out IntPtr p)) {
-            p = Marshal.StringToHGlobalAnsi(s);
-            ansi[s] = p;
-        }
-        return (sbyte*)p;
     }
 
     private static readonly Dictionary<string, IntPtr> chars = new Dictionary<string, IntPtr>();
@@ -120,8 +108,6 @@ internal sealed unsafe class NArray : ICopy
     private byte* buf;
     private int cap;
     public int Length;
-
-    public NArray() : this(8) { }
 
     public NArray(int elemSize, Action<IntPtr, IntPtr> copyElem = null)
     {
@@ -216,6 +202,4 @@ internal sealed unsafe class NArray : ICopy
         a.AssignFrom(this);
         return a;
     }
-
-    public int Count => Length;
 }

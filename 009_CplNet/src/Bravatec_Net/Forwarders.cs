@@ -53,11 +53,6 @@ namespace Bravatec_Net
             return item != null ? new DataItem(item) : null;
         }
 
-        public static implicit operator Cpl_Net.DataItem(DataItem item)
-        {
-            return item?.m_item;
-        }
-
         //! The names of the item's entries into keyLst; false, keyLst unchanged, where it has none.
         public bool getKeyList(ref object[] keyLst)
         {

@@ -97,16 +97,7 @@ namespace Cpl_Net
             return getAs(null, ref val);
         }
 
-        /// <summary>
-        /// Multi-part keys: the parts before val make the key path, as new object[] { k1, k2, ... }
-        /// would.
-        /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, ref T val)
-        {
-            return getAs(new object[] { k1, k2 }, ref val);
-        }
-
+        //! Multi-part keys: the parts before val make the key path, as new object[] { k1, k2, ... } would.
         [return: MarshalAs(UnmanagedType.U1)]
         public bool get<T>(object k1, object k2, object k3, ref T val)
         {
@@ -119,53 +110,10 @@ namespace Cpl_Net
             return getAs(new object[] { k1, k2, k3, k4 }, ref val);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, object k3, object k4, object k5, ref T val)
-        {
-            return getAs(new object[] { k1, k2, k3, k4, k5 }, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, object k3, object k4, object k5, object k6, ref T val)
-        {
-            return getAs(new object[] { k1, k2, k3, k4, k5, k6 }, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, object k3, object k4, object k5, object k6, object k7, ref T val)
-        {
-            return getAs(new object[] { k1, k2, k3, k4, k5, k6, k7 }, ref val);
-        }
-
         //! A copy of the entry at a multi-part key, or null where there is none.
-        public DataItem get(object k1, object k2)
-        {
-            return get(new object[] { k1, k2 });
-        }
-
         public DataItem get(object k1, object k2, object k3)
         {
             return get(new object[] { k1, k2, k3 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4)
-        {
-            return get(new object[] { k1, k2, k3, k4 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4, object k5)
-        {
-            return get(new object[] { k1, k2, k3, k4, k5 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4, object k5, object k6)
-        {
-            return get(new object[] { k1, k2, k3, k4, k5, k6 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4, object k5, object k6, object k7)
-        {
-            return get(new object[] { k1, k2, k3, k4, k5, k6, k7 });
         }
 
         //! Set the value at a multi-part key (null removes the entry).
@@ -179,30 +127,6 @@ namespace Cpl_Net
         public bool set(object k1, object k2, object k3, object val)
         {
             return set(new object[] { k1, k2, k3 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object k5, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4, k5 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object k5, object k6, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4, k5, k6 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object k5, object k6, object k7, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4, k5, k6, k7 }, val);
         }
 
         /// <summary>

@@ -24,20 +24,6 @@ namespace Cpl_Net
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool get(object key, ref Point3d val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.get(key, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get(object key, ref Vector3d val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.get(key, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool get(object key, ref Matrix3d val)
         {
             using (DataItem d = item(false))
@@ -46,27 +32,6 @@ namespace Cpl_Net
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool get(object key, ref VertexArray val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.get(key, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get(object key, ref Vertex2Array val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.get(key, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get(object key, ref Vertex val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.get(key, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get(object key, ref object val)
         {
             using (DataItem d = item(false))
                 return d != null && d.get(key, ref val);
@@ -84,20 +49,6 @@ namespace Cpl_Net
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, object k3, ref T val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.getAs(new object[] { k1, k2, k3 }, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, object k3, object k4, ref T val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.getAs(new object[] { k1, k2, k3, k4 }, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool get<T>(object k1, object k2, object k3, object k4, object k5, ref T val)
         {
             using (DataItem d = item(false))
@@ -111,36 +62,9 @@ namespace Cpl_Net
                 return d != null && d.getAs(new object[] { k1, k2, k3, k4, k5, k6 }, ref val);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool get<T>(object k1, object k2, object k3, object k4, object k5, object k6, object k7, ref T val)
-        {
-            using (DataItem d = item(false))
-                return d != null && d.getAs(new object[] { k1, k2, k3, k4, k5, k6, k7 }, ref val);
-        }
-
-        public DataItem get(object k1, object k2)
-        {
-            return get(new object[] { k1, k2 });
-        }
-
         public DataItem get(object k1, object k2, object k3)
         {
             return get(new object[] { k1, k2, k3 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4)
-        {
-            return get(new object[] { k1, k2, k3, k4 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4, object k5)
-        {
-            return get(new object[] { k1, k2, k3, k4, k5 });
-        }
-
-        public DataItem get(object k1, object k2, object k3, object k4, object k5, object k6)
-        {
-            return get(new object[] { k1, k2, k3, k4, k5, k6 });
         }
 
         public DataItem get(object k1, object k2, object k3, object k4, object k5, object k6, object k7)
@@ -149,33 +73,9 @@ namespace Cpl_Net
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object val)
-        {
-            return set(new object[] { k1, k2 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool set(object k1, object k2, object k3, object val)
         {
             return set(new object[] { k1, k2, k3 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object k5, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4, k5 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool set(object k1, object k2, object k3, object k4, object k5, object k6, object val)
-        {
-            return set(new object[] { k1, k2, k3, k4, k5, k6 }, val);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -203,31 +103,9 @@ namespace Cpl_Net
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool dir(object k1, object k2, object k3, object k4, object k5, ref object[] keyLst)
-        {
-            return dir(new object[] { k1, k2, k3, k4, k5 }, ref keyLst);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool dir(object k1, object k2, object k3, object k4, object k5, object k6, ref object[] keyLst)
         {
             return dir(new object[] { k1, k2, k3, k4, k5, k6 }, ref keyLst);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool dir(object k1, object k2, object k3, object k4, object k5, object k6, object k7, ref object[] keyLst)
-        {
-            return dir(new object[] { k1, k2, k3, k4, k5, k6, k7 }, ref keyLst);
-        }
-
-        /// <summary>
-        /// Reads and writes of the library object (routed as lobjGet(object, ref ...)) with a
-        /// multi-part key.
-        /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool lobjGet<T>(object k1, object k2, ref T val)
-        {
-            return lobjGetAs(new object[] { k1, k2 }, ref val);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -246,18 +124,6 @@ namespace Cpl_Net
         public bool lobjGet<T>(object k1, object k2, object k3, object k4, object k5, ref T val)
         {
             return lobjGetAs(new object[] { k1, k2, k3, k4, k5 }, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool lobjGet<T>(object k1, object k2, object k3, object k4, object k5, object k6, ref T val)
-        {
-            return lobjGetAs(new object[] { k1, k2, k3, k4, k5, k6 }, ref val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool lobjGet<T>(object k1, object k2, object k3, object k4, object k5, object k6, object k7, ref T val)
-        {
-            return lobjGetAs(new object[] { k1, k2, k3, k4, k5, k6, k7 }, ref val);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -288,12 +154,6 @@ namespace Cpl_Net
         public bool lobjSet(object k1, object k2, object k3, object k4, object k5, object k6, object val)
         {
             return lobjSet(new object[] { k1, k2, k3, k4, k5, k6 }, val);
-        }
-
-        [return: MarshalAs(UnmanagedType.U1)]
-        public bool lobjSet(object k1, object k2, object k3, object k4, object k5, object k6, object k7, object val)
-        {
-            return lobjSet(new object[] { k1, k2, k3, k4, k5, k6, k7 }, val);
         }
 
         //! Remove the entry at key from the library object.
