@@ -110,19 +110,6 @@ namespace Cpl_CSharp.Basics
         }
 
         /// <summary>
-        /// The elements of a that b holds too, in the order of a.
-        /// </summary>
-        public static T[] SetSect<T>(T[] a, T[] b)
-        {
-            List<T> l = new List<T>();
-            if (a != null)
-                foreach (T x in a)
-                    if (Contains(b, x))
-                        l.Add(x);
-            return l.ToArray();
-        }
-
-        /// <summary>
         /// True where a and b have the same length and equal elements at each index.
         /// </summary>
         public static bool Equals<T>(T[] a, T[] b)
