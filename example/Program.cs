@@ -247,9 +247,10 @@ namespace DialogExample
             string s = null; bool b = false; Ename e = null; double r = 0.0; int i = 0;
             string[] sa = null; double[] da = null; Ename[] ea = null; Point3d pt = null;
             if (d.get(null, ref s)) return Show(s);
+            // Numbers before flags: a whole number reads as a flag too.
+            if (d.get(null, ref r) && d.get(null, ref i)) return r == i ? i.ToString(CultureInfo.InvariantCulture) : Show(r);
             if (d.get(null, ref b)) return Show(b);
             if (d.get(null, ref e)) return Show(e);
-            if (d.get(null, ref r) && d.get(null, ref i)) return r == i ? i.ToString(CultureInfo.InvariantCulture) : Show(r);
             if (d.get(null, ref sa)) return Show(sa);
             if (d.get(null, ref da)) return Show(da);
             if (d.get(null, ref ea)) return Show(ea);
