@@ -102,7 +102,6 @@ internal static unsafe partial class NativeModule
         if (p == null)
             return null;
         Native.Put(p, new NAttMgr { Type = Native.Str(type) ?? "" });
-        Module1.aqt(p);
         return p;
     }
 

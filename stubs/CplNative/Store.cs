@@ -213,7 +213,7 @@ internal static class NStore
             else if (e.Name == "object")
                 objects[e.GetAttribute("id")] = NXml.Read(e);
             else if (e.Name == "dict") {
-                List<object> parts = NXml.Read(e).Entries.Select(p => p.Value.Value).ToList();
+                List<object> parts = DictPath(e);
                 dicts[Id(parts)] = Ename(e);
                 dictPaths.Add(parts);
             } else if (e.Name == "entity")
@@ -239,9 +239,12 @@ internal static class NStore
         XmlDocument doc = new XmlDocument();
         doc.Load(path);
         foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>().Where(x => x.Name == "dict"))
-            res.Add(new KeyValuePair<List<object>, long[]>(NXml.Read(e).Entries.Select(p => p.Value.Value).ToList(), Ename(e)));
+            res.Add(new KeyValuePair<List<object>, long[]>(DictPath(e), Ename(e)));
         return res;
     }
+
+    /// <summary>The key path of a dictionary object's element: its list of parts.</summary>
+    private static List<object> DictPath(XmlElement e) => NXml.Read(e).Entries.Select(p => p.Value.Value).ToList();
 
     /// <summary>The entity name in an element's attribute ename ("low high").</summary>
     private static long[] Ename(XmlElement e) => e.GetAttribute("ename").Split(' ').Select(x => long.Parse(x, CultureInfo.InvariantCulture)).ToArray();
