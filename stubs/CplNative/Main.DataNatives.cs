@@ -2,7 +2,7 @@
 // dictionary and generator functions Main calls unqualified. Generators build their result from
 // their inputs and the settings slot of their domain, without modelling (a drill's contour is the
 // circle of its diameter; a new build object is a CPL_OBJ dictionary object with its data). The
-// library objects of another drawing are read from that drawing's store file.
+// library objects of another drawing are read, or taken into this one, from that drawing's store file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -85,10 +85,20 @@ namespace Cpl_Net
             Dictionary<string, long[]> res = new Dictionary<string, long[]>();
             var dicts = dwg != null && dwg.Length != 0 ? NStore.DictsOf(dwg) : NStore.DictPaths.Select(p => new KeyValuePair<List<object>, long[]>(p, NStore.Dict(p, false)));
             foreach (var d in dicts)
-                if (d.Key.Count == 2 && "CPL_OBJ".Equals(d.Key[0]) && d.Key[1] is string key && string.Equals(LibType(key), libtype, StringComparison.OrdinalIgnoreCase))
-                    res[LibName(key)] = d.Value;
+                if (IsLib(d.Key, libtype))
+                    res[LibName((string)d.Key[1])] = d.Value;
             return res;
         }
+
+        /// <summary>
+        /// Takes the library objects of a type of another drawing (its store file) into this one,
+        /// each with its data; one whose name this drawing has stays as it is. How many came in.
+        /// </summary>
+        private static int cpl_lib_dwg_import(string libtype, string dwg) => NStore.Import(dwg, k => IsLib(k, libtype));
+
+        /// <summary>Whether a dictionary key path names a library object of a type (CPL_OBJ "TYPE:NAME").</summary>
+        private static bool IsLib(List<object> path, string libtype) => path.Count == 2 && "CPL_OBJ".Equals(path[0])
+            && path[1] is string key && string.Equals(LibType(key), libtype, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>The files (flag bit 1: the folders) matching a mask such as "C:\dir\*.dwg".</summary>
         private static unsafe bool cpl_file_dir(ref string[] lst, char* mask, int flag)
@@ -162,8 +172,8 @@ namespace Cpl_Net
 
         /// <summary>
         /// Generates a build object: a generator with TYPE and NAME (a new project) makes the
-        /// dictionary object CPL_OBJ "TYPE:NAME" with the generator as its data (under ""); false
-        /// where the drawing has one of that name. A build object's own data stays as given.
+        /// dictionary object CPL_OBJ "TYPE:NAME" with the generator as its data, its TYPE under "";
+        /// false where the drawing has one of that name. A build object's own data stays as given.
         /// </summary>
         private static unsafe bool cpl_obj_build_gen(CCplDataItem* gen)
         {
@@ -174,7 +184,10 @@ namespace Cpl_Net
             List<object> path = new List<object> { "CPL_OBJ", type + ":" + name };
             if (NStore.Dict(path, false) != null)
                 return false;
-            NStore.Object(NStore.Id(new object[] { NStore.Dict(path, true) }), true).Make(new object[] { "" }).Assign((NItem)g.Copy());
+            NItem obj = NStore.Object(NStore.Id(new object[] { NStore.Dict(path, true) }), true);
+            obj.Assign(g);
+            obj.Remove(new object[] { "TYPE" });
+            obj.Make(new object[] { "", "TYPE" }).Assign(g.Child("TYPE"));
             NStore.Save();
             return true;
         }

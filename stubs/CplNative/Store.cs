@@ -7,8 +7,8 @@
 // Cysator/cpl_cfg.xml in the user's application-data folder): read at first use, and again when
 // CPL_CFG_FILE names another file; written by Save. Hold keeps a copy of the settings, the object
 // data and the dictionary objects, which Release puts back (a dialog cancelled), latest first.
-// Another drawing is another such file, whose dictionary objects can be read (DictsOf) without
-// leaving the current one.
+// Another drawing is another such file, whose dictionary objects can be read (DictsOf), or taken
+// into the current one with their data (Import), without leaving the current one.
 // The core's cache holds the leader subtypes the code names, with their settings keys.
 using System;
 using System.Collections.Generic;
@@ -229,18 +229,51 @@ internal static class NStore
 
     /// <summary>
     /// The dictionary objects of another drawing (another store file): each key path with its
-    /// entity name. The store read here stays as it is; none where the file does not exist.
+    /// entity name. The store read here stays as it is; none where the file does not exist or is
+    /// no store file.
     /// </summary>
     public static List<KeyValuePair<List<object>, long[]>> DictsOf(string path)
     {
-        List<KeyValuePair<List<object>, long[]>> res = new List<KeyValuePair<List<object>, long[]>>();
-        if (!File.Exists(path))
-            return res;
+        return Elements(path).Where(x => x.Name == "dict").Select(e => new KeyValuePair<List<object>, long[]>(DictPath(e), Ename(e))).ToList();
+    }
+
+    /// <summary>
+    /// Takes the dictionary objects of another drawing that take accepts into this one, each under
+    /// a new entity name with the data its file holds for it; one at a key path this drawing has
+    /// stays as it is. Returns how many came in; the store file is written where any did.
+    /// </summary>
+    public static int Import(string path, Func<List<object>, bool> take)
+    {
+        List<XmlElement> top = Elements(path);
+        int n = 0;
+        foreach (XmlElement e in top.Where(x => x.Name == "dict")) {
+            List<object> key = DictPath(e);
+            if (!take(key) || Dict(key, false) != null)
+                continue;
+            string id = Id(new object[] { Ename(e) });
+            XmlElement data = top.FirstOrDefault(x => x.Name == "object" && x.GetAttribute("id") == id);
+            NItem obj = Object(Id(new object[] { Dict(key, true) }), true);
+            if (data != null)
+                obj.Assign(NXml.Read(data));
+            n++;
+        }
+        if (n > 0)
+            Save();
+        return n;
+    }
+
+    /// <summary>The top elements of another store file; none where the file does not exist or is no XML.</summary>
+    private static List<XmlElement> Elements(string path)
+    {
         XmlDocument doc = new XmlDocument();
-        doc.Load(path);
-        foreach (XmlElement e in doc.DocumentElement.ChildNodes.OfType<XmlElement>().Where(x => x.Name == "dict"))
-            res.Add(new KeyValuePair<List<object>, long[]>(DictPath(e), Ename(e)));
-        return res;
+        if (!File.Exists(path))
+            return new List<XmlElement>();
+        try {
+            doc.Load(path);
+        } catch (XmlException) {
+            return new List<XmlElement>();
+        }
+        return doc.DocumentElement.ChildNodes.OfType<XmlElement>().ToList();
     }
 
     /// <summary>The key path of a dictionary object's element: its list of parts.</summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
@@ -80,15 +82,75 @@ namespace Cysator.Tests
         {
             string name = "Haus " + Guid.NewGuid().ToString("N").Substring(0, 6);
             string[] listed = null;
+            string top = null;
             OnShown<CysatorBuildSelectDlg>(d => {
                 OnShown<CysatorBuildObjNewDlg>(n => {
                     Ctrl<TextBox>(n, "name_tb").Text = name;
                     Press(n, "btn_OK");
                 }, () => Press(d, "add_btn"));
                 listed = Ctrl<CplBuildTreeView>(d, "project_tv").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                // The renumber dialog reads a project's NAME at the top of its data.
+                top = Top(Main.libDwgObjects("PROJECT")[name], "NAME");
                 Press(d, "btn_Cancel");
             }, () => CysatorBuildSelectDlg.cysator_build_select_menu());
             Assert.Contains(name, listed);
+            Assert.Equal(name, top);
+        }
+
+        //! A project's value at the top level of its data; "" where it has none.
+        private static string Top(Ename prj, string key)
+        {
+            string s = "";
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.kObject, DtaFilePointer.kRead, prj, null);
+            fp.lobjGet(key, ref s);
+            DtaFilePointer.close(ref fp);
+            return s;
+        }
+
+        [Fact]
+        public void BuildImportTakesInTheOtherDrawingsNewProjectsWithTheirData()
+        {
+            Ename prj = Project();
+            string kept = Main.objDictName(prj, false), name = "Halle " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string dwg = Path.Combine(Path.GetTempPath(), "dwg_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(dwg, "<store>"
+                + "<dict ename=\"4097 4097\" t=\"List\"><e t=\"String\">CPL_OBJ</e><e t=\"String\">PROJECT:" + name + "</e></dict>"
+                + "<dict ename=\"4098 4098\" t=\"List\"><e t=\"String\">CPL_OBJ</e><e t=\"String\">PROJECT:" + kept + "</e></dict>"
+                + "<object id=\"&lt;4097,4097&gt;\" t=\"Dir\"><e k=\"\" t=\"Dir\"><e k=\"TYPE\" t=\"String\">PROJECT</e></e>"
+                + "<e k=\"OFFER\" t=\"String\">A-17</e></object>"
+                + "<object id=\"&lt;4098,4098&gt;\" t=\"Dir\"><e k=\"OFFER\" t=\"String\">B-2</e></object></store>");
+            try
+            {
+                string[] listed = null, offers = null;
+                Dictionary<string, Ename> prjs = null;
+                OnShown<CysatorBuildSelectDlg>(d => {
+                    OnShown<CysatorBuildAdminDlg>(a => {
+                        Ctrl<TextBox>(a, "dwg_tb").Text = dwg;
+                        Press(a, "btn_OK");
+                    }, () => Press(d, "import_btn"));
+                    listed = Ctrl<CplBuildTreeView>(d, "project_tv").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                    prjs = Main.libDwgObjects("PROJECT");
+                    offers = new[] { Top(prjs[name], "OFFER"), Top(prj, "OFFER") };
+                    Press(d, "btn_Cancel");
+                }, () => CysatorBuildSelectDlg.cysator_build_select_menu());
+                Assert.Contains(name, listed);
+                Assert.Equal(1, listed.Count(t => t == kept));
+                Assert.Equal(prj, prjs[kept]);
+                Assert.Equal(new[] { "A-17", "" }, offers);
+
+                // A drawing that is no store file gives no projects.
+                File.WriteAllText(dwg, "AC1032 binary");
+                bool any = true;
+                OnShown<CysatorBuildAdminDlg>(a => {
+                    Ctrl<TextBox>(a, "dwg_tb").Text = dwg;
+                    Press(a, "btn_OK");
+                }, () => any = CysatorBuildAdminDlg.cysator_dwg_build_import());
+                Assert.False(any);
+            }
+            finally
+            {
+                File.Delete(dwg);
+            }
         }
 
         [Fact]

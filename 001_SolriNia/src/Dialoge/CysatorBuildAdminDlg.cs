@@ -42,14 +42,14 @@ namespace SolriNia.Dialoge
             btn_OK.Enabled = false;
         }
 
-        /// <summary>Imports the projects of a drawing the user chooses; true where it had any.</summary>
+        /// <summary>Imports the projects of a drawing the user chooses; true where any came in.</summary>
         public static bool cysator_dwg_build_import()
         {
             CysatorBuildAdminDlg dlg = new CysatorBuildAdminDlg();
             dlg.ShowDialog();
             if (dlg.m_ret != 1)
                 return false;
-            return Main.libDwgObjects("PROJECT", dlg.dwg_tb.Text).Count > 0;
+            return Main.libDwgImport("PROJECT", dlg.dwg_tb.Text) > 0;
         }
     }
 }

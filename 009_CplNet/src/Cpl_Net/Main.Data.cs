@@ -84,6 +84,15 @@ namespace Cpl_Net
         }
 
         /// <summary>
+        /// Takes the dictionary objects of a library type of another drawing dwg into this one,
+        /// with their data; one whose name this drawing has stays as it is. Returns how many came in.
+        /// </summary>
+        public static int libDwgImport(string libtype, string dwg)
+        {
+            return cpl_lib_dwg_import(libtype, dwg);
+        }
+
+        /// <summary>
         /// Searches the attribute collections of a type into refData (a new item where null), by
         /// object; all: every one, else the first. Returns whether any was found.
         /// </summary>
