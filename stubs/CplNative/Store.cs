@@ -265,9 +265,9 @@ internal static class NStore
     /// <summary>The top elements of another store file; none where the file does not exist or is no XML.</summary>
     private static List<XmlElement> Elements(string path)
     {
-        XmlDocument doc = new XmlDocument();
         if (!File.Exists(path))
             return new List<XmlElement>();
+        XmlDocument doc = new XmlDocument();
         try {
             doc.Load(path);
         } catch (XmlException) {

@@ -123,11 +123,12 @@ namespace Cysator.Tests
             {
                 string[] listed = null, offers = null;
                 Dictionary<string, Ename> prjs = null;
+                Action<CysatorBuildAdminDlg> choose = a => {
+                    Ctrl<TextBox>(a, "dwg_tb").Text = dwg;
+                    Press(a, "btn_OK");
+                };
                 OnShown<CysatorBuildSelectDlg>(d => {
-                    OnShown<CysatorBuildAdminDlg>(a => {
-                        Ctrl<TextBox>(a, "dwg_tb").Text = dwg;
-                        Press(a, "btn_OK");
-                    }, () => Press(d, "import_btn"));
+                    OnShown(choose, () => Press(d, "import_btn"));
                     listed = Ctrl<CplBuildTreeView>(d, "project_tv").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     prjs = Main.libDwgObjects("PROJECT");
                     offers = new[] { Top(prjs[name], "OFFER"), Top(prj, "OFFER") };
@@ -141,10 +142,7 @@ namespace Cysator.Tests
                 // A drawing that is no store file gives no projects.
                 File.WriteAllText(dwg, "AC1032 binary");
                 bool any = true;
-                OnShown<CysatorBuildAdminDlg>(a => {
-                    Ctrl<TextBox>(a, "dwg_tb").Text = dwg;
-                    Press(a, "btn_OK");
-                }, () => any = CysatorBuildAdminDlg.cysator_dwg_build_import());
+                OnShown(choose, () => any = CysatorBuildAdminDlg.cysator_dwg_build_import());
                 Assert.False(any);
             }
             finally
