@@ -268,7 +268,7 @@ namespace SolriNia
 			// Before the handle exists this does nothing. The property setters may run earlier and
 			// only store their value; the Load handler builds the first tree once the handle
 			// exists.
-			if (!this.IsHandleCreated || !this.Enabled)
+			if (!this.IsHandleCreated || !this.Enabled || this.DesignMode)
 				return;
 
 			_objLibrary.CurrentFilter = ObjectCategory;
