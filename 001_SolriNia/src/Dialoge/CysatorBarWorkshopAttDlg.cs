@@ -284,6 +284,8 @@ namespace SolriNia.Dialoge
             // Writes the mode back so that an empty MODE is persisted as CAPTION and later readers
             // see the same default.
             cfgSet(new object[3] { cfg,"DRAWING","MODE"},mode);
+            if (cfgGet(new object[3] { cfg,"BIND",mode}) == null)
+                cysator_bar_workshop_att_binds(mode,true);
             lbl_layout.Text = lay.Length > 0 ? lay : "";
             lbl_dwt.Text = dwt.Length > 0 ? dwt : "";
             if (mode == "CAPTION")
