@@ -490,7 +490,7 @@ namespace SolriNia.Dialoge
             }
             else
             {
-                foreach (Control ctrl in new Control[] { new_radio, own_radio, all_radio })
+                foreach (Control ctrl in new Control[] { new_radio, own_radio, all_radio, refs_radio })
                     ctrl.Enabled = true;
             }
 
