@@ -390,9 +390,9 @@ namespace SolriNia.Dialoge
 						else
 						{
 							string st = "";
-							Cpl_Net.Main.cfgGet ( new Object [] { "*CYSATOR_OPB_PROP*", "*CSSYM*", "DIMSTYLE" }, ref st );
+							Cpl_Net.Main.cfgGet ( new Object [] { "*CYSATOR_OBJ_PROP*", "*CSSYM*", "DIMSTYLE" }, ref st );
 							// When the dimension-style override is switched off, the style comes
-							// from *CYSATOR_OPB_PROP*. If that name is empty or not an existing style,
+							// from *CYSATOR_OBJ_PROP*. If that name is empty or not an existing style,
 							// the drawing's current dimstyle is used. DIMTXT is cleared so the
 							// text height follows the new style.
 							if ( ! CplArray.Contains ( dimstyles, st ) || st == "" )
