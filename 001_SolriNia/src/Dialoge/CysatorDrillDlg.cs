@@ -1095,9 +1095,7 @@ PRIVATES
 		//
 		else if(key=="hz_b")
 		{
-			// The preset to MaxValue means an unreadable box is treated as "very wide" and is
-			// stored as such. It is not clamped to the diameter.
-			b=double.MaxValue;
+			// An unreadable box keeps the previously stored width.
 			tb_hz_b.getVal(ref b);
 			//Abfrage wegen Kleinstmaß
 			if(b<d)
@@ -1780,7 +1778,7 @@ PRIVATES
 		if(drill.get("BOT_A", ref bot_a)==false) bot_a=Math.PI/2;//Wenn kein Winkel besteht
 		//Depth from table
 		key1.set(new object[]{"T_BOT",din_type});
-		double bi=0.0;
+		double bi=double.MaxValue;
 		drill.get(key1, ref bi);
 		drill.set("BOT_Y", bi);
 		drill.set("BOT_D", bot_d);
