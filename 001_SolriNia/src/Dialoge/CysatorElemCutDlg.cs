@@ -236,6 +236,10 @@ namespace SolriNia.Dialoge
 				{
 				  lb_cogenial.Items.Add(Cpl_Net.Main.getMsg(label, label));
 				}
+				else
+				{
+				  lb_cogenial.Items.Add(it);
+				}
 			}
 			m_defaults_is_running = false;
 		}
