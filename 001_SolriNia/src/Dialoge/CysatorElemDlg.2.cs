@@ -70,6 +70,8 @@ namespace SolriNia.Dialoge
                  double? adangle = new double?();
                  obj.get(new object[] { "FIELD", cfield, "AXIS", akey, "ANGLE" }, ref adangle);
 
+                 is_div = "";
+
                  if (!obj.get(new object[] { "FIELD", cfield, "AXIS", akey, "DIVIDE" }, ref is_div))
                  {
                      is_div = 0.0d;
@@ -122,7 +124,7 @@ namespace SolriNia.Dialoge
                      // The second check compares DIVIDE positions against the _RNDL tolerance.
                      // Both the angle and the position have to match, along with the colinear
                      // flag.
-                     if (Math.Abs((double)is_div - (double)div) <= rnd_angle)
+                     if (is_div != null && div != null && Math.Abs((double)is_div - (double)div) <= rnd_angle)
                          f_length = true;
 
                      if (f_colin && f_angle && f_length)
@@ -549,6 +551,8 @@ namespace SolriNia.Dialoge
              //Congenial set. only 1 deep.
              string[] congenial = null;
              Main.cfgGet(new object[] { "*ELEM*", "CONGENIAL" }, ref congenial);
+             if (congenial == null)
+                 congenial = congenial_lst;
 
              DataItem field_data = new DataItem();
              //Collect selected obj data
