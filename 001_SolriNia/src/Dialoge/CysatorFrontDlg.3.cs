@@ -35,7 +35,7 @@ public partial class CysatorFrontDlg : CplForm
             DataItem field = new DataItem();
             DataKey key2 = new DataKey();
             key2.set(act_field);
-            field = field_lst.get(key2);
+            field = (field_lst != null ? field_lst.get(key2) : null);
             bool is_field = true;
             // When no field is active, an empty item stands in, so the reads below fall back to
             // their defaults. is_field records that there is no real field.
@@ -1234,9 +1234,9 @@ public partial class CysatorFrontDlg : CplForm
                                     {
                                         front.lobjSet(new object[] { field_class, left, sill }, null);
                                         key2 = new DataKey();
-                                        key2.set(new object[] { field_class, left2, sill2 });
+                                        key2.set(new object[] { field_class, left2, 0 });
                                         if (elem != null) front.set(key2, elem);
-                                        int field_new = cpl_front_field_act(front, field_class, left2, sill2);
+                                        int field_new = cpl_front_field_act(front, field_class, left2, 0);
                                         Main.cfgSet(key_act, field_new);
                                         cysator_front_field_defaults();
                                     }
