@@ -91,7 +91,7 @@ namespace SolriNia.Dialoge
                int pre  = int.MinValue; if   (selected1.Length == 1) { pre  = selected1[0]; } else if (selected1.Length > 1) { for (int i = 0; i < (selected1.Length - 1); ++i) { if (selected1[i].GetType() == typeof(int)) pre  = Math.Max(selected1[i], selected1[i+1]); } }
                // post ends up as the smallest kept index, which is the nearest free distance right
                // of last. It stays int.MaxValue when none is left.
-               int post = int.MaxValue; if   (selected2.Length == 1) { post = selected2[0]; } else if (selected2.Length > 1) { for (int i = 0; i < (selected2.Length - 1); ++i) { if (selected2[i].GetType() == typeof(int)) post = Math.Min(selected2[i], selected2[i+1]); } }
+               int post = int.MaxValue; if   (selected2.Length == 1) { post = selected2[0]; } else if (selected2.Length > 1) { for (int i = 0; i < (selected2.Length - 1); ++i) { if (selected2[i].GetType() == typeof(int)) post = Math.Min(post, Math.Min(selected2[i], selected2[i+1])); } }
 
                //-------------------------
 
