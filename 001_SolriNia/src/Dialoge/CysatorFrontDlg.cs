@@ -362,7 +362,7 @@ namespace SolriNia.Dialoge
                     DtaFilePointer.kReadWrite, objEname, null);
 
             // gap -------------------------------
-            double dbHead = double.MaxValue;
+            double dbHead = 0.0;
             object[] objKey96 = { "GAP", "HEAD" };
             object[] objKey = objKey96;
             objData.lobjGet(objKey, ref dbHead);
