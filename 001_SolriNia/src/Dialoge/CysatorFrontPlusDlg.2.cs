@@ -497,7 +497,7 @@ namespace SolriNia.Dialoge
 					// The old map key is freed before the new key is set, so one binding never
 					// holds two positions.
 					Main.cfgSet(new object[] {"*BUILD_MAP*", lotBuildProject, "POSITION", actBindingPosition}, null);
-					Main.cfgSet(new object[] {"*BUILD_MAP*", lotBuildProject, "POSITION", val}, val);
+					Main.cfgSet(new object[] {"*BUILD_MAP*", lotBuildProject, "POSITION", val}, new Ename[] {lotBuild});
 					dtaBuild.lobjSet(new object[] {"BUILD", actBinding, "CPOS"}, val);
 					buildDefaults();
 					}
