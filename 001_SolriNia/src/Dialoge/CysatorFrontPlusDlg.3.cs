@@ -60,7 +60,8 @@ namespace SolriNia.Dialoge
             // empty.
             if ((keyList.Length > 0) && (Array.IndexOf<object>(keyList, type) == -1))
             {
-                type = keyList[0].ToString();
+                type = keyList[0];
+                flag2 = type is int;
             }
             Ename barObj = new Ename();
             Ename glazingObj = new Ename();
@@ -304,7 +305,8 @@ namespace SolriNia.Dialoge
             }
             if ((keyList.Length > 0) && (Array.IndexOf<object>(keyList, type) == -1))
             {
-                type = keyList[0].ToString();
+                type = keyList[0];
+                flag3 = type is int;
             }
             // Stores the resolved key, so the next mullionAction reads a type that exists in the
             // list.
