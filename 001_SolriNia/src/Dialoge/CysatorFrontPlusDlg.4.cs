@@ -58,10 +58,13 @@ namespace SolriNia.Dialoge
             if (transomtypes != null)
                 transomtypes.getKeyList(ref ttypes);
             // A stored type that is no longer among this front's transom types falls back to the
-            // first key, turned into a string. With no keys at all, the stored value is kept as
+            // first key, keeping its type. With no keys at all, the stored value is kept as
             // is.
             if (ttypes.Length > 0 && Array.IndexOf(ttypes, transomtype) == -1)
-                transomtype = ttypes[0].ToString();
+            {
+                transomtype = ttypes[0];
+                isCfgObj = transomtype is int;
+            }
 
             // Objekt- und Parametereigenschaften für momentan gewählte Transomart "transomtype"
             Ename tmpbarobj = new Ename();
@@ -336,7 +339,10 @@ namespace SolriNia.Dialoge
             if(transomtypes != null)
                 transomtypes.getKeyList(ref ttypes);
             if (ttypes.Length > 0 && Array.IndexOf(ttypes, transomtype) == -1)
-                transomtype = ttypes[0].ToString();
+            {
+                transomtype = ttypes[0];
+                isCfgObj = transomtype is int;
+            }
             
             // Daten schreiben: transomtype
             Main.cfgSet(new object[] { "*FRONT*","TRANSOM","TYPE"}, transomtype);
@@ -489,7 +495,7 @@ namespace SolriNia.Dialoge
                 // A differing type is a single transom, and its key is its number.
                 actTransoms = new int[] { (int)transomtype };
             }
-            else if ("INT" == (string)transomtype)
+            else if ("INT" == transomtype as string)
             {
                 // "INT" highlights only the intermediate transoms that have no entry of their own
                 // under "DIFFER". Example: NBR = 3 with DIFFER holding 2 gives {1, 3}.
@@ -502,11 +508,11 @@ namespace SolriNia.Dialoge
                         actTransoms = CplArray.Append<int>(actTransoms, i + 1);
                 }
             }
-            else if ("SILL" == (string)transomtype)
+            else if ("SILL" == transomtype as string)
             {
                 actTransoms = new int[] { 0 };
             }
-            else if ("HEAD" == (string)transomtype)
+            else if ("HEAD" == transomtype as string)
             {
                 actTransoms = new int[] { iCountAllTransoms };
             }
