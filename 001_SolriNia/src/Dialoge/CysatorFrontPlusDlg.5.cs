@@ -42,9 +42,9 @@ namespace SolriNia.Dialoge
             Main.cfgGet(new object[]{"*FRONT*", "JOIN", "ADJ"}, ref adj_en);
             if (!CplArray.Contains<object>(adjlst, adj_en) && adjlst.Length > 0) adj_en = (Ename)adjlst[0];
             object[] contbgrlst = new object[0];
-            if (front_xd != null && Ename.isNullOrEmpty(cont_en) && Ename.isNullOrEmpty(adj_en)) front_xd.dir(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "BGR_CONT"}, ref contbgrlst);
+            if (front_xd != null && !Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en)) front_xd.dir(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "BGR_CONT"}, ref contbgrlst);
             object[] adjbgrlst = new object[0];
-            if (front_xd != null && Ename.isNullOrEmpty(cont_en) && Ename.isNullOrEmpty(adj_en)) front_xd.dir(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "BGR_ADJ"}, ref adjbgrlst);
+            if (front_xd != null && !Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en)) front_xd.dir(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "BGR_ADJ"}, ref adjbgrlst);
             object[] cutlst = new string[0];
             if (front_xd != null) front_xd.dir(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "ADJ"}, ref cutlst);
             string[] cuts = new string[0];
@@ -53,18 +53,18 @@ namespace SolriNia.Dialoge
             // Multi-cut edits loop over cuts further down.
             string cut = cuts.Length > 0 ? cuts[0] : "";
             DataItem first = new DataItem();
-            if (!Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en) && cut.Length > 0) first = front_xd.get(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "ADJ", cut});
+            if (front_xd != null && !Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en) && cut.Length > 0) first = front_xd.get(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "ADJ", cut});
             // get can return null; an empty item keeps the later get calls valid.
             if (first == null) first = new DataItem();
             DataItem second = new DataItem();
-            if (!Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en) && cut.Length > 0) second = front_xd.get(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "CONT", cut});
+            if (front_xd != null && !Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en) && cut.Length > 0) second = front_xd.get(new object[]{"ATTACH", varkey, bartype, cont_en, adj_en, "CONT", cut});
             if (second == null) second = new DataItem();
             CplMap_Unsorted<string, string> secondmodes = new CplMap_Unsorted<string, string>();
             CplMap_Unsorted<string, string> firstmodes = new CplMap_Unsorted<string, string>();
             SortedList<string, string> adjnotches = new SortedList<string, string>();
             SortedList<string, string> contnotches = new SortedList<string, string>();
 
-            if (!Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en) && cut.Length > 0)
+            if (front_xd != null && !Ename.isNullOrEmpty(cont_en) && !Ename.isNullOrEmpty(adj_en) && cut.Length > 0)
             {
                 string mat = "";
                 first.get("CUT", ref mat);
