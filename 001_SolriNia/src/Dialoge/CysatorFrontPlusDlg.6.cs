@@ -60,10 +60,10 @@ namespace SolriNia.Dialoge
 			if (!CplArray.Contains (adjsLst, (object)adj) && adjsLst.Length > 0) adj = (Ename)adjsLst[0];
 
 			object[] contFens = new object[0];
-			if (fp != null && Ename.isNullOrEmpty (cont) && Ename.isNullOrEmpty (adj)) fp.dir (new object[] { "ATTACH", joinInfoType, barType, cont, adj, "BGR_CONT" }, ref contFens);
+			if (fp != null && !Ename.isNullOrEmpty (cont) && !Ename.isNullOrEmpty (adj)) fp.dir (new object[] { "ATTACH", joinInfoType, barType, cont, adj, "BGR_CONT" }, ref contFens);
 
 			object[] adjFens = new object[0];
-			if (fp != null && Ename.isNullOrEmpty (cont) && Ename.isNullOrEmpty (adj)) fp.dir (new object[] { "ATTACH", joinInfoType, barType, cont, adj, "BGR_ADJ" }, ref adjFens);
+			if (fp != null && !Ename.isNullOrEmpty (cont) && !Ename.isNullOrEmpty (adj)) fp.dir (new object[] { "ATTACH", joinInfoType, barType, cont, adj, "BGR_ADJ" }, ref adjFens);
 
 			// The resolved choices are written back, so the next run starts from values that
 			// exist.
