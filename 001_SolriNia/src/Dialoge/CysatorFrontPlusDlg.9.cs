@@ -90,10 +90,9 @@ namespace SolriNia.Dialoge
                         objFpXr.lobjSet(new object[] { oName, uName, eName, "PARM" });
                     }
 
-                // The same directory listing is read again, this time as numbers for the DIFFER
-                // entries of each host.
+                // The DIFFER entries of each host are listed by their numbers.
                 object[] hostNos = new object[0];
-                if (objFpXr != null) objFpXr.dir(oName, ref hostNos);
+                if (objFpXr != null) objFpXr.dir(new object[] { oName, "DIFFER" }, ref hostNos);
                 foreach(int hostNo in hostNos)
                     foreach(string eName in new string[] {"BAR", "GLAZING" })
                     {
@@ -114,7 +113,7 @@ namespace SolriNia.Dialoge
             }
 
             // The ATTACH entry is reset last, after every per-object link has been cleared.
-            objFpXr.lobjSet("ATTACH");
+            if (objFpXr != null) objFpXr.lobjSet("ATTACH");
         }
 
     #region Windows Form Designer generated code
