@@ -199,6 +199,9 @@ namespace SolriNia.Dialoge
             // disables the controls instead.
             if (receptorKey.Length > 0)
             {
+                receptorTypeLb.Enabled = true;
+                isBarReceptorTabChk.Enabled = true;
+                barEditReceptorTabBtn.Enabled = true;
                 if (receptorKey.Length>0 &&  CplArray.Contains(keys, receptorKey))
                     receptorTypeLb.SelectedIndex =  CplArray.IndexOf(keys, receptorKey);
 
