@@ -97,9 +97,8 @@ namespace SolriNia.Dialoge {
 			int[] selectedIndices = new int[orderLv.SelectedIndices.Count];
 			orderLv.SelectedIndices.CopyTo(selectedIndices,0);
 			foreach (int index in selectedIndices) {
-				// Uses the list index straight as an orgList index. See the note on how rows are
-				// built in DlgInit.
-				orderList = CplArray.InsertAt(orderList,0,(string)orgList[index]);
+				// Takes the key from the row itself. See the note on how rows are built in DlgInit.
+				orderList = CplArray.InsertAt(orderList,0,orderLv.Items[index].SubItems[1].Text);
 			} //foreach
 			Main.cfgSet(new object[] { "*LOGI_ELEM*","LABEL_BAR","ORDER" },orderList);
 		} //orderLv_ItemSelectionChanged
@@ -117,8 +116,8 @@ namespace SolriNia.Dialoge {
 			if (dfp != null)
 				dfp.@get(new object[] { "DIMENSION","LABEL","BAR","ORDER" },ref orderList);
 			Main.cfgSet(new object[] { "*LOGI_ELEM*","LABEL_BAR","ORDER" },orderList.Length > 0 ? orderList : null);
-			// dfp is used here even when open returned null, unlike the guarded read above.
-			if (dfp.@get(new object[] { "DIMENSION","LABEL","BAR","LDR" }) == null) {
+			// dfp is used here only when open succeeded, like the guarded read above.
+			if (dfp != null && dfp.@get(new object[] { "DIMENSION","LABEL","BAR","LDR" }) == null) {
 				DataItem new_ldr = Main.ldrSubtypeInit("LDR","CYSATOR");
 				new_ldr.@set("DIR","H");
 				new_ldr.@set("FRAME",0);
