@@ -487,14 +487,17 @@ namespace SolriNia.Dialoge
                      bool exist_insert = ent_to_del.Length > 0;
 
                      VertexArray dfp_bounds = new VertexArray();
-                     dfp_px.get("BOUNDS", ref dfp_bounds);
-                     DtaFilePointer.close(ref dfp_px);
+                     if (dfp_px != null)
+                     {
+                        dfp_px.get("BOUNDS", ref dfp_bounds);
+                        DtaFilePointer.close(ref dfp_px);
+                     }
 
-                     // A project counts as usable if any position passes this test, since isUsable
-                     // is overwritten per position and the last one with an XREC decides. With all
-                     // true, an XML record alone is enough; otherwise the position also needs
-                     // BLOB, non-empty bounds and no live insert.
-                     isUsable = all && isDfp_blk_px_xml ||
+                     // A project counts as usable if any position passes this test; once set,
+                     // isUsable stays true for the remaining positions. With all true, an XML
+                     // record alone is enough; otherwise the position also needs BLOB, non-empty
+                     // bounds and no live insert.
+                     isUsable = isUsable || all && isDfp_blk_px_xml ||
                         (
                            isDfp_blk_px_xml && isDfp_blk_px_blob && dfp_bounds.len() > 0 && !exist_insert
                         );
@@ -548,8 +551,11 @@ namespace SolriNia.Dialoge
                isDfp_blk_px_blob = px_values.Contains("BLOB");
 
                VertexArray dfp_bounds = new VertexArray();
-               dfp_px.get("BOUNDS", ref dfp_bounds);
-               DtaFilePointer.close(ref dfp_px);
+               if (dfp_px != null)
+               {
+                  dfp_px.get("BOUNDS", ref dfp_bounds);
+                  DtaFilePointer.close(ref dfp_px);
+               }
 
                Ename[] ent_to_del = new Ename[0];
                dfp.get(new object[] { "ELEVATION", elev_keys[position_idx], "INSERT" }, ref ent_to_del);
