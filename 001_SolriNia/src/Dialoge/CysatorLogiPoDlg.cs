@@ -1115,7 +1115,7 @@ namespace SolriNia.Dialoge
             this.TabCtrl.SelectedIndex = 0;
             this.TabCtrl.Size = new System.Drawing.Size(389, 421);
             this.TabCtrl.TabIndex = 1;
-            this.TabCtrl.Visible = false;
+            this.TabCtrl.Visible = true;
             this.TabCtrl.SelectedIndexChanged += new System.EventHandler(this.TabCtrl_SelectedIndexChanged);
             // 
             // tab_elem
