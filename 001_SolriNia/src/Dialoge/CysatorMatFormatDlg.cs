@@ -368,9 +368,9 @@ private void defaults()
 		this.dimzin1_lbl.Text	= " ";
 		this.dimzin2_lbl.Text	= "'";
 		this.dimzin3_lbl.Text	= "\"";
-		// Codes outside 0..2 fall back to 0. This keeps the checkbox mapping and the tables in
+		// Codes outside 0..3 fall back to 0. This keeps the checkbox mapping and the tables in
 		// action() inside their known range.
-		dimzin	= CplArray.Contains( new int[] { 0, 1, 2 }, dimzin ) ? dimzin : 0x00;
+		dimzin	= CplArray.Contains( new int[] { 0, 1, 2, 3 }, dimzin ) ? dimzin : 0x00;
 		}
 	else
 		{
