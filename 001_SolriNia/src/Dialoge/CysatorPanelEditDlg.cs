@@ -990,6 +990,9 @@ namespace SolriNia.Dialoge
                     if (Main.matEdgeEnable(mat))
                     {
                         d.set(new object[] { sn, "GEN" }, Main.panelBlechGen(mat, b));
+                    }
+                    else
+                    {
                         d.set(new object[] { sn, "GEN" }, Main.panelFoGen(mat, b));
                     }
                 }
