@@ -324,7 +324,9 @@ namespace SolriNia.Dialoge
       string[] prodSys = new string[] { "POLO" };
       _pipeData.att_get("STACK", ref prodSys);
       bool isFolder = false;
-      Main.pipeGet(NetBase.CFG.Path(prodSys, "", "TYPE")).get(ref isFolder);
+      DataItem typeD = Main.pipeGet(NetBase.CFG.Path(prodSys, "", "TYPE"));
+      if (typeD != null)
+        typeD.get(ref isFolder);
       // When the stored stack reports TYPE true, its last entry is dropped. The object list is
       // then built from the parent level, and the picked object is appended again below.
       if (isFolder)
@@ -356,7 +358,8 @@ namespace SolriNia.Dialoge
         d.getKeyList(ref lStr);
         // The first key of the length list is the default. It is replaced by the stored LID when
         // one exists.
-        lStr0 = (string)lStr[0];
+        if (lStr.Length > 0)
+          lStr0 = (string)lStr[0];
         _pipeData.att_get("LID", ref lStr0);
       }
 
@@ -570,7 +573,9 @@ namespace SolriNia.Dialoge
       string[] prodSys = new string[] { "POLO" };
       _pipeData.att_get("STACK", ref prodSys);
       bool isFolder = false;
-      Main.pipeGet(NetBase.CFG.Path(prodSys, "", "TYPE")).get(ref isFolder);
+      DataItem typeD = Main.pipeGet(NetBase.CFG.Path(prodSys, "", "TYPE"));
+      if (typeD != null)
+        typeD.get(ref isFolder);
 
       bgrLabelLbl.Text = Main.lobjLabel(objE);
 
@@ -609,7 +614,9 @@ namespace SolriNia.Dialoge
       string[] prodSys = new string[] { "POLO" };
       _pipeData.att_get("STACK", ref prodSys);
       bool isFolder = false;
-      Main.pipeGet(NetBase.CFG.Path(prodSys, "", "TYPE")).get(ref isFolder);
+      DataItem typeD = Main.pipeGet(NetBase.CFG.Path(prodSys, "", "TYPE"));
+      if (typeD != null)
+        typeD.get(ref isFolder);
 
       Ename obj = new Ename();
       // Name and folder labels are filled only when the LOBJ holds an OBJ reference; otherwise
