@@ -1000,7 +1000,7 @@ namespace SolriNia.Dialoge
                                 key_.set(new object[] { "BT", i, "BT", "STACK" });
                                 String[] _stack2 = new String[0];
                                 dta.get(key_, ref _stack2);
-                                if (tmp2.Length > 0 && Array.IndexOf(tmp2, _stack2) != -1 && _nl_index != int.MaxValue)
+                                if (tmp2.Length > 0 && CplArray.Contains<string>(tmp2, _stack2) && _nl_index != int.MaxValue)
                                 {
                                     key_.set(new object[] { "BT", keys2[i], "BT", "AXIS" });
                                     dta.set(key_, _nl_index);
