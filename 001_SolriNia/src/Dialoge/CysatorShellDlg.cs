@@ -673,7 +673,7 @@ namespace SolriNia.Dialoge
 			
 			if(key == "thick")
 			{
-				dblN = double.MaxValue;
+				dblN = dblThickOld;
 				
 				tb_thick.getVal(ref dblN);
 				
@@ -681,8 +681,8 @@ namespace SolriNia.Dialoge
 				// precision.
 				tb_thick.setVal(dblN);
 				
-				// Exact compare against the stored double: a sentinel or unchanged value skips the
-				// write.
+				// Exact compare against the stored double: an unreadable box keeps the stored value,
+				// which skips the write like an unchanged one.
 				if(dblN != dblThickOld)
 				{
 					dataKey.set("GEN", "THICK");
@@ -710,7 +710,7 @@ namespace SolriNia.Dialoge
 			
 			else if (key == "chamfer")
 			{
-				dblN = double.MaxValue;
+				dblN = dblChamferOld;
 				
 				tb_chamfer.getVal(ref dblN);
 				
