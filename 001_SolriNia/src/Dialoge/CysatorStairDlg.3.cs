@@ -30,10 +30,11 @@ namespace SolriNia.Dialoge
                 new object[] {"C",jx-1,"ARRIVE","CONS"}, ref nc) && nc == "LANDING"); jx-=2)
             { if (obj.get(new object[] {"C",jx-1,"BEAM"}) == null)
                     obj.set(new object[] {"C",jx-1,"BEAM"}, obj.get(new object[] {"DEFAULT", "BEAM"}));
-              // The course below the landing is not checked for existence here, unlike the upward
-              // walk. Any missing BEAM gets DEFAULT/BEAM first, so the key-by-key copy below
-              // writes into an existing beam record.
-              if (obj.get(new object[] {"C",jx-2,"BEAM"}) == null)
+              // The course below the landing may be absent when the chain ends on a landing. It is
+              // only initialized and written when it exists. Any missing BEAM gets DEFAULT/BEAM
+              // first, so the key-by-key copy below writes into an existing beam record.
+              if (obj.get(new object[] {"C",jx-2}) != null &&
+                        obj.get(new object[] {"C",jx-2,"BEAM"}) == null)
                     obj.set(new object[] {"C",jx-2,"BEAM"}, obj.get(new object[] {"DEFAULT", "BEAM"}));
                 // Each key path in d is read from course c on every pass, so all chained entries
                 // end up with c's values. If c has no value for a key, i is null and that null is
@@ -43,7 +44,8 @@ namespace SolriNia.Dialoge
                             new object[] {"C", c, "BEAM"}, k));
                     obj.set(CplArray.Append<object>(
                             new object[] {"C", jx-1, "BEAM"}, k), i);
-                    obj.set(CplArray.Append<object>(
+                    if (obj.get(new object[] {"C",jx-2}) != null)
+                        obj.set(CplArray.Append<object>(
                             new object[] {"C", jx-2, "BEAM"}, k), i);
                 } }
         // The upward walk restarts at c, so c's own settings are never overwritten. It follows
