@@ -82,6 +82,9 @@ namespace SolriNia.Dialoge {
                         else if ("SPIRAL" == stairType) {
                             cysator_stair_main_spiral_defaults();
                         }
+                        else if ("SPINDLE" == stairType) {
+                            cysator_stair_main_spindle_defaults();
+                        }
                         else {
                             cysator_stair_main_course_defaults();
                         }
