@@ -312,6 +312,7 @@ namespace SolriNia.Dialoge
             Cpl_Net.Main.cfgGet(new object[] { "*LDR*", "APPL" }, ref strCplAppl);
 
             dtmSubtypes = Cpl_Net.Main.ldrSubtypes();
+            if (dtmSubtypes == null) dtmSubtypes = new Cpl_Net.DataItem();
             dtmSubtypes.get(new object[] { strLdrType, "SOURCE" }, ref strStrSrc);
             // dtmSrc is fetched here, before the GEN values are written under the same source key.
             // The ANNOSCALE check at the end compares against it.
@@ -436,6 +437,7 @@ namespace SolriNia.Dialoge
             if (strTyp == strLdrType)	                // is odified Source
             {
                 dtmGridDimstyle = Cpl_Net.Main.ldrSubtypes();
+                if (dtmGridDimstyle == null) dtmGridDimstyle = new Cpl_Net.DataItem();
 
                 string[] astrKeys000;
                 astrKeys000 = new string[] { };
@@ -493,6 +495,7 @@ namespace SolriNia.Dialoge
                 // Used when the entity's type differs from the configured leader type. The OWRITE
                 // keys are still cleared and GEN is applied, but GEN1 is not copied.
                 dtmGridDimstyle = Cpl_Net.Main.ldrSubtypes();
+                if (dtmGridDimstyle == null) dtmGridDimstyle = new Cpl_Net.DataItem();
 
                 string[] astrKeys000 = new string[] { };
                 dtmGridDimstyle.get(new object[] { strLdrType, "OWRITE" }, ref astrKeys000);

@@ -32,7 +32,8 @@ private System.ComponentModel.IContainer components;
                     settings.get("DIMSTYLE", ref dimstyle);
                     if (!CplArray.Contains(Cpl_Net.Main.acad_dimstyles(false), dimstyle))
                         dimstyle = "";
-                    dimstyle = (string)Cpl_Net.Main.acadGetVar("dimstyle");
+                    if (dimstyle.Length == 0)
+                        dimstyle = (string)Cpl_Net.Main.acadGetVar("dimstyle");
                     int  baseline = 0;
                     settings.get("BASELINE", ref baseline);
                     int  frame = 130;
@@ -222,6 +223,7 @@ private System.ComponentModel.IContainer components;
                     // LDR1: number and hor. line
                         // subtype list
                         Cpl_Net.DataItem ldrdi = Cpl_Net.Main.ldrSubtypes();
+                        if (ldrdi == null) ldrdi = new Cpl_Net.DataItem();
                         string src = "";
                         ldrdi.get(new object[] {"GRID", "SOURCE"}, ref src);
                         // settings
