@@ -448,8 +448,8 @@ namespace SolriNia.Dialoge.Module
 				// no chamfer is stored without a side.
 				int _flag = (1 == (1 & _chamfer_flag)) ? _chamfer_flag - 1 : _chamfer_flag | 1;
 
-				_boma.set(new object[] {"SN", sn, "CHAMFER_FLAG"}, (_flag != 0 ? (object)_flag : null));
-				_boma.set(new object[] {"SN", sn, "CHAMFER"}, (_flag != 0 ? (object)_chamfer : null));
+				_doma.set(new object[] {"SN", sn, "CHAMFER_FLAG"}, (_flag != 0 ? (object)_flag : null));
+				_doma.set(new object[] {"SN", sn, "CHAMFER"}, (_flag != 0 ? (object)_chamfer : null));
 
 				cysator_panel_edit_extend_defaults();
 			}
@@ -458,8 +458,8 @@ namespace SolriNia.Dialoge.Module
 				// Same toggle for bit 2 (room side). With a flag of 1, setting gives 3; with a
 				// flag of 2, clearing gives 0 and removes the chamfer.
 				int _flag = (2 == (2 & _chamfer_flag)) ? _chamfer_flag - 2 : _chamfer_flag | 2;
-				_boma.set(new object[] {"SN", sn, "CHAMFER_FLAG"}, (_flag != 0 ? (object)_flag : null));
-				_boma.set(new object[] {"SN", sn, "CHAMFER"}, (_flag != 0 ? (object)_chamfer : null));
+				_doma.set(new object[] {"SN", sn, "CHAMFER_FLAG"}, (_flag != 0 ? (object)_flag : null));
+				_doma.set(new object[] {"SN", sn, "CHAMFER"}, (_flag != 0 ? (object)_chamfer : null));
 
 				cysator_panel_edit_extend_defaults();
 			}
@@ -648,7 +648,7 @@ namespace SolriNia.Dialoge.Module
 					_doma_data.set(new object[] {sn, "GEN"}, cm.panelFoGen(_mat, _D, _label));
 
 					_doma_data.set(new object[] {sn, "FILL"}, _cursor);
-					_doma.set(new object[] {"SN", sn, "FILL"}, _cursor);
+					_doma.set("SN", _doma_data);
 					_doma.set(new object[] {"SN", sn, "GEN", "SUFFIX"}, _suffix);
 
 					cysator_panel_edit_extend_defaults();
@@ -962,12 +962,12 @@ namespace SolriNia.Dialoge.Module
 				}
 				else if("KLOTZ" == pseal_data)
 				{
-					di _cur_data = _boma.get(new object[] {"SN", sn, "SEAL"});
+					di _cur_data = _doma.get(new object[] {"SN", sn, "SEAL"});
 					di _qut_data = Cysator_Net.LspFcn.cysatorObjEdit(_cur_data, 1);
 
 					if(_qut_data != null)
 					{
-						_boma.set(new object[] {"SN", sn, "SEAL"}, _qut_data);
+						_doma.set(new object[] {"SN", sn, "SEAL"}, _qut_data);
 
 						cysator_panel_edit_extend_defaults();
 					}
@@ -1140,7 +1140,7 @@ namespace SolriNia.Dialoge.Module
 			}
 			else if(key == "easy_side")
 			{
-				_boma.lobjSet(new object[] {"SN", sn, "EASY", "SIDE"}, easy_side_chk.Checked ? (object)1 : null);
+				_boma.lobjSet(new object[] {"SN", sn, "EASY", "SIDE"}, easy_side_chk.Checked ? 1 : 0);
 
 				// Message 0x403 is sent to the base window after this direct write, because this
 				// branch does not call cysator_panel_edit_extend_defaults.
@@ -1586,8 +1586,7 @@ namespace SolriNia.Dialoge.Module
 
 				int _easy_side_data = 1;
 				// A missing SIDE entry counts as checked; only a stored 0 clears it. The
-				// "easy_side" action stores 1 or removes the entry, so unchecking it also shows as
-				// checked after a refresh.
+				// "easy_side" action stores 1 or 0.
 				bool _is_easy_side = _boma.lobjGet(new object[] {"SN", sn, "EASY", "SIDE"}, ref _easy_side_data) && _easy_side_data == 0 ? false : true;
 				easy_side_chk.Checked = _is_easy_side;
 
