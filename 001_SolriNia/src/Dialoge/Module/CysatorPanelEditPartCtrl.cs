@@ -347,14 +347,14 @@ namespace SolriNia.Dialoge.Module {
                     DataItem new_snDic = new DataItem();
                     int new_cur_snr = -1;
                     for (int i = 0; i < snrs.Length; i++) {
-                        // The entry is read by position i, and snr is compared with i as well, so
-                        // layer keys and positions are treated as the same numbers here.
-                        DataItem sn_gen = snDic.get(i);
+                        // The entry is read by the layer number at position i, and snr is
+                        // compared with that layer number as well.
+                        DataItem sn_gen = snDic.get((int)snrs[i]);
                         if (sn_gen != null)
                             new_snDic.set(new_snr, sn_gen);
                         new_snr++;
 
-                        if (snr == i) {
+                        if (snr == (int)snrs[i]) {
                             // sandwich nur beim ersten und letzten
                             if (i == 0 && is_sw) {
                                 sn_gen.set("SW_T", null);
@@ -493,14 +493,15 @@ namespace SolriNia.Dialoge.Module {
                         double dd = 0;
                         // When the layer has no stored thickness, the sheet thickness from the
                         // generator is converted from millimetres into the panel's insertion unit.
-                        // When a thickness already exists, the generator value is written without
-                        // conversion.
+                        // When a thickness already exists, the generator value is converted the
+                        // same way.
                         if (!snDta.get(new object[] { "SN", snr, "D" }, ref dd)) {
                             Main.sheetCsD0(ref dd, panel_out);
                             Main.acad_unit_cv(ref dd, lUnit.kMm, (lUnit)unit);
                             snDta.set(new object[] { "SN", snr, "D" }, dd);
                         } else {
                             Main.sheetCsD0(ref dd, panel_out);
+                            Main.acad_unit_cv(ref dd, lUnit.kMm, (lUnit)unit);
                             snDta.set(new object[] { "SN", snr, "D" }, dd);
                         }
                         snDta.set(new object[] { "SN", snr, "MAT" }, mat);
