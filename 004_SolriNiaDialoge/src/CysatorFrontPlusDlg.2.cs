@@ -40,7 +40,7 @@ object[] transom=new object[0];
 if(all!=null)all.getKeyList(out transom);
 // A stored type that is not among the known keys falls back to the first key, so a stale setting
 // still selects something.
-if(transom.Length>0 && Array.IndexOf(transom,tmp)==-1)tmp=transom[0].ToString();
+if(transom.Length>0 && Array.IndexOf(transom,tmp)==-1){tmp=transom[0];is_int=tmp is int;}
 Ename en_tmp=new Ename();
 Ename en_tmp1=new Ename();
 DataItem dta_bar=new DataItem();
@@ -217,7 +217,7 @@ is_int=Cpl_Net.Main.cfgGet(new object[]{"*FRONT*","TRANSOM","TYPE"},out tmp);
 }//if(!is_key){
 object[] transom=new object[0];
 if(all!=null)all.getKeyList(out transom);
-if(transom.Length>0 && Array.IndexOf(transom,tmp)==-1)tmp=transom[0].ToString();
+if(transom.Length>0 && Array.IndexOf(transom,tmp)==-1){tmp=transom[0];is_int=tmp is int;}
 // Writes the resolved type back, so the fallback to the first key is kept for later calls.
 Cpl_Net.Main.cfgSet(new object[]{"*FRONT*","TRANSOM","TYPE"},tmp);
 string t="";
