@@ -79,9 +79,9 @@ namespace SolriNia.Dialoge
 
             object[] mullionList = new object[] { };
             if (mullionPkg != null) mullionPkg.getKeyList(ref mullionList);
-            // A stored type that is not among the listed keys falls back to the first key, as a
-            // string. With an empty list the stored value is kept as is.
-            if (mullionList.Length > 0 && Array.IndexOf<object>(mullionList, mullionType) == -1) mullionType = mullionList[0].ToString();
+            // A stored type that is not among the listed keys falls back to the first key, keeping
+            // its type. With an empty list the stored value is kept as is.
+            if (mullionList.Length > 0 && Array.IndexOf<object>(mullionList, mullionType) == -1) { mullionType = mullionList[0]; ckExists = mullionType is int; }
 
             Ename barON = new Ename();
             Ename glazingON = new Ename();
@@ -377,7 +377,7 @@ namespace SolriNia.Dialoge
 
             object[] mullionList = new object[] { };
             if (mullionPkg != null) mullionPkg.getKeyList(ref mullionList);
-            if (mullionList.Length > 0 && Array.IndexOf<object>(mullionList, mullionType) == -1) mullionType = mullionList[0].ToString();
+            if (mullionList.Length > 0 && Array.IndexOf<object>(mullionList, mullionType) == -1) { mullionType = mullionList[0]; ckExists = mullionType is int; }
 
             // The resolved type, including the first-key fallback, is written back so the next
             // read of the setting gets a valid key.
@@ -551,7 +551,7 @@ namespace SolriNia.Dialoge
                 barPosns = new int[] { (int)mullionType };
             }
             //-Set up an array of intermediate positions 1 ... number
-            else if ("INT" == (string)mullionType)
+            else if ("INT" == (mullionType as string))
             {
                 // This collects intermediate positions 1 to currentBay that have no own entry
                 // under "DIFFER". For example, with currentBay 3 and only 2 under "DIFFER", the
