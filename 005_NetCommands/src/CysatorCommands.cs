@@ -231,7 +231,7 @@ namespace NetCommands
             {
                 TypedValue[] args = lispArgs.AsArray();
                 TypedValue val = args[0];
-                if (RB_ISBOOL(val)) dlg.useDialog = (bool)val.Value;
+                if (RB_ISBOOL(val)) dlg.useDialog = RB_BOOL(val);
             }
             String str = "";
             // cfgGet is only trusted when it reports success, so the dialog keeps its own libtype
@@ -300,7 +300,7 @@ namespace NetCommands
                     caption = Convert.ToString(((TypedValue)args.GetValue(0)).Value);
                 bool visible = false;
                 if(args.Length > 1)
-                    visible = Convert.ToBoolean(((TypedValue)args.GetValue(1)).Value);
+                    visible = RB_ISBOOL((TypedValue)args.GetValue(1)) ? RB_BOOL((TypedValue)args.GetValue(1)) : Convert.ToBoolean(((TypedValue)args.GetValue(1)).Value);
 
                 CysatorBarWorkshopAttDlg.cysator_bar_workshop_att_binds(caption, visible);
             }
