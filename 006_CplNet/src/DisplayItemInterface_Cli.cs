@@ -77,6 +77,7 @@ namespace Cpl_Net
             color = new Color(orig.color);
             fcolor = new Color(orig.fcolor);
             // pItem becomes a new native item built from orig's, not orig's own pointer.
+            dtor();
             pItem = CplCs.CplDisplayItem_new(orig.pItem);
             return this;
         }
