@@ -24,7 +24,7 @@ namespace Cpl_Net
 
             // An entity name is empty when it is null, not an Ename, or has either half equal to
             // zero; only both halves nonzero count as set.
-            return e != null ? (o.Low != 0 && o.High != 0) ? false : true : true;
+            return o != null ? (o.Low != 0 && o.High != 0) ? false : true : true;
         }
 
         public override bool Equals(object e)
