@@ -781,9 +781,11 @@ namespace Cpl_Net
             if (pGen == null)
                 return null;
 
-            // The result is not checked for null before it is copied, unlike the other copy-based
+            // A null result returns null before it is copied, like the other copy-based
             // init methods.
             CCplDataItem* pItem = cpl_drill_gen(pGen.data());
+            if (pItem == null)
+                return null;
 
             DataItem res = new DataItem();
             cpl_mat_struct_copy(res.data(), pItem);
