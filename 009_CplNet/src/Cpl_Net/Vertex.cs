@@ -446,7 +446,7 @@ namespace Cpl_Net
         public override bool Equals(object obj) {
             if(obj != null)
             if(GetType() == obj.GetType())
-                return false;
+                unsafe { return m_pKey == ((DataKey)obj).m_pKey; }
             return false;
         }
 
