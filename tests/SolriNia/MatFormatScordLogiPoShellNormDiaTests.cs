@@ -134,6 +134,7 @@ namespace Cysator.Tests
                 string during = "", list = "", mode = "";
                 CysatorLogiPoDlg dlg = Open(new CysatorLogiPoDlg(), d => {
                     Assert.False(Ctrl<Button>(d, "btn_OK").Visible);
+                    Assert.True(Ctrl<TabControl>(d, "TabCtrl").Visible);
                     Ctrl<RadioButton>(d, "positions_radio").PerformClick();
                     Main.cfgGet(new object[] { "*LOGI_PRINTOUT*", "LIST" }, ref during);
                     Press(d, "btn_Cancel");
@@ -166,6 +167,10 @@ namespace Cysator.Tests
                 Open(new CysatorShellDlg(), d => {
                     cplTextBox thick = Ctrl<cplTextBox>(d, "tb_thick");
                     thick.Text = "240";
+                    thick.Modified = true;
+                    d.ValidateChildren();
+                    // an emptied box keeps the thickness
+                    thick.Text = "";
                     thick.Modified = true;
                     d.ValidateChildren();
                     Press(d, "btn_OK");

@@ -49,6 +49,7 @@ namespace Cysator.Tests
         {
             OneContour();
             string cons = null, drillCons = "";
+            double width = 0;
             bool drillWasSub = false, region = false;
             EventHandler drill = (s, e) => {
                 CysatorDrillDlg d = Application.OpenForms.OfType<CysatorDrillDlg>().FirstOrDefault(f => f.Visible);
@@ -61,6 +62,15 @@ namespace Cysator.Tests
                 dia.Text = "20";
                 dia.Modified = true;
                 d.ValidateChildren();
+                // the slot's width, then the box emptied: the width stays
+                cplTextBox b = Ctrl<cplTextBox>(d, "tb_hz_b");
+                foreach (string text in new[] { "30", "" })
+                {
+                    b.Text = text;
+                    b.Modified = true;
+                    d.ValidateChildren();
+                }
+                Main.cfgGet(new object[] { "*HZ_DRILL*", "B" }, ref width);
                 Press(d, "btn_OK");
             };
             Application.Idle += drill;
@@ -88,6 +98,7 @@ namespace Cysator.Tests
 
             Assert.True(drillWasSub);
             Assert.Equal("L", drillCons);
+            Assert.Equal(30.0, width);
             Assert.Equal("L", cons);
             Assert.True(region);
             Assert.Equal("", after);

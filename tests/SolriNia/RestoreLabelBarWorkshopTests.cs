@@ -184,12 +184,15 @@ namespace Cysator.Tests
         public void OkKeepsTheModeTheUserChose()
         {
             Reset();
+            Main.cfgSet(new object[] { "*DWT*", "T", "LAYOUT", "L", "FRAME", "ATT", "CYSATOR_PATH_PL", "VALUE" }, "");
             CysatorBarWorkshopAttDlg dlg = Open(d => {
                 ((RadioButton)d.Controls.Find("radio_frame", true)[0]).PerformClick();
                 ((Button)d.Controls.Find("btn_OK", true)[0]).PerformClick();
             });
             Assert.Equal(1, dlg.m_ret);
             Assert.Equal("FRAME", Get(Cfg, "DRAWING", "MODE"));
+            // the mode first used here gets its default bindings
+            Assert.Equal("PATH", Get(Cfg, "BIND", "FRAME", "CYSATOR_PATH_PL"));
         }
     }
 }
