@@ -21,7 +21,7 @@ namespace SolriNia.Dialoge
             if (m_defaults_is_running) return;
             Ename front_en = new Ename();
             DtaFilePointer front_xd = new DtaFilePointer();
-            if (Main.editObj(ref front_en, "FRONT")) front_xd = DtaFilePointer.open((DtaType) 3, DtaFilePointer.kReadWrite, front_en, null);
+            if (Main.editObj(ref front_en, "FRONT")) front_xd = DtaFilePointer.open(DtaType.kXr, DtaFilePointer.kReadWrite, front_en, null);
             string bartype = "";
             Main.cfgGet(new object[]{"*FRONT*", "ATTACH", "BAR_TYPE"}, ref bartype);
             DataItem jointypes = joinTypes();
@@ -334,7 +334,7 @@ namespace SolriNia.Dialoge
             CysatorFrontDlg.cpl_front_calc_nodes();
             Ename front_en = new Ename();
             DtaFilePointer front_xd = new DtaFilePointer();
-            if (Main.editObj(ref front_en, "FRONT")) front_xd = DtaFilePointer.open((DtaType) 3, DtaFilePointer.kReadWrite, front_en, null);
+            if (Main.editObj(ref front_en, "FRONT")) front_xd = DtaFilePointer.open(DtaType.kXr, DtaFilePointer.kReadWrite, front_en, null);
             DataItem jointypes = joinTypes();
             string jointype = "";
             Main.cfgGet(new object[]{"*FRONT*", "JOIN", "TYPE"}, ref jointype);
