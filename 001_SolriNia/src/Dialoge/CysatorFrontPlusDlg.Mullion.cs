@@ -38,17 +38,17 @@ namespace SolriNia.Dialoge
             // reject a prefix that is already taken.
             string[] renumberBarPrefix = CysatorFrontPlusDlg.buildRenumberPrefix(buildFptr);
             DataItem mullionType = CysatorFrontPlusDlg.mullionTypes(frontFptr);
-            bool flag = false;
-            bool flag2 = false;
+            bool isNamed = false;
+            bool isNumbered = false;
             // The current type key is first read as a string. If that fails it is read again as an
-            // int, and flag2 then marks a numbered mullion whose data lives under MULLION DIFFER
-            // <n> rather than MULLION <name>.
+            // int, and isNumbered then marks a numbered mullion whose data lives under MULLION
+            // DIFFER <n> rather than MULLION <name>.
             object type = "";
-            flag = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
-            if (!flag)
+            isNamed = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
+            if (!isNamed)
             {
                 type = 0;
-                flag2 = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
+                isNumbered = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
             }
             object[] keyList = new object[0];
             if (mullionType != null)
@@ -61,13 +61,13 @@ namespace SolriNia.Dialoge
             if ((keyList.Length > 0) && (Array.IndexOf<object>(keyList, type) == -1))
             {
                 type = keyList[0];
-                flag2 = type is int;
+                isNumbered = type is int;
             }
             Ename barObj = new Ename();
             Ename glazingObj = new Ename();
             DataItem barParm = new DataItem();
             DataItem glazingParm = new DataItem();
-            if (flag2)
+            if (isNumbered)
             {
                 frontFptr.get(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, ref barObj);
                 barParm = frontFptr.get(new object[] { "MULLION", "DIFFER", type, "BAR", "PARM" });
@@ -86,27 +86,27 @@ namespace SolriNia.Dialoge
             if (key == "mullionType")
             {
                 int selectedIndex = this.mullionTypeLb.SelectedIndex;
-                object[] objArray3 = new object[0];
+                object[] typeKeys = new object[0];
                 if (mullionType != null)
                 {
-                    mullionType.getKeyList(ref objArray3);
+                    mullionType.getKeyList(ref typeKeys);
                 }
                 // The list box rows are built in key-list order by mullionDefaults, so a row index
                 // maps directly to a key.
-                object obj3 = objArray3[selectedIndex];
-                if (obj3 != type)
+                object newType = typeKeys[selectedIndex];
+                if (newType != type)
                 {
-                    Main.cfgSet(new object[] { "*FRONT*", "MULLION", "TYPE" }, obj3);
+                    Main.cfgSet(new object[] { "*FRONT*", "MULLION", "TYPE" }, newType);
                     // Refills the page for the newly chosen type.
                     this.mullionDefaults();
                 }
             }
             else if (key == "isBar")
             {
-                DataItem item7 = null;
+                DataItem pickedParm = null;
                 if (this.isBarMullionTabChk.Checked)
                 {
-                    Ename ename3;
+                    Ename pickedBar;
                     // With no bar assigned yet, the selector starts from the bar picked last in
                     // any front.
                     if (Ename.isNullOrEmpty(barObj))
@@ -115,25 +115,25 @@ namespace SolriNia.Dialoge
                     }
                     // An empty result means the user cancelled, and the stored bar stays
                     // unchanged.
-                    if (!Ename.isNullOrEmpty(ename3 = LspDlg.ObjSelect("BAR", barObj, base.Handle.ToInt32())))
+                    if (!Ename.isNullOrEmpty(pickedBar = LspDlg.ObjSelect("BAR", barObj, base.Handle.ToInt32())))
                     {
-                        item7 = cysator.barParmGet(ename3);
-                        Main.cfgSet(new object[] { "*FRONT*", "LAST_OBJ", "BAR" }, ename3);
-                        if (flag2)
+                        pickedParm = cysator.barParmGet(pickedBar);
+                        Main.cfgSet(new object[] { "*FRONT*", "LAST_OBJ", "BAR" }, pickedBar);
+                        if (isNumbered)
                         {
                             // OBJ and PARM are always written together, so the parameters never
                             // belong to a different object than the one stored.
-                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, ename3);
-                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "PARM" }, item7);
+                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, pickedBar);
+                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "PARM" }, pickedParm);
                         }
                         else
                         {
-                            frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "OBJ" }, ename3);
-                            frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "PARM" }, item7);
+                            frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "OBJ" }, pickedBar);
+                            frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "PARM" }, pickedParm);
                         }
                     }
                 }
-                else if (flag2)
+                else if (isNumbered)
                 {
                     // Clearing the check box removes both the object and its parameters.
                     frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, null);
@@ -150,55 +150,55 @@ namespace SolriNia.Dialoge
             }
             else if (key == "barEdit")
             {
-                DataItem item6 = null;
+                DataItem pickedParm = null;
                 // Unlike isBar there is no fallback to the last used bar; the selector starts from
                 // the current one, which may be empty.
-                Ename ename5 = LspDlg.ObjSelect("BAR", barObj, base.Handle.ToInt32());
-                if (!Ename.isNullOrEmpty(ename5))
+                Ename pickedBar = LspDlg.ObjSelect("BAR", barObj, base.Handle.ToInt32());
+                if (!Ename.isNullOrEmpty(pickedBar))
                 {
-                    item6 = cysator.barParmGet(ename5);
-                    if (flag2)
+                    pickedParm = cysator.barParmGet(pickedBar);
+                    if (isNumbered)
                     {
-                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, ename5);
-                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "PARM" }, item6);
+                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, pickedBar);
+                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "BAR", "PARM" }, pickedParm);
                     }
                     else
                     {
-                        frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "OBJ" }, ename5);
-                        frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "PARM" }, item6);
+                        frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "OBJ" }, pickedBar);
+                        frontFptr.lobjSet(new object[] { "MULLION", type, "BAR", "PARM" }, pickedParm);
                     }
                     this.mullionDefaults();
                 }
             }
             else if (key == "isGlazing")
             {
-                DataItem item5 = null;
+                DataItem pickedParm = null;
                 if (this.isGlazingMullionTabChk.Checked)
                 {
-                    Ename ename7;
+                    Ename pickedGlazing;
                     if (Ename.isNullOrEmpty(glazingObj))
                     {
                         Main.cfgGet(new object[] { "*FRONT*", "LAST_OBJ", "GLAZING" }, ref glazingObj);
                     }
                     // Glazing profiles are chosen from the same "BAR" object category as bars.
                     // Only the remembered last object is kept separately.
-                    if (!Ename.isNullOrEmpty(ename7 = LspDlg.ObjSelect("BAR", glazingObj, base.Handle.ToInt32())))
+                    if (!Ename.isNullOrEmpty(pickedGlazing = LspDlg.ObjSelect("BAR", glazingObj, base.Handle.ToInt32())))
                     {
-                        item5 = cysator.barParmGet(ename7);
-                        Main.cfgSet(new object[] { "*FRONT*", "LAST_OBJ", "GLAZING" }, ename7);
-                        if (flag2)
+                        pickedParm = cysator.barParmGet(pickedGlazing);
+                        Main.cfgSet(new object[] { "*FRONT*", "LAST_OBJ", "GLAZING" }, pickedGlazing);
+                        if (isNumbered)
                         {
-                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "OBJ" }, ename7);
-                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "PARM" }, item5);
+                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "OBJ" }, pickedGlazing);
+                            frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "PARM" }, pickedParm);
                         }
                         else
                         {
-                            frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "OBJ" }, ename7);
-                            frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "PARM" }, item5);
+                            frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "OBJ" }, pickedGlazing);
+                            frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "PARM" }, pickedParm);
                         }
                     }
                 }
-                else if (flag2)
+                else if (isNumbered)
                 {
                     frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "OBJ" }, null);
                     frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "PARM" }, null);
@@ -212,53 +212,53 @@ namespace SolriNia.Dialoge
             }
             else if (key == "glazingEdit")
             {
-                DataItem item4 = null;
-                Ename ename10 = LspDlg.ObjSelect("BAR", glazingObj, base.Handle.ToInt32());
-                if (!Ename.isNullOrEmpty(ename10))
+                DataItem pickedParm = null;
+                Ename pickedGlazing = LspDlg.ObjSelect("BAR", glazingObj, base.Handle.ToInt32());
+                if (!Ename.isNullOrEmpty(pickedGlazing))
                 {
-                    item4 = cysator.barParmGet(ename10);
-                    if (flag2)
+                    pickedParm = cysator.barParmGet(pickedGlazing);
+                    if (isNumbered)
                     {
-                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "OBJ" }, ename10);
-                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "PARM" }, item4);
+                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "OBJ" }, pickedGlazing);
+                        frontFptr.lobjSet(new object[] { "MULLION", "DIFFER", type, "GLAZING", "PARM" }, pickedParm);
                     }
                     else
                     {
-                        frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "OBJ" }, ename10);
-                        frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "PARM" }, item4);
+                        frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "OBJ" }, pickedGlazing);
+                        frontFptr.lobjSet(new object[] { "MULLION", type, "GLAZING", "PARM" }, pickedParm);
                     }
                     this.mullionDefaults();
                 }
             }
             else if (key == "barPrefix")
             {
-                string source = "";
+                string oldPrefix = "";
                 // The stored prefix is the fallback whenever the typed one is rejected.
-                buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, ref source);
-                string str3 = this.barPrefixMullionTabTb.Text.Trim();
-                Main.strIncrement(ref str3, 0);
+                buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, ref oldPrefix);
+                string prefix = this.barPrefixMullionTabTb.Text.Trim();
+                Main.strIncrement(ref prefix, 0);
                 // An empty entry is not accepted; the old prefix is restored.
-                str3 = "" == str3 ? source : str3;
+                prefix = "" == prefix ? oldPrefix : prefix;
                 // The current prefix is removed from the list before the check, so keeping the
                 // same prefix does not count as a clash. Example: prefixes {"A","B"}, current "A":
                 // typing "B" is rejected and "A" stays, while typing "A" is accepted.
-                str3 = CplArray.Contains<string>(CplArray.Remove<string>(renumberBarPrefix, source), str3) ? source : str3;
+                prefix = CplArray.Contains<string>(CplArray.Remove<string>(renumberBarPrefix, oldPrefix), prefix) ? oldPrefix : prefix;
                 // Writes the result back so a rejected entry is visibly replaced.
-                this.barPrefixMullionTabTb.Text = str3;
-                buildFptr.lobjSet(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, str3);
+                this.barPrefixMullionTabTb.Text = prefix;
+                buildFptr.lobjSet(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, prefix);
             }
             else if (key == "glazingPrefix")
             {
-                string objectLabel2 = "";
-                buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, ref objectLabel2);
-                string newValue = this.glazingPrefixMullionTabTb.Text.Trim();
-                Main.strIncrement(ref newValue, 0);
-                newValue = "" == newValue ? objectLabel2 : newValue;
+                string oldPrefix = "";
+                buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, ref oldPrefix);
+                string prefix = this.glazingPrefixMullionTabTb.Text.Trim();
+                Main.strIncrement(ref prefix, 0);
+                prefix = "" == prefix ? oldPrefix : prefix;
                 // Glazing prefixes are checked against the same list as bar prefixes, so one
                 // prefix cannot serve both.
-                newValue = CplArray.Contains<string>(CplArray.Remove<string>(renumberBarPrefix, objectLabel2), newValue) ? objectLabel2 : newValue;
-                this.glazingPrefixMullionTabTb.Text = newValue;
-                buildFptr.lobjSet(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, newValue);
+                prefix = CplArray.Contains<string>(CplArray.Remove<string>(renumberBarPrefix, oldPrefix), prefix) ? oldPrefix : prefix;
+                this.glazingPrefixMullionTabTb.Text = prefix;
+                buildFptr.lobjSet(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, prefix);
             }
             // Reached by every branch; nothing above returns after the pointers are opened.
             DtaFilePointer.close(ref buildFptr);
@@ -289,14 +289,14 @@ namespace SolriNia.Dialoge
             bool buildEqual = false;
             frontFptr.lobjGet(new object[] { "MULLION", "EQUAL" }, ref buildEqual);
             DataItem mullionType = CysatorFrontPlusDlg.mullionTypes(frontFptr);
-            bool flag2 = false;
-            bool flag3 = false;
+            bool isNamed = false;
+            bool isNumbered = false;
             object type = "";
-            flag2 = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
-            if (!flag2)
+            isNamed = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
+            if (!isNamed)
             {
                 type = 0;
-                flag3 = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
+                isNumbered = Main.cfgGet(new object[] { "*FRONT*", "MULLION", "TYPE" }, ref type);
             }
             object[] keyList = new object[0];
             if (mullionType != null)
@@ -306,53 +306,53 @@ namespace SolriNia.Dialoge
             if ((keyList.Length > 0) && (Array.IndexOf<object>(keyList, type) == -1))
             {
                 type = keyList[0];
-                flag3 = type is int;
+                isNumbered = type is int;
             }
             // Stores the resolved key, so the next mullionAction reads a type that exists in the
             // list.
             Main.cfgSet(new object[] { "*FRONT*", "MULLION", "TYPE" }, type);
             this.mullionTypeLb.Items.Clear();
-            object[] objArray2 = new object[0];
+            object[] typeKeys = new object[0];
             if (mullionType != null)
             {
-                mullionType.getKeyList(ref objArray2);
+                mullionType.getKeyList(ref typeKeys);
             }
-            foreach (object obj2 in objArray2)
+            foreach (object typeKey in typeKeys)
             {
-                string str = "";
-                mullionType.get(obj2, ref str);
-                bool flag4 = false;
-                Ename ename3 = new Ename();
+                string label = "";
+                mullionType.get(typeKey, ref label);
+                bool hasBar = false;
+                Ename bar = new Ename();
                 // An int key means a numbered mullion, stored under the DIFFER branch, just as
-                // flag2 and flag3 mean when reading.
-                if (obj2.GetType() == typeof(int))
+                // isNamed and isNumbered mean when reading.
+                if (typeKey.GetType() == typeof(int))
                 {
-                    flag4 = frontFptr.get(new object[] { "MULLION", "DIFFER", obj2, "BAR", "OBJ" }, ref ename3);
+                    hasBar = frontFptr.get(new object[] { "MULLION", "DIFFER", typeKey, "BAR", "OBJ" }, ref bar);
                 }
                 else
                 {
-                    flag4 = frontFptr.get(new object[] { "MULLION", obj2, "BAR", "OBJ" }, ref ename3);
+                    hasBar = frontFptr.get(new object[] { "MULLION", typeKey, "BAR", "OBJ" }, ref bar);
                 }
-                bool flag5 = false;
-                Ename ename4 = new Ename();
-                if (obj2.GetType() == typeof(int))
+                bool hasGlazing = false;
+                Ename glazing = new Ename();
+                if (typeKey.GetType() == typeof(int))
                 {
-                    flag5 = frontFptr.get(new object[] { "MULLION", "DIFFER", obj2, "GLAZING", "OBJ" }, ref ename4);
+                    hasGlazing = frontFptr.get(new object[] { "MULLION", "DIFFER", typeKey, "GLAZING", "OBJ" }, ref glazing);
                 }
                 else
                 {
-                    flag5 = frontFptr.get(new object[] { "MULLION", obj2, "GLAZING", "OBJ" }, ref ename4);
+                    hasGlazing = frontFptr.get(new object[] { "MULLION", typeKey, "GLAZING", "OBJ" }, ref glazing);
                 }
                 // Each row starts with two mark columns, bar then glazing, followed by a tab and
                 // the type name. Example: "* \tName" has a bar and no glazing, and " *\tName" has
                 // glazing only.
-                str = (flag4 ? "*" : " ") + (flag5 ? "*" : " ") + "\t" + str;
-                this.mullionTypeLb.Items.Add(str);
+                label = (hasBar ? "*" : " ") + (hasGlazing ? "*" : " ") + "\t" + label;
+                this.mullionTypeLb.Items.Add(label);
             }
             // Leaves the list without a selection when the key is empty or not listed.
-            if ((type.ToString().Length > 0) && CplArray.Contains<object>(objArray2, type))
+            if ((type.ToString().Length > 0) && CplArray.Contains<object>(typeKeys, type))
             {
-                this.mullionTypeLb.SelectedIndex = CplArray.IndexOf<object>(objArray2, type);
+                this.mullionTypeLb.SelectedIndex = CplArray.IndexOf<object>(typeKeys, type);
             }
             Ename barObj = new Ename();
             Ename glazingObj = new Ename();
@@ -360,7 +360,7 @@ namespace SolriNia.Dialoge
             DataItem glazingParm = new DataItem();
             double barWidth = 0.0;
             double barDepth = 0.0;
-            if (flag3)
+            if (isNumbered)
             {
                 frontFptr.get(new object[] { "MULLION", "DIFFER", type, "BAR", "OBJ" }, ref barObj);
                 barParm = frontFptr.get(new object[] { "MULLION", "DIFFER", type, "BAR", "PARM" });
@@ -378,18 +378,18 @@ namespace SolriNia.Dialoge
                 frontFptr.get(new object[] { "MULLION", type, "GLAZING", "OBJ" }, ref glazingObj);
                 glazingParm = frontFptr.get(new object[] { "MULLION", type, "GLAZING", "PARM" });
             }
-            string value = "";
-            Methods.LabelFormatVal(ref value, barWidth, "kFloat", 1, this.getFormat(), false);
-            this.widthMullionTabLbl.Text = value;
-            string str3 = "";
-            Methods.LabelFormatVal(ref str3, barDepth, "kFloat", 1, this.getFormat(), false);
-            this.depthMullionTabLbl.Text = str3;
-            string source = "";
-            buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, ref source);
-            this.barPrefixMullionTabTb.Text = source;
-            string str5 = "";
-            buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, ref str5);
-            this.glazingPrefixMullionTabTb.Text = str5;
+            string widthText = "";
+            Methods.LabelFormatVal(ref widthText, barWidth, "kFloat", 1, this.getFormat(), false);
+            this.widthMullionTabLbl.Text = widthText;
+            string depthText = "";
+            Methods.LabelFormatVal(ref depthText, barDepth, "kFloat", 1, this.getFormat(), false);
+            this.depthMullionTabLbl.Text = depthText;
+            string barPrefix = "";
+            buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, ref barPrefix);
+            this.barPrefixMullionTabTb.Text = barPrefix;
+            string glazingPrefix = "";
+            buildFptr.lobjGet(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, ref glazingPrefix);
+            this.glazingPrefixMullionTabTb.Text = glazingPrefix;
             // The check boxes show what is stored, not what the user last clicked. The profile
             // picture is shown only when a bar or a glazing profile is assigned.
             if (!Ename.isNullOrEmpty(barObj) || !Ename.isNullOrEmpty(glazingObj))
@@ -427,12 +427,12 @@ namespace SolriNia.Dialoge
             }
             // actMullion lists the mullion indexes to highlight in the front preview.
             int[] actMullion = new int[0];
-            int num3 = 0;
-            frontFptr.lobjGet(new object[] { "MULLION", "INT", "NBR" }, ref num3);
-            // The interior mullions are numbered 1..num3, so num4 is the index one past the last
+            int nbr = 0;
+            frontFptr.lobjGet(new object[] { "MULLION", "INT", "NBR" }, ref nbr);
+            // The interior mullions are numbered 1..nbr, so end is the index one past the last
             // one.
-            int num4 = num3 + 1;
-            if (flag3)
+            int end = nbr + 1;
+            if (isNumbered)
             {
                 // A numbered type highlights only its own mullion.
                 actMullion = new int[] { (int) type };
@@ -441,14 +441,14 @@ namespace SolriNia.Dialoge
             {
                 // "INT" highlights every interior mullion that has no DIFFER entry of its own.
                 // Example: NBR 3 and a DIFFER entry for 2 gives {1, 3}.
-                for (int i = 0; i < num3; i++)
+                for (int i = 0; i < nbr; i++)
                 {
-                    object[] objArray4 = new object[0];
+                    object[] differ = new object[0];
                     if (frontFptr != null)
                     {
-                        frontFptr.dir(new object[] { "MULLION", "DIFFER" }, ref objArray4);
+                        frontFptr.dir(new object[] { "MULLION", "DIFFER" }, ref differ);
                     }
-                    if (!CplArray.Contains<object>(objArray4, i + 1))
+                    if (!CplArray.Contains<object>(differ, i + 1))
                     {
                         actMullion = CplArray.Append<int>(actMullion, i + 1);
                     }
@@ -456,31 +456,31 @@ namespace SolriNia.Dialoge
             }
             else
             {
-                // Any other named type highlights indexes 0 and num4 unless they have their own
+                // Any other named type highlights indexes 0 and end unless they have their own
                 // DIFFER entry. Example: NBR 3 gives {0, 4}.
-                int[] numArray2 = new int[] { 0, num4 };
-                foreach (int num5 in numArray2)
+                int[] ends = new int[] { 0, end };
+                foreach (int idx in ends)
                 {
-                    object[] objArray5 = new object[0];
+                    object[] differ = new object[0];
                     if (frontFptr != null)
                     {
-                        frontFptr.dir(new object[] { "MULLION", "DIFFER" }, ref objArray5);
+                        frontFptr.dir(new object[] { "MULLION", "DIFFER" }, ref differ);
                     }
-                    if (!CplArray.Contains<object>(objArray5, num5))
+                    if (!CplArray.Contains<object>(differ, idx))
                     {
-                        actMullion = CplArray.Append<int>(actMullion, num5);
+                        actMullion = CplArray.Append<int>(actMullion, idx);
                     }
                 }
             }
             // The preview is always drawn in axis mode with type INT; only the highlighted list
             // changes with the selected type.
-            DataItem item10 = new DataItem();
-            item10.set("MODE", "MULLION");
-            item10.set(new object[] { "MULLION", "REL" }, "AXIS");
-            item10.set(new object[] { "MULLION", "ACT" }, actMullion);
-            item10.set(new object[] { "MULLION", "TYPE" }, "INT");
-            item10.set(new object[] { "MULLION", "MODE" }, "AXIS");
-            this.imageFront(frontFptr, item10);
+            DataItem image = new DataItem();
+            image.set("MODE", "MULLION");
+            image.set(new object[] { "MULLION", "REL" }, "AXIS");
+            image.set(new object[] { "MULLION", "ACT" }, actMullion);
+            image.set(new object[] { "MULLION", "TYPE" }, "INT");
+            image.set(new object[] { "MULLION", "MODE" }, "AXIS");
+            this.imageFront(frontFptr, image);
             DtaFilePointer.close(ref buildFptr);
             DtaFilePointer.close(ref frontFptr);
             // Cleared only here, after the preview is drawn, so events fired while the page is
