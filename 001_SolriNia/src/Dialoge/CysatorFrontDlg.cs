@@ -24,13 +24,11 @@ namespace SolriNia.Dialoge
             object[] objKey;
 
             string strMainMode = "";
-            object[] objKey26 = { "*FRONT*", "MAIN_MODE" };
-            objKey = objKey26;
+            objKey = new object[] { "*FRONT*", "MAIN_MODE" };
             Main.cfgGet(objKey, ref strMainMode);
             if (key == "rough")
             {
-                object[] objKey28 = { "*FRONT*", "MAIN_MODE" };
-                objKey = objKey28;
+                objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                 // Pressing the active mode button again clears MAIN_MODE. The defaults refresh
                 // then closes every popup.
                 if (strMainMode != "ROUGH")
@@ -49,8 +47,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "div")
             {
-                object[] objKey29 = { "*FRONT*", "MAIN_MODE" };
-                objKey = objKey29;
+                objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                 if (strMainMode != "DIV")
                 {
                     Main.cfgSet(objKey, "DIV");
@@ -65,8 +62,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "gap")
             {
-                object[] objKey139 = { "*FRONT*", "MAIN_MODE" };
-                objKey = objKey139;
+                objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                 if (strMainMode != "GAP")
                 {
                     Main.cfgSet(objKey, "GAP");
@@ -87,8 +83,7 @@ namespace SolriNia.Dialoge
                 {
                     if (strMainMode != "GAP")
                     {
-                        object[] objKey5 = { "*FRONT*", "MAIN_MODE" };
-                        objKey = objKey5;
+                        objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                         Main.cfgSet(objKey, "GAP");
                     }
                     else
@@ -101,27 +96,22 @@ namespace SolriNia.Dialoge
                 else // ist aus
                 {
                     // gap entfernen -------------------------------------
-                    object[] objKey30 = { "GAP", "HEAD" };
-                    objKey = objKey30;
+                    objKey = new object[] { "GAP", "HEAD" };
                     // Turning gaps off sets all four sides to 0.0 instead of removing them. The
                     // defaults refresh treats a gap as present only when a side is non-zero.
                     objData.lobjSet(objKey, 0.0);
 
-                    object[] objKey31 = { "GAP", "SILL" };
-                    objKey = objKey31;
+                    objKey = new object[] { "GAP", "SILL" };
                     objData.lobjSet(objKey, 0.0);
 
-                    object[] objKey132 = { "GAP", "LEFT" };
-                    objKey = objKey132;
+                    objKey = new object[] { "GAP", "LEFT" };
                     objData.lobjSet(objKey, 0.0);
 
-                    object[] objKey133 = { "GAP", "RIGHT" };
-                    objKey = objKey133;
+                    objKey = new object[] { "GAP", "RIGHT" };
                     objData.lobjSet(objKey, 0.0);
                     // ---------------------------------------------------
 
-                    object[] objKey32 = { "GAP", "EQUAL" };
-                    objKey = objKey32;
+                    objKey = new object[] { "GAP", "EQUAL" };
                     // With the gaps cleared, EQUAL is reset to 1.
                     objData.lobjSet(objKey, 1);
 
@@ -129,8 +119,7 @@ namespace SolriNia.Dialoge
                     // open.
                     if (strMainMode == "GAP")
                     {
-                        object[] objKey33 = { "*FRONT*", "MAIN_MODE" };
-                        objKey = objKey33;
+                        objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                         Main.cfgSet(objKey, null);
                     }
                     // The divisions are recalculated after the gap sides are zeroed, because the
@@ -143,8 +132,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "receptor")
             {
-                object[] objKey34 = { "*FRONT*", "MAIN_MODE" };
-                objKey = objKey34;
+                objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                 if (strMainMode != "RECEPTOR")
                 {
                     Main.cfgSet(objKey, "RECEPTOR");
@@ -164,17 +152,13 @@ namespace SolriNia.Dialoge
                 bool boLeft = false;
                 bool boRight = false;
 
-                string[] objKey35 = { "RECEPTOR", "HEAD", "NBR" };
-                objKey = objKey35;
+                objKey = new string[] { "RECEPTOR", "HEAD", "NBR" };
                 objData.lobjGet(objKey, ref boHead);
-                string[] objKey36 = { "RECEPTOR", "SILL", "NBR" };
-                objKey = objKey36;
+                objKey = new string[] { "RECEPTOR", "SILL", "NBR" };
                 objData.lobjGet(objKey, ref boSill);
-                string[] objKey37 = { "RECEPTOR", "LEFT", "NBR" };
-                objKey = objKey37;
+                objKey = new string[] { "RECEPTOR", "LEFT", "NBR" };
                 objData.lobjGet(objKey, ref boLeft);
-                string[] objKey38 = { "RECEPTOR", "RIGHT", "NBR" };
-                objKey = objKey38;
+                objKey = new string[] { "RECEPTOR", "RIGHT", "NBR" };
                 objData.lobjGet(objKey, ref boRight);
                 bool boValue = false;
                 // A receptor counts as present when any side has a non-zero NBR. The NBR values
@@ -189,8 +173,7 @@ namespace SolriNia.Dialoge
                     {
                         if (strMainMode != "RECEPTOR")
                         {
-                            object[] objKey5 = { "*FRONT*", "MAIN_MODE" };
-                            objKey = objKey5;
+                            objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                             Main.cfgSet(objKey, "RECEPTOR");
                         }
                         else
@@ -206,26 +189,21 @@ namespace SolriNia.Dialoge
                         // are cleared.
                         cpl_front_chk_receptor(objData, objMap, false);
 
-                        object[] objKey30 = { "RECEPTOR", "HEAD", "NBR" };
-                        objKey = objKey30;
+                        objKey = new object[] { "RECEPTOR", "HEAD", "NBR" };
                         objData.lobjSet(objKey, 0);
 
-                        object[] objKey31 = { "RECEPTOR", "SILL", "NBR" };
-                        objKey = objKey31;
+                        objKey = new object[] { "RECEPTOR", "SILL", "NBR" };
                         objData.lobjSet(objKey, 0);
 
-                        object[] objKey132 = { "RECEPTOR", "LEFT", "NBR" };
-                        objKey = objKey132;
+                        objKey = new object[] { "RECEPTOR", "LEFT", "NBR" };
                         objData.lobjSet(objKey, 0);
 
-                        object[] objKey133 = { "RECEPTOR", "RIGHT", "NBR" };
-                        objKey = objKey133;
+                        objKey = new object[] { "RECEPTOR", "RIGHT", "NBR" };
                         objData.lobjSet(objKey, 0);
                         // ---------------------------------------------------
                         if (strMainMode == "RECEPTOR")
                         {
-                            object[] objKey33 = { "*FRONT*", "MAIN_MODE" };
-                            objKey = objKey33;
+                            objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                             Main.cfgSet(objKey, null);
                         }
                     }
@@ -236,8 +214,7 @@ namespace SolriNia.Dialoge
             }
             else if (key == "splice")
             {
-                object[] objKey143 = { "*FRONT*", "MAIN_MODE" };
-                objKey = objKey143;
+                objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                 if (strMainMode != "SPLICE")
                 {
                     Main.cfgSet(objKey, "SPLICE");
@@ -256,8 +233,7 @@ namespace SolriNia.Dialoge
                 {
                     if (strMainMode != "SPLICE")
                     {
-                        object[] objKey5 = { "*FRONT*", "MAIN_MODE" };
-                        objKey = objKey5;
+                        objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                         Main.cfgSet(objKey, "SPLICE");
                     }
                     else
@@ -268,37 +244,30 @@ namespace SolriNia.Dialoge
                 else // ist aus
                 {
                     // splice entfernen -------------------------------------
-                    object[] objKey30 = { "*FRONT*", "SPLICE", "HOR" };
-                    objKey = objKey30;
+                    objKey = new object[] { "*FRONT*", "SPLICE", "HOR" };
                     // Splice data is kept in two places, the *FRONT* config and ROUGH/SPLICE on
                     // the object. Both have to be removed, because the splice checkbox is driven
                     // by the object's ROUGH/SPLICE entries.
                     Main.cfgSet(objKey, null);
 
-                    object[] objKey31 = { "*FRONT*", "SPLICE", "HEAD" };
-                    objKey = objKey31;
+                    objKey = new object[] { "*FRONT*", "SPLICE", "HEAD" };
                     Main.cfgSet(objKey, null);
 
-                    object[] objKey144 = { "*FRONT*", "SPLICE", "SILL" };
-                    objKey = objKey144;
+                    objKey = new object[] { "*FRONT*", "SPLICE", "SILL" };
                     Main.cfgSet(objKey, null);
 
-                    object[] objKey145 = { "ROUGH", "SPLICE", "HOR" };
-                    objKey = objKey145;
+                    objKey = new object[] { "ROUGH", "SPLICE", "HOR" };
                     objData.lobjSet(objKey, null);
 
-                    object[] objKey146 = { "ROUGH", "SPLICE", "HEAD" };
-                    objKey = objKey146;
+                    objKey = new object[] { "ROUGH", "SPLICE", "HEAD" };
                     objData.lobjSet(objKey, null);
 
-                    object[] objKey147 = { "ROUGH", "SPLICE", "SILL" };
-                    objKey = objKey147;
+                    objKey = new object[] { "ROUGH", "SPLICE", "SILL" };
                     objData.lobjSet(objKey, null);
                     // ---------------------------------------------------
                     if (strMainMode == "SPLICE")
                     {
-                        object[] objKey33 = { "*FRONT*", "MAIN_MODE" };
-                        objKey = objKey33;
+                        objKey = new object[] { "*FRONT*", "MAIN_MODE" };
                         Main.cfgSet(objKey, null);
                     }
                 }
@@ -321,8 +290,7 @@ namespace SolriNia.Dialoge
 
             // ---------------------------------------
             Ename objEnameBase = new Ename();
-            object[] objKey9 = { "*FRONT*", "BUILD" };
-            bool boFound = Main.cfgGet(objKey9, ref objEnameBase);
+            bool boFound = Main.cfgGet(new object[] { "*FRONT*", "BUILD" }, ref objEnameBase);
             build_txt.Text = "";
             if (boFound)
             {
@@ -363,31 +331,26 @@ namespace SolriNia.Dialoge
 
             // gap -------------------------------
             double dbHead = 0.0;
-            object[] objKey96 = { "GAP", "HEAD" };
-            object[] objKey = objKey96;
+            object[] objKey = new object[] { "GAP", "HEAD" };
             objData.lobjGet(objKey, ref dbHead);
             double dbSill = 0.0;
-            object[] objKey97 = { "GAP", "SILL" };
-            objKey = objKey97;
+            objKey = new object[] { "GAP", "SILL" };
             objData.lobjGet(objKey, ref dbSill);
             double dbLeft = 0.0;
-            object[] objKey98 = { "GAP", "LEFT" };
-            objKey = objKey98;
+            objKey = new object[] { "GAP", "LEFT" };
             objData.lobjGet(objKey, ref dbLeft);
             double dbRight = 0.0;
-            object[] objKey99 = { "GAP", "RIGHT" };
-            objKey = objKey99;
+            objKey = new object[] { "GAP", "RIGHT" };
             objData.lobjGet(objKey, ref dbRight);
             bool boGap = false;
             // Any non-zero side marks the front as having a gap.
             if (dbHead != 0.0 || dbSill != 0.0 || dbLeft != 0.0 || dbRight != 0.0) boGap = true;
 
             // splice --------------------------
-            DataKey objKey34 = new DataKey();
-            object[] objKey35 = { "ROUGH", "SPLICE" };
-            objKey34.set(objKey35);
+            DataKey spliceKey = new DataKey();
+            spliceKey.set(new object[] { "ROUGH", "SPLICE" });
             object[] objSplice;
-            objSplice = Main.lobjDir(objData, objKey34);
+            objSplice = Main.lobjDir(objData, spliceKey);
             // A splice is present when ROUGH/SPLICE has any sub-entry.
             bool boSplice = objSplice != null && objSplice.Length > 0 ? true : false;
 
@@ -442,8 +405,7 @@ namespace SolriNia.Dialoge
             cysatorModalPopup_Check2.InternalCheckBox.Checked = boSplice ? true : false;
             cysatorModalPopup_Check8.InternalCheckBox.Checked = boReceptor ? true : false;
             string strMainMode = "";
-            object[] objKey38 = { "*FRONT*", "MAIN_MODE" };
-            objKey = objKey38;
+            objKey = new object[] { "*FRONT*", "MAIN_MODE" };
             Main.cfgGet(objKey, ref strMainMode);
             // MAIN_MODE decides which popup is open. An empty or unknown value closes them all.
             switch (strMainMode)
@@ -490,18 +452,15 @@ namespace SolriNia.Dialoge
             // rough --------------------------
             double dbRoughHeight = double.MaxValue;
 
-            object[] objKey22 = { "ROUGH", "HEIGHT" };
-            objKey = objKey22;
+            objKey = new object[] { "ROUGH", "HEIGHT" };
             objData.lobjGet(objKey, ref dbRoughHeight);
             double dbRoughWidth = double.MaxValue;
 
-            object[] objKey23 = { "ROUGH", "WIDTH" };
-            objKey = objKey23;
+            objKey = new object[] { "ROUGH", "WIDTH" };
             objData.lobjGet(objKey, ref dbRoughWidth);
             double dbRoughLeft = double.MaxValue;
 
-            object[] objKey24 = { "ROUGH", "LEFT" };
-            objKey = objKey24;
+            objKey = new object[] { "ROUGH", "LEFT" };
             // A side height that is not stored falls back to the full height, which means that
             // side has no slope.
             if (!objData.lobjGet(objKey, ref dbRoughLeft)) dbRoughLeft = dbRoughHeight;
@@ -512,21 +471,18 @@ namespace SolriNia.Dialoge
 
             double dbRoughRight = double.MaxValue;
 
-            object[] objKey25 = { "ROUGH", "RIGHT" };
-            objKey = objKey25;
+            objKey = new object[] { "ROUGH", "RIGHT" };
             if (!objData.lobjGet(objKey, ref dbRoughRight)) dbRoughRight = dbRoughHeight;
 
             if (dbRoughRight <= dbRoughHeight) dbRoughRight = dbRoughRight; else dbRoughRight = dbRoughHeight;
 
             double dbRoughArch = double.MaxValue;
-            object[] objKey26 = { "ROUGH", "ARCH" };
-            objKey = objKey26;
+            objKey = new object[] { "ROUGH", "ARCH" };
             objData.lobjGet(objKey, ref dbRoughArch);
 
             int nbr = 0;
             bool boOrthogonal = false;
-            object[] objKey27 = { "ROUGH", "ORTHO" };
-            objKey = objKey27;
+            objKey = new object[] { "ROUGH", "ORTHO" };
             if (objData.lobjGet(objKey, ref nbr) && nbr == 1) boOrthogonal = true;
 
             bool boIsArc = false;
@@ -553,8 +509,7 @@ namespace SolriNia.Dialoge
             {
                 double value = dbRoughWidth;
                 tb_rough_width.getVal(ref value);
-                object[] objKey28 = { "ROUGH", "WIDTH" };
-                objKey = objKey28;
+                objKey = new object[] { "ROUGH", "WIDTH" };
                 bool isHorizontal = false;
                 bool isVertical = false;
                 // cpl_front_chk_input may reject the value. It also reports whether horizontal or
@@ -567,8 +522,7 @@ namespace SolriNia.Dialoge
                 {
                     objData.lobjSet(objKey, value);
                     int intMull = 0;
-                    object[] objKey32 = { "MULLION", "INT", "NBR" };
-                    objKey = objKey32;
+                    objKey = new object[] { "MULLION", "INT", "NBR" };
                     objData.lobjGet(objKey, ref intMull);
                     // A width change always redistributes the mullions using the stored internal
                     // count. Transoms are recalculated only when the check reports them affected.
@@ -587,8 +541,7 @@ namespace SolriNia.Dialoge
             {
                 double value = dbRoughHeight;
                 tb_rough_height.getVal(ref value);
-                object[] objKey33 = { "ROUGH", "HEIGHT" };
-                objKey = objKey33;
+                objKey = new object[] { "ROUGH", "HEIGHT" };
                 bool isHorizontal = false;
                 bool isVertical = false;
                 bool boTest = cpl_front_chk_input(objData, objKey, value, ref isHorizontal, ref isVertical);
@@ -598,8 +551,7 @@ namespace SolriNia.Dialoge
                 {
                     objData.lobjSet(objKey, value);
                     int intTrans = 0;
-                    object[] objKey38 = { "TRANSOM", "INT", "NBR" };
-                    objKey = objKey38;
+                    objKey = new object[] { "TRANSOM", "INT", "NBR" };
                     objData.lobjGet(objKey, ref intTrans);
                     // This mirrors the width case: a height change always redistributes the
                     // transoms by their internal count.
@@ -624,8 +576,7 @@ namespace SolriNia.Dialoge
                 }
                 else
                 {
-                    object[] objKey39 = { "ROUGH", "LEFT" };
-                    objKey = objKey39;
+                    objKey = new object[] { "ROUGH", "LEFT" };
                     // Unticking removes LEFT, which then reads back as the full height.
                     objData.lobjSet(objKey, null);
                     cysator_front_main_defaults0();
@@ -644,8 +595,7 @@ namespace SolriNia.Dialoge
                 // The entered side height is clamped to the rough height before validation, so it
                 // can never exceed it.
                 if (value > dbRoughHeight) value = dbRoughHeight;
-                object[] objKey40 = { "ROUGH", "LEFT" };
-                objKey = objKey40;
+                objKey = new object[] { "ROUGH", "LEFT" };
                 bool isHorizontal = false;
                 bool isVertical = false;
                 bool boTest = cpl_front_chk_input(objData, objKey, value, ref isHorizontal, ref isVertical);
@@ -672,8 +622,7 @@ namespace SolriNia.Dialoge
                 }
                 else
                 {
-                    object[] objKey42 = { "ROUGH", "RIGHT" };
-                    objKey = objKey42;
+                    objKey = new object[] { "ROUGH", "RIGHT" };
                     objData.lobjSet(objKey, null);
                     cysator_front_main_defaults0();
                     cysator_front_main_rough_defaults();
@@ -689,8 +638,7 @@ namespace SolriNia.Dialoge
                 double value = dbRoughRight;
                 tb_rough_right.getVal(ref value);
                 if (value > dbRoughHeight) value = dbRoughHeight;
-                object[] objKey43 = { "ROUGH", "RIGHT" };
-                objKey = objKey43;
+                objKey = new object[] { "ROUGH", "RIGHT" };
                 bool isHorizontal = false;
                 bool isVertical = false;
                 bool boTest = cpl_front_chk_input(objData, objKey, value, ref isHorizontal, ref isVertical);
@@ -710,8 +658,7 @@ namespace SolriNia.Dialoge
             {
                 if (chk_is_ortho.Checked)
                 {
-                    object[] objKey49 = { "ROUGH", "ORTHO" };
-                    objKey = objKey49;
+                    objKey = new object[] { "ROUGH", "ORTHO" };
 
                     bool isHorizontal = false;
                     bool isVertical = false;
@@ -722,8 +669,7 @@ namespace SolriNia.Dialoge
                     else
                     {
                         objData.lobjSet(objKey, 1);
-                        object[] objKey50 = { "ROUGH", "ARCH" };
-                        objKey = objKey50;
+                        objKey = new object[] { "ROUGH", "ARCH" };
                         // Orthogonal and arch are exclusive, so storing ORTHO removes ARCH.
                         objData.lobjSet(objKey, null);
                         if (isHorizontal) cpl_front_recalc_transom(objData);
@@ -734,11 +680,9 @@ namespace SolriNia.Dialoge
                 }
                 else
                 {
-                    object[] objKey51 = { "ROUGH", "ORTHO" };
-                    objKey = objKey51;
+                    objKey = new object[] { "ROUGH", "ORTHO" };
                     objData.lobjSet(objKey, null);
-                    object[] objKey52 = { "ROUGH", "ARCH" };
-                    objKey = objKey52;
+                    objKey = new object[] { "ROUGH", "ARCH" };
                     objData.lobjSet(objKey, null);
                     cysator_front_main_defaults0();
                     cysator_front_main_rough_defaults();
@@ -783,11 +727,9 @@ namespace SolriNia.Dialoge
                     // --- arch
                     if (boIsArc)
                     {
-                        object[] objKey59 = { "ROUGH", "ARCH" };
-                        objKey = objKey59;
+                        objKey = new object[] { "ROUGH", "ARCH" };
                         objData.lobjSet(objKey, null);
-                        object[] objKey60 = { "ROUGH", "ORTHO" };
-                        objKey = objKey60;
+                        objKey = new object[] { "ROUGH", "ORTHO" };
                         bool isHorizontal = false;
                         bool isVertical = false;
                         // The check result is ignored here. Only the affected directions are used,
@@ -802,22 +744,18 @@ namespace SolriNia.Dialoge
                     // orthogonal
                     else if (boIsSquare)
                     {
-                        object[] objKey61 = { "ROUGH", "ORTHO" };
-                        objKey = objKey61;
+                        objKey = new object[] { "ROUGH", "ORTHO" };
                         objData.lobjSet(objKey, null);
 
-                        object[] objKey62 = { "ROUGH", "ARCH" };
-                        objKey = objKey62;
+                        objKey = new object[] { "ROUGH", "ARCH" };
                         objData.lobjSet(objKey, null);
 
                         // Leaving the arch on a square opening removes ORTHO, ARCH and both side
                         // heights, which gives a plain rectangle.
-                        object[] objKey63 = { "ROUGH", "LEFT" };
-                        objKey = objKey63;
+                        objKey = new object[] { "ROUGH", "LEFT" };
                         objData.lobjSet(objKey, null);
 
-                        object[] objKey64 = { "ROUGH", "RIGHT" };
-                        objKey = objKey64;
+                        objKey = new object[] { "ROUGH", "RIGHT" };
                         objData.lobjSet(objKey, null);
                         cysator_front_main_defaults0();
                         cysator_front_main_rough_defaults();
@@ -856,16 +794,13 @@ namespace SolriNia.Dialoge
                 if (boIsArc)
                 {
                     double dbArch = double.MaxValue;
-                    object[] objKey66 = { "ROUGH", "ARCH" };
-                    objKey = objKey66;
+                    objKey = new object[] { "ROUGH", "ARCH" };
                     objData.lobjGet(objKey, ref dbArch);
                     if (value != dbArch) objData.lobjSet(objKey, value);
-                    object[] objKey67 = { "ROUGH", "ORTHO" };
-                    objKey = objKey67;
+                    objKey = new object[] { "ROUGH", "ORTHO" };
                     // An arch replaces the orthogonal flag.
                     objData.lobjSet(objKey, null);
-                    object[] objKey68 = { "ROUGH", "ARCH" };
-                    objKey = objKey68;
+                    objKey = new object[] { "ROUGH", "ARCH" };
                     bool isHorizontal = false;
                     bool isVertical = false;
                     bool boTest = cpl_front_chk_input(objData, objKey, value, ref isHorizontal, ref isVertical);
@@ -885,16 +820,13 @@ namespace SolriNia.Dialoge
                     // the rise equals the current height minus the left side.
                     if (value != dbRoughHeight - dbRoughLeft)
                     {
-                        object[] objKey69 = { "ROUGH", "LEFT" };
-                        objKey = objKey69;
+                        objKey = new object[] { "ROUGH", "LEFT" };
                         // Both sides become height minus rise, e.g. 2400 - 300 = 2100. A rise of 0
                         // removes the sides, which gives a rectangle.
                         objData.lobjSet(objKey, (value != 0.0) ? dbRoughHeight - value : (object)null);
-                        object[] objKey70 = { "ROUGH", "RIGHT" };
-                        objKey = objKey70;
+                        objKey = new object[] { "ROUGH", "RIGHT" };
                         objData.lobjSet(objKey, (value != 0.0) ? dbRoughHeight - value : (object)null);
-                        object[] objKey71 = { "ROUGH", "ARCH" };
-                        objKey = objKey71;
+                        objKey = new object[] { "ROUGH", "ARCH" };
                         bool isHorizontal = false;
                         bool isVertical = false;
                         bool boTest = cpl_front_chk_input(objData, objKey, value, ref isHorizontal, ref isVertical);
