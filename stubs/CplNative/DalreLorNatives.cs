@@ -1,5 +1,5 @@
-// Stand-in for the product's native core (not part of this source): the natives that 002's
-// marshalling helpers (002_DalreLor/src/Module1.cs) call by their own short names. Each array
+// Stand-in for the product's native core (not part of this source): the natives that DalreLor's
+// marshalling helpers (DalreLor/src/Module1.cs) call by their own short names. Each array
 // struct keeps a handle to an NArray (see Native.cs); a key list (di) keeps a handle to its NKey;
 // a resbuf keeps a handle to an NRb node.
 using System;
@@ -36,13 +36,13 @@ internal sealed class NLayerProp : ICopy
 }
 
 /// <summary>
-/// One part of a key list as 002 reads it: a handle to the part at offset 0, and the two halves
+/// One part of a key list as DalreLor reads it: a handle to the part at offset 0, and the two halves
 /// of an entity name at offsets 8 and 16.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
 internal struct NKeyPartSlot { private long storage; }
 
-/// <summary>The NArrays behind 002's array structs, made where the memory is still zero.</summary>
+/// <summary>The NArrays behind DalreLor's array structs, made where the memory is still zero.</summary>
 internal static unsafe class Arrays002
 {
     public static NArray Of(void* p, int elemSize, bool deep)
@@ -625,7 +625,7 @@ internal static unsafe partial class Module1
     }
 }
 
-/// <summary>The layer property setters 002 calls; the values live in the NLayerProp behind the struct.</summary>
+/// <summary>The layer property setters DalreLor calls; the values live in the NLayerProp behind the struct.</summary>
 internal static unsafe partial class NativeModule
 {
     internal static void LayerPropColorSet(CCplLayerProp* p, CCplColor* c) => Native.Obj<NLayerProp>(p).Color = *c;

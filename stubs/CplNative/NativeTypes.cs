@@ -24,7 +24,7 @@ public struct CCplDataKey
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 public struct CCplDtaFilePointer { private long storage; }
 
-/// <summary>Twelve bytes, as 002's raw offsets expect; the handle takes the first eight.</summary>
+/// <summary>Twelve bytes, as DalreLor's raw offsets expect; the handle takes the first eight.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 12), NativeCppClass]
 public struct CCplString { private long storage; }
 
@@ -87,7 +87,7 @@ public struct _GUID { private long storage; }
 
 public enum __NativeStartupState { __uninitialized, __initializing, __initialized }
 
-// 002's short names for the core's array templates: each keeps a handle to an NArray.
+// DalreLor's short names for the core's array templates: each keeps a handle to an NArray.
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct cy { private long storage; } // doubles
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct cz { private long storage; } // strings
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass] internal struct da { private long storage; } // arrays of doubles
