@@ -139,7 +139,6 @@ namespace SolriNia.Dialoge {
 				id = null;
 			} else {
 				/// is it an object?
-				if (ok) { DtaFilePointer.close(ref fp); fp = DtaFilePointer.open(DtaType.objType, DtaFilePointer.kReadWrite, id, null); }
 				string dta_type = "";
 				fp.lobjGet(new object[]{"", "TYPE"}, ref dta_type);
 				bool dta_is_orderdoors = ok && "PROJECT" == dta_type;

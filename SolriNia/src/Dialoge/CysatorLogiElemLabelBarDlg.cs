@@ -85,12 +85,6 @@ namespace SolriNia.Dialoge {
 		private void orderLv_ItemSelectionChanged(object sender,ListViewItemSelectionChangedEventArgs e) {
 			if (m_defaults_is_running)
 				return;
-			Ename fn = new Ename();
-			Main.cfgGet(new object[] { "*LOGI_ELEM*","ORIG" },ref fn);
-			DataItem obj = Main.logiElemBars(fn);
-			object[] orgList = new object[0];
-			if (obj != null)
-				obj.getKeyList(ref orgList);
 			string[] orderList = null;
 			// The indices are copied first because InsertAt builds a new array. Inserting each key
 			// at position 0 stores the selection in reverse list order.

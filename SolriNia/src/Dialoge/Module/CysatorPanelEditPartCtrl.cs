@@ -491,19 +491,13 @@ namespace SolriNia.Dialoge.Module {
                         mat = Main.sheetCsMat0(panel_out);
 
                         double dd = 0;
-                        // When the layer has no stored thickness, the sheet thickness from the
-                        // generator is converted from millimetres into the panel's insertion unit.
-                        // When a thickness already exists, the generator value is converted the
-                        // same way.
-                        if (!snDta.get(new object[] { "SN", snr, "D" }, ref dd)) {
-                            Main.sheetCsD0(ref dd, panel_out);
-                            Main.acad_unit_cv(ref dd, lUnit.kMm, (lUnit)unit);
-                            snDta.set(new object[] { "SN", snr, "D" }, dd);
-                        } else {
-                            Main.sheetCsD0(ref dd, panel_out);
-                            Main.acad_unit_cv(ref dd, lUnit.kMm, (lUnit)unit);
-                            snDta.set(new object[] { "SN", snr, "D" }, dd);
-                        }
+                        // The sheet thickness from the generator is converted from millimetres
+                        // into the panel's insertion unit, whether or not the layer has a stored
+                        // thickness.
+                        snDta.get(new object[] { "SN", snr, "D" }, ref dd);
+                        Main.sheetCsD0(ref dd, panel_out);
+                        Main.acad_unit_cv(ref dd, lUnit.kMm, (lUnit)unit);
+                        snDta.set(new object[] { "SN", snr, "D" }, dd);
                         snDta.set(new object[] { "SN", snr, "MAT" }, mat);
 
                         // The SUFFIX from the generator data before editing is carried over into
