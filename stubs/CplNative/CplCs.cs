@@ -1,12 +1,13 @@
 // Stand-in for the product's native core (not part of this source): the flat entry points that
-// the _Cli wrappers call as CplCs.*, and the proxy objects CplGDX and CplDisplayItem. An IntPtr handle
-// is a pointer to a native block that keeps a handle (Native.Put) to an NArray:
+// the _Cli wrappers call as CplCs.*, and the proxy objects CplGDX and CplDisplayItem. An IntPtr
+// handle is a pointer to a native block that keeps a handle (Native.Put) to an NArray:
 //   Vertex3Array     16 bytes, NArray(24, deep) of NativeRecord24Dc slots (DalreLor's dc);
 //   Vertex2ArrayEx   16 bytes, NArray(88, deep) of CCplVertexArrayEx slots (DalreLor's de);
 //   Vertex3ArrayEx   16 bytes, NArray(16, deep) of Vertex2ArrayEx blocks;
 //   Point3dArray     a CCplPoint3dArray (24 bytes), NArray(32) of raw CCplPoint3d;
 //   HatchProp        a CCplHatchProp (40 bytes): the pattern name as a CCplString at +4, angle at
-//                    +16, spacing at +24, the double-hatch flag as a byte at +32 (DalreLor's offsets).
+//                    +16, spacing at +24, the double-hatch flag as a byte at +32 (DalreLor's
+//                    offsets).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -278,8 +279,8 @@ internal static unsafe class CplCs
 }
 
 /// <summary>
-/// The _Cli wrappers' proxy for the core's display list: a CCplGDX block whose handle holds the plain list of
-/// display items (the renderer that fills and draws it is not part of this stand-in).
+/// The _Cli wrappers' proxy for the core's display list: a CCplGDX block whose handle holds the
+/// plain list of display items (the renderer that fills and draws it is not part of this stand-in).
 /// </summary>
 public unsafe partial class CplGDX
 {
@@ -308,8 +309,8 @@ public unsafe partial class CplGDX
 }
 
 /// <summary>
-/// The _Cli wrappers' proxy for one item of the display list, holding the item's data in the core's forms
-/// (DisplayItemInterface.setData fills it).
+/// The _Cli wrappers' proxy for one item of the display list, holding the item's data in the core's
+/// forms (DisplayItemInterface.setData fills it).
 /// </summary>
 public unsafe partial class CplDisplayItem
 {

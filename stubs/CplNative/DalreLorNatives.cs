@@ -36,8 +36,8 @@ internal sealed class NLayerProp : ICopy
 }
 
 /// <summary>
-/// One part of a key list as DalreLor reads it: a handle to the part at offset 0, and the two halves
-/// of an entity name at offsets 8 and 16.
+/// One part of a key list as DalreLor reads it: a handle to the part at offset 0, and the two
+/// halves of an entity name at offsets 8 and 16.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
 internal struct NKeyPartSlot { private long storage; }
