@@ -246,16 +246,16 @@ namespace NetCommands
         }
  
         [LispFunction("cysator_logi_elem_label_bar_menu")]
-        public int adsLogiElemLabelBarMenu(ResultBuffer lispArgs)
+        public TypedValue adsLogiElemLabelBarMenu(ResultBuffer lispArgs)
         {
             CysatorLogiElemLabelBarDlg dlg = new CysatorLogiElemLabelBarDlg();
 
             dlg.menu();
 
             if (dlg.m_ret == 1)
-                return RTT;
+                return acedRetT();
             else
-                return RTNIL;
+                return acedRetNil();
         }
 
         [LispFunction("cysator_weld_dial")]

@@ -398,7 +398,7 @@ namespace SolriNia
 								// FILTER, compared case-insensitively, are skipped. If the file
 								// cannot be opened or the type is missing, the object is kept.
 								case "HALF":
-									DtaFilePointer halfPointer = DtaFilePointer.open(DtaType.DTA_HALF, DtaFilePointer.kRead, customData as Ename, null);
+									using (DtaFilePointer halfPointer = DtaFilePointer.open(DtaType.DTA_HALF, DtaFilePointer.kRead, customData as Ename, null))
 									if (halfPointer != null)
 									{
 										string halfType = string.Empty;

@@ -42,7 +42,9 @@ namespace Cysator.Tests
         [Fact]
         public void GridCountryIsStoredOnOkAndNotOnCancel()
         {
+            // A country without a name before the others.
             DataItem countrys = new DataItem();
+            countrys.set("1", "");
             countrys.set("43", "Österreich");
             countrys.set("49", "Deutschland");
             Main.cfgSet("*COUNTRY*", countrys);

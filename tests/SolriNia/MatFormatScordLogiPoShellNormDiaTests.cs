@@ -153,6 +153,36 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void LogiPoOutputCanRunForAJobWithObjects()
+        {
+            // The active job, a build object with one element; the printout opens on its output tab.
+            Ename job = Main.dictObj(new[] { "CPL_OBJ", "BUILD:B" + Guid.NewGuid().ToString("N").Substring(0, 6) });
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.kObject, DtaFilePointer.kReadWrite, job, null);
+            fp.set("EL", new[] { new Ename { Low = 0x7501, High = 0x7501 } });
+            DtaFilePointer.close(ref fp);
+            Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 1);
+            Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, job);
+            Main.cfgSet(new object[] { "*LOGI_PRINTOUT*", "MODE" }, "OUTPUT");
+            // The printout program's folder is set, so the dialog does not ask for it.
+            Main.cfgSet("CYSATOR_LOGI_DLL", typeof(CysatorLogiPoDlg).Assembly.Location);
+            try
+            {
+                bool run = false;
+                Open(new CysatorLogiPoDlg(), d => {
+                    run = Ctrl<Button>(d, "doit_btn").Enabled;
+                    Press(d, "btn_Cancel");
+                });
+                Assert.True(run);
+            }
+            finally
+            {
+                Main.cfgSet("*BUILD*", null);
+                Main.cfgSet("*LOGI_PRINTOUT*", null);
+                Main.cfgSet("CYSATOR_LOGI_DLL", null);
+            }
+        }
+
+        [Fact]
         public void ShellThicknessIsWrittenToTheWallPickedFromTheRunsInput()
         {
             // One pick in the run's input: the dialog's every later look-up answers the same wall.
@@ -195,13 +225,15 @@ namespace Cysator.Tests
             Main.cfgSet("*NM*", null);
             Main.cfgSet(new object[] { "*NORM_TREE*", "DIN", "", "LABEL" }, "DIN parts");
             Main.cfgSet(new object[] { "*NORM_TREE*", "ISO", "", "LABEL" }, "ISO parts");
+            // An entry with neither LABEL nor SHORT before the clicked one.
+            Main.cfgSet(new object[] { "*NORM_TREE*", "X", "", "TYPE" }, "NORM");
             Main.cfgSet(new object[] { "*NM*", "STACK" }, new string[] { "DIN" });
-            string[][] stacks = { new[] { "DIN" }, new[] { "ISO" } };
+            string[][] stacks = { new[] { "DIN" }, new[] { "X" }, new[] { "ISO" } };
             try
             {
                 CysatorNormDiaDlg dlg = Open(new CysatorNormDiaDlg { _stackLst = stacks, _title = "Norm" }, d => {
                     ListView lv = Ctrl<ListView>(d, "txtLv");
-                    lv.Items[1].Selected = true;
+                    lv.Items[lv.Items.Count - 1].Selected = true;
                     typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lv, new object[] { EventArgs.Empty });
                     Press(d, "btn_OK");
                 });

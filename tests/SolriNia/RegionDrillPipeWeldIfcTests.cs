@@ -105,6 +105,27 @@ namespace Cysator.Tests
         }
 
         [Fact]
+        public void RegionPolarAngleIsTakenInDegrees()
+        {
+            // The contour moved 10 along X; in polar mode the angle box is set to 90 degrees.
+            OneContour();
+            Main.cfgSet(new object[] { "CYSATOR_MENU", "POLAR" }, 1);
+            Main.cfgSet(new object[] { "*ATE*", "REGION", "REG", "1", "MOV" }, new Point3d(10, 0, 0));
+            Point3d move = null;
+            Open(new CysatorRegionDlg(), r => {
+                cplTextBox ang = Ctrl<cplTextBox>(r, "dyTb");
+                ang.Text = "90";
+                ang.Modified = true;
+                r.ValidateChildren();
+                Atts(r, "m_regionData").att_get("REG").get(new object[] { "1", "MOV" }, ref move);
+                Press(r, "btn_Cancel");
+            });
+            Reset();
+            Assert.Equal(0, move.x, 6);
+            Assert.Equal(10, move.y, 6);
+        }
+
+        [Fact]
         public void RegionAreaOfAContourInSquareCentimetres()
         {
             // A 100 x 50 mm contour (the drawing in millimetres), on the properties tab: 50 cm2.

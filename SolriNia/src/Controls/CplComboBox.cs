@@ -12,7 +12,7 @@ namespace SolriNia.Controls {
         }
 
         /// <summary>
-        /// Lists the string values of data in key order, skipping empty ones.
+        /// Lists the string values of data in key order, one row for each key.
         /// </summary>
         public void addDataItemValues(Cpl_Net.DataItem data) {
             this.Items.Clear();
@@ -23,11 +23,9 @@ namespace SolriNia.Controls {
                 string v = "";
                 // With data null the key list stays empty, so this line is never reached.
                 data.get(keys[i], ref v);
-                // Skipping empty values shifts displayed indexes against the key list, which
-                // selectDataItemKey and getDataItemKeyAtIndex use directly; for keys a,b,c with b
-                // empty, index 1 shows c's value but maps to key b.
-                if(v.Length > 0)
-                    this.Items.Add(v);
+                // An empty value keeps its row too, as selectDataItemKey and
+                // getDataItemKeyAtIndex take row indexes as indexes of the key list.
+                this.Items.Add(v);
             }
         }
 

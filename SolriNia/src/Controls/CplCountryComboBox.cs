@@ -42,7 +42,7 @@ namespace SolriNia.Controls
         }
 
         /// <summary>
-        /// The codes of the countries with a name, in the order of the list.
+        /// The codes of the countries, in the order of the list.
         /// </summary>
         private static List<string> codesOf(DataItem countrys)
         {
@@ -50,12 +50,8 @@ namespace SolriNia.Controls
             object[] keys = new object[0];
             if (countrys != null)
                 countrys.getKeyList(ref keys);
-            foreach (object k in keys) {
-                string name = "";
-                countrys.get(k, ref name);
-                if (name.Length > 0)
-                    codes.Add(k.ToString());
-            }
+            foreach (object k in keys)
+                codes.Add(k.ToString());
             return codes;
         }
     }

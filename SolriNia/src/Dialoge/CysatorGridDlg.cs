@@ -559,8 +559,7 @@ namespace SolriNia.Dialoge
                 {
                     string country2 = "";
                     country1.get(country1Keys[i], ref country2);
-                    if (country2.Length > 0)
-                        cb_country.Items.Insert(i, country2);
+                    cb_country.Items.Insert(i, country2);
                     if ((string) country1Keys[i] == country) selIndex0=i;
                     if ((string) country1Keys[i]=="49") selIndex1=i;
                 }

@@ -947,6 +947,7 @@ namespace SolriNia.Dialoge
 
             #region POSITIONS BLOCK
             Ename[] project_els = new Ename[] { };
+            project_dfp.get("EL", ref project_els);
             #endregion
 
             string path = cysator_logi_dll_path();

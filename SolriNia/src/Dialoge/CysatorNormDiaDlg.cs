@@ -54,14 +54,14 @@ namespace SolriNia.Dialoge {
 				obj.@get("TYPE",ref type);
 				bool is_norm = type == "NORM";
 				string name = label;
-				// SHORT falls back to the label. Entries with neither are left out of txtLv, so
-				// txtLv and _picLst indices then no longer match _stackLst.
+				// SHORT falls back to the label. An entry with neither keeps an empty row, so
+				// txtLv and _picLst indices match _stackLst.
 				obj.@get("SHORT",ref name);
 				if (name.Length > 0) {
 					name = Main.getMsg(name,name);
 					name = dl_disp.Length > 0 ? dl_disp + "\t" + name : name;
-					txtLv.Items.Add(name,is_norm ? 1 : 0);
 				} //if
+				txtLv.Items.Add(name,is_norm ? 1 : 0);
 			} //for
 			// One preview per listed item, with the index kept in Tag so clicks map back to
 			// _stackLst and txtLv.

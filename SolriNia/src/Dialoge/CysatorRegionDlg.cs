@@ -1050,13 +1050,14 @@ namespace SolriNia.Dialoge
 			Main.cfgGet(new object[]{"CYSATOR_MENU", "POLAR"}, ref polar);
 			Point3d move			= Point3d.kOrigin;
 			if(bt.Length > 0)	regs.get(new object[]{bt, "MOV"}, ref move);
-			// In polar mode dyTb holds the angle and keeps the distance.
+			// In polar mode dyTb holds the angle, in degrees as advDefaults shows it, and keeps
+			// the distance.
 			if(polar){
 				double dist			= Point3d.kOrigin.distanceTo(move);
 				double ang			= Main.angle(Point3d.kOrigin, move);
-				double newAng		= ang;
+				double newAng		= Main.gDeg(ang);
 				dyTb.getVal(ref newAng);
-				move				= Main.polar(Point3d.kOrigin, newAng, dist);
+				move				= Main.polar(Point3d.kOrigin, Main.gRad(newAng), dist);
 			}else{
 				double newY			= move.y;
 				dyTb.getVal(ref newY);
