@@ -1,20 +1,14 @@
-using System.Collections.Generic;
 using Cpl_Net;
 
 namespace SolriNia.Controls
 {
     /// <summary>
     /// The countries of the settings (Dlg.countrys(): code and name) as a drop-down list. The
-    /// list is filled when a country is selected; the codes are kept in the order of the shown
-    /// names, so an index always gives the code of the name shown there.
+    /// list is filled when a country is selected; it has a row for each code, in the order of the
+    /// codes, so an index always gives the code of the name shown there.
     /// </summary>
     public class CplCountryComboBox : CplComboBox
     {
-        /// <summary>
-        /// The country code of each shown name.
-        /// </summary>
-        private List<string> m_codes = new List<string>();
-
         /// <summary>
         /// Fills the list and selects the country of code, else Germany ("49").
         /// </summary>
@@ -22,13 +16,10 @@ namespace SolriNia.Controls
         {
             DataItem countrys = Dlg.countrys();
             addDataItemValues(countrys);
-            m_codes = codesOf(countrys);
-
-            int idx = m_codes.IndexOf(code);
-            if (idx < 0)
-                idx = m_codes.IndexOf("49");
-            if (idx >= 0)
-                SelectedIndex = idx;
+            object[] keys = new object[0];
+            if (countrys != null)
+                countrys.getKeyList(ref keys);
+            selectDataItemKey(Cpl_CSharp.Basics.CplArray.Contains<object>(keys, code) ? code : "49", countrys);
         }
 
         /// <summary>
@@ -37,22 +28,7 @@ namespace SolriNia.Controls
         /// </summary>
         public string getCountryCode(int index)
         {
-            List<string> codes = m_codes.Count > 0 ? m_codes : codesOf(Dlg.countrys());
-            return index >= 0 && index < codes.Count ? codes[index] : "";
-        }
-
-        /// <summary>
-        /// The codes of the countries, in the order of the list.
-        /// </summary>
-        private static List<string> codesOf(DataItem countrys)
-        {
-            List<string> codes = new List<string>();
-            object[] keys = new object[0];
-            if (countrys != null)
-                countrys.getKeyList(ref keys);
-            foreach (object k in keys)
-                codes.Add(k.ToString());
-            return codes;
+            return getDataItemKeyAtIndex(index, Dlg.countrys());
         }
     }
 }
